@@ -1,0 +1,58 @@
+using System;
+
+namespace TELDARA.SYSTEM.Convert
+{
+    /// <summary>
+    /// Static wrappers over one shared converter; a null default presumably lets the converter
+    /// decide what happens on values it cannot convert.
+    /// </summary>
+    public class ConvertInstance : IDisposable
+    {
+        private static TELDARA.SYSTEM.Convert.Convert convert = new TELDARA.SYSTEM.Convert.ConvertClass();
+
+        /// <summary>
+        /// 將目標物轉成型別物件
+        /// </summary>
+        /// <param name="value">目標物</param>
+        /// <param name="changedType">需轉換型別</param>
+        /// <returns></returns>
+        public static object ChangeType(object value, Type changedType)
+        {
+            return convert.ChangeType(value, changedType);
+        }
+
+        public static int ToInt32(object value, int? defaultValue)
+        {
+            return convert.ToInt32(value, defaultValue);
+        }
+
+        public static short ToInt16(object value, short? defaultValue)
+        {
+            return convert.ToInt16(value, defaultValue);
+        }
+
+        public static long ToInt64(object value, long? defaultValue)
+        {
+            return convert.ToInt64(value, defaultValue);
+        }
+
+        public static double ToDouble(object value, double? defaultValue)
+        {
+            return convert.ToDouble(value, defaultValue);
+        }
+
+        public static decimal ToDecimal(object value, decimal? defaultValue)
+        {
+            return convert.ToDecimal(value, defaultValue);
+        }
+
+        /// <summary>
+        /// Dispose clears the shared static converter, so every later static call on any instance
+        /// fails.
+        /// </summary>
+        public void Dispose()
+        {
+            convert = null;
+        }
+    }
+}

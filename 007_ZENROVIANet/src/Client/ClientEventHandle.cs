@@ -1,0 +1,4 @@
+namespace ZENROVIA.Net.Client
+{
+    public delegate void AddItemDelegate(ClientState pState);
+}
