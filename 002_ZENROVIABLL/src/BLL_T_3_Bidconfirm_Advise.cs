@@ -6,10 +6,8 @@ using ZENROVIA.Model;
 using ZENROVIA.DAL;
 using System.Data.SqlClient;
 using System.Data.OracleClient;
-using ZENROVIA.DBUtility;
 using TELDARA.COLLECTIONS.KeyValue;
 using TELDARA.COLLECTIONS.KeyValue.Interface;
-using TELDARA.FILE_E.FILE_OP;
 using ZENROVIA.CommClass;
 
 namespace ZENROVIA.BLL

@@ -5,7 +5,6 @@ using ZENROVIA.Model;
 using ZENROVIA.DAL;
 using System.Data.SqlClient;
 using System.Data.OracleClient;
-using ZENROVIA.DBUtility;
 using TELDARA.COLLECTIONS.KeyValue;
 using TELDARA.COLLECTIONS.KeyValue.Interface;
 

@@ -1,6 +1,5 @@
 using System.Data;
 using System.Data.SqlClient;
-using ZENROVIA.DBUtility;
 using ZENROVIA.Model;
 
 namespace ZENROVIA.BLL

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ZENROVIA.IBLL;
 using System.Data;
 using ZENROVIA.DAL;
-using ZENROVIA.DBUtility;
 using ZENROVIA.Net;
 using ZENROVIA.CommClass;
 using ZENROVIA.Model;

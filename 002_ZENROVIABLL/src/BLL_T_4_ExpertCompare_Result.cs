@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using ZENROVIA.IBLL;
 using ZENROVIA.Model;
-using ZENROVIA.DBUtility;
 using ZENROVIA.DAL;
 using ZENROVIA.CommClass;
 

@@ -3,7 +3,6 @@ using ZENROVIA.Model;
 using ZENROVIA.DAL;
 using System.Data.SqlClient;
 using System.Data.OracleClient;
-using ZENROVIA.DBUtility;
 
 namespace ZENROVIA.BLL
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using ZENROVIA.IBLL;
 using ZENROVIA.Model;
 using ZENROVIA.DAL;
-using ZENROVIA.DBUtility;
 using ZENROVIA.CommClass;
 
 namespace ZENROVIA.BLL

@@ -37,11 +37,11 @@ namespace ZENROVIA.CommClass
                 string strDefault = SysConfig.GetDafaultDataBase();
                 if (strDefault== "SqlServer")
                 {
-                    PersistenceProperty.DatabaseType = DatabaseType.SqlServer;
+                    PersistenceProperty.DatabaseType = DatabaseType.MSSQLServer;
                 }
                 else
                 {
-                    PersistenceProperty.DatabaseType = DatabaseType.OleDb;
+                    PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
                 }
 
                 PersistenceProperty.ConnectionString = SysConfig.GetDataBaseConnString(strDefault);

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using ZENROVIA.DBUtility;
 using MySql.Data.MySqlClient;
 using TELDARA;
 using ZENROVIA.CommClass;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using TELDARA;
-using ZENROVIA.DBUtility;
 using ZENROVIA.CommClass;
 using ZENROVIA.Model;
 using MySql.Data.MySqlClient;

@@ -1,6 +1,5 @@
 namespace ZENROVIA.DAL
 {
-	using TELDARA.SYSTEM.Data;
 	using TELDARA.SYSTEM.String;
 	using ZENROVIA.CommClass;
 	using ZENROVIA.Comm;

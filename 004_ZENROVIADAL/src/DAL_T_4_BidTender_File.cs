@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using ZENROVIA.DBUtility;
 using ZENROVIA.Model;
 
 namespace ZENROVIA.DAL

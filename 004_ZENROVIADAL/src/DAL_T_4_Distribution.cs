@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using ZENROVIA.Model;
 using ZENROVIA.CommClass;
 using ZENROVIA.Financial.DBUtility;
-using TELDARA.SYSTEM.Data;
 
 namespace ZENROVIA.DAL
 {

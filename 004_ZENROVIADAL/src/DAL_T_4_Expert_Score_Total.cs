@@ -1,6 +1,5 @@
 namespace ZENROVIA.DAL
 {
-	using TELDARA.SYSTEM.Data;
 	using ZENROVIA.CommClass;
 	using ZENROVIA.Comm;
 	using ZENROVIA.Model;

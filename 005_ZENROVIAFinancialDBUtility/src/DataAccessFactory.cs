@@ -1,18 +1,6 @@
 namespace ZENROVIA.Financial.DBUtility
 {
 	/// <summary>
-	/// MSSQLServer is the first member, so it is the value of PersistenceProperty.DatabaseType
-	/// until one is assigned. Reordering the members changes that.
-	/// </summary>
-	public enum DatabaseType
-	{
-		MSSQLServer,
-		Oracle,
-		DB2,
-		OleDBSupported
-	}
-	
-	/// <summary>
 	/// Process-wide settings in static fields. Set both before creating parameters, SqlStruct
 	/// objects or data-access objects, because those read them when constructed.
 	/// </summary>

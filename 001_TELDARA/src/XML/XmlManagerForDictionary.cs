@@ -7,7 +7,6 @@ using System.IO;
 using TELDARA.XML.Interface;
 using TELDARA.COLLECTIONS.KeyValue.Interface;
 using TELDARA.COLLECTIONS.KeyValue;
-using TELDARA.SYSTEM.Reflection;
 
 namespace TELDARA.XML
 {

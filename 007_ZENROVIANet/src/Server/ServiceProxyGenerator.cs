@@ -1,5 +1,4 @@
 using System;
-using Castle.Core.Interceptor;
 using Castle.DynamicProxy;
 using ZENROVIA.Net;
 using ZENROVIA.Net.Client;

@@ -1,4 +1,3 @@
-using Castle.Core.Interceptor;
 using Castle.DynamicProxy;
 using System;
 using System.Collections;

@@ -1,4 +1,3 @@
-using ZENROVIA.BTFileSraverBinding;
 using ZENROVIA.Comm;
 using ZENROVIA.CommClass;
 using System;

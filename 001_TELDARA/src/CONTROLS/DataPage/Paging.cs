@@ -1,5 +1,4 @@
 using System;
-using TELDARA.UTILITY;
 using TELDARA.CONTROLS.DataPage.Interface;
 using TELDARA.ARGS;
 

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 
 using System.Windows.Forms;
 
-using TELDARA.CONTROLS.OpenFile;
-using TELDARA.CONTROLS.SaveFile;
 using TELDARA.XML.Interface;
 using TELDARA.XML;
-using TELDARA.CONTROLS.UserControlExt;
 using TELDARA.ENTITY.Interface;
 
 namespace TELDARA.CONTROLS.SystemSetting

@@ -4,7 +4,6 @@ using TELDARA.XML;
 using TELDARA.XML.Interface;
 using System.IO;
 using TELDARA.ENTITY;
-using TELDARA.XML.XAttribute.Interface;
 using TELDARA.ENTITY.Interface;
 
 namespace TELDARA.CONTROLS.SystemSetting

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using TELDARA.DATA.DbConnection;
 
 namespace TELDARA.DATA.SqlClient
 {

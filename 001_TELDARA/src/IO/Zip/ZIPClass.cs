@@ -1,7 +1,7 @@
 using System;
 using ICSharpCode.SharpZipLib;
 using System.IO;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using TELDARA.IO.FileDirectory;
 using TELDARA.IO.Zip.Interface;

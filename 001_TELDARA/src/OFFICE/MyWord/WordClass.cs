@@ -7,7 +7,7 @@ using TELDARA.OFFICE.MyWord.Interface;
 using TELDARA.APIPACKAGE;
 using TELDARA.COLLECTIONS.KeyValue;
 using TELDARA.COLLECTIONS.KeyValue.Interface;
-using TELDARA.ENUM.OfficeEnums;
+using static TELDARA.ENUM.OfficeEnums;
 
 using System.Windows.Forms;
 

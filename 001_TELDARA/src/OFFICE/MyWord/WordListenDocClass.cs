@@ -1,4 +1,4 @@
-using TELDARA.ENUM.OfficeEnums;
+using static TELDARA.ENUM.OfficeEnums;
 using TELDARA.OFFICE.MyWord.Interface;
 using System;
 using System.Text;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using TELDARA.UTILITY;
 
 namespace TELDARA.SYSTEM.String
 {

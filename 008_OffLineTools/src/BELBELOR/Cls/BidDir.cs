@@ -1,5 +1,3 @@
-using TELDARA.HELPER;
-using TELDARA.CONFIG.ConfigModuleBusiness;
 using ZENROVIA.BLL;
 using TELDARA.ENTITY.Interface;
 using TELDARA.OFFICE.MyWord;

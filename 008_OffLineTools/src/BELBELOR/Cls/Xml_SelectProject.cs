@@ -1,4 +1,3 @@
-using TELDARA.ERROR;
 using TELDARA.XML;
 using System;
 using System.Collections.Generic;

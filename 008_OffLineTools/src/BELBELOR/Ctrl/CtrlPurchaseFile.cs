@@ -13,7 +13,6 @@ using TELDARA.XML;
 using ZENROVIA.CommClass;
 using ZENROVIA.Comm;
 using TELDARA.ENUM;
-using TELDARA.OFFICE.MyWord.Field;
 using TELDARA.LOG;
 using System.Runtime.InteropServices;
 using ZENROVIA.Model;

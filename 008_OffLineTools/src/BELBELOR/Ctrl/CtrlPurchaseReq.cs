@@ -12,7 +12,7 @@ using TELDARA.ARGS;
 using TELDARA.COLLECTIONS.KeyValue;
 using TELDARA.COLLECTIONS.KeyValue.Interface;
 using TELDARA.OFFICE.MyWord;
-using TELDARA.ENUM.OfficeEnums;
+using static TELDARA.ENUM.OfficeEnums;
 
 namespace Off_Line_Tools.BELBELOR.Ctrl
 {

@@ -2,7 +2,6 @@ using TELDARA.ENUM;
 using TELDARA.IO.FileDirectory;
 using TELDARA.IO.Zip;
 using TELDARA.OFFICE.MyWord.Interface;
-using TELDARA.OFFICE.MyWord.Wc;
 using TELDARA.SYSTEM.String;
 using ZENROVIA.BLL;
 using ZENROVIA.CommClass;

@@ -16,7 +16,6 @@ using Off_Line_Tools.PubControl.Download;
 using ZENROVIA.Comm;
 using ZENROVIA.Model;
 using Off_Line_Tools.DORRIZA.Frm;
-using FarPoint.Win.Spread;
 
 namespace Off_Line_Tools.DORRIZA.Ctrl
 {

@@ -11,20 +11,13 @@ using ZENROVIA.BLL;
 using ZENROVIA.Model;
 using System.Collections;
 using System.Data.SqlTypes;
-using Off_Line_Tools.PubControl.Cls;
-using Off_Line_Tools.GS_06.Cls;
 using ZENROVIA.CommClass;
 using Off_Line_Tools.PubControl.Download;
 using System.IO;
 using ZENROVIA.DAL;
-using Off_Line_Tools.GS_06.Frm;
-using Off_Line_Tools.PubControl.XmlOperate;
 using TELDARA.IO;
-using TELDARA.Win.Ctrls;
-using TELDARA.Net;
 using ZENROVIA.Comm;
 using Off_Line_Tools.DORRIZA.Frm;
-using Off_Line_Tools.JALLAVEL.Cls;
 using Off_Line_Tools.DORRIZA.Cls;
 
 namespace Off_Line_Tools.DORRIZA.Ctrl

@@ -1,6 +1,5 @@
 using ZENROVIA.BLL;
 using Off_Line_Tools.PubControl.Download;
-using Off_Line_Tools.RemoteLog;
 using System;
 using System.Collections.Generic;
 using System.Data;

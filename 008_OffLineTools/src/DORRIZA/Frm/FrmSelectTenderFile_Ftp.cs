@@ -13,16 +13,11 @@ using ZENROVIA.Model;
 using ZENROVIA.CommClass;
 using Off_Line_Tools.PubControl;
 using Off_Line_Tools.DORRIZA.Cls;
-using Off_Line_Tools.Cls;
 using ZENROVIA.Comm;
 using System.IO;
-using TELDARA.FTP.PATH;
-using TELDARA.FTP.FTPOperation.UTY;
 using ZENROVIA.Model.New_Model;
 using System.Runtime.InteropServices;
-using ZENROVIA.XmlUpdater;
 using TELDARA.ENUM;
-using TELDARA.NET.ENUM;
 using System.Runtime;
 
 namespace Off_Line_Tools.DORRIZA.Frm

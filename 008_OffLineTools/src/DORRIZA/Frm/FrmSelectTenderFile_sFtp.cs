@@ -21,7 +21,7 @@ using Off_Line_Tools.PubControl;
 using ZENROVIA.Model.New_Model;
 using ZENROVIA.Comm;
 using TELDARA.SYSTEM.Math;
-using TELDARA.ENUM.EnumList;
+using static TELDARA.ENUM.EnumList;
 using TELDARA.ENUM;
 namespace Off_Line_Tools.DORRIZA.Frm
 {

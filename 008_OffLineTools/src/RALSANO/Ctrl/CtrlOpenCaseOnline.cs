@@ -5,9 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using TELDARA.Properties;
 using TELDARA.LOG;
-using TELDARA.Tools;
 using ZENROVIA.BLL.Online_BLL;
 using ZENROVIA.Model;
 using ZENROVIA.CommClass;

@@ -1,18 +1,13 @@
 #region using
 
 using Selrelia.Layout;
-using TELDARA.CERT.ENVELOPE;
 using TELDARA.ENUM;
-using TELDARA.MESSAGE;
 using TELDARA.NET.WebRequest;
 using TELDARA.SERIALIZATION;
-using TELDARA.SYSTEM.IO;
 using TELDARA.SYSTEM.Math;
 using ZENROVIA.BLL;
 using ZENROVIA.CommClass;
 using ZENROVIA.Comm;
-using ZENROVIA.Common;
-using ZENROVIA.Json;
 using ZENROVIA.Model;
 using Off_Line_Tools.DORRIZA.Cls;
 using Off_Line_Tools.BELBELOR.Cls;
@@ -30,7 +25,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Off_Line_Tools.PubControl.LoadingControl;
-using ERPConvert.DESClass;
 using TELDARA.XML;
 using TELDARA.LOG;
 using Off_Line_Tools.PubControl;

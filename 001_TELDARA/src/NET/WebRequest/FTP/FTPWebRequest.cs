@@ -514,11 +514,11 @@ namespace TELDARA.NET.WebRequest.FTP
                     tmpStr += fileTypeStr;
                     sourceStr = CutString(sourceStr, " ", out fileTypeStr);
                     tmpStr += fileTypeStr;
-                    DateTime d1 = Convert.ToDateTime(tmpStr);
+                    DateTime d1 = System.Convert.ToDateTime(tmpStr);
 
                     sourceStr = CutString(sourceStr, " ", out fileTypeStr);
                     tmpStr = fileTypeStr;
-                    DateTime d2 = Convert.ToDateTime(tmpStr);
+                    DateTime d2 = System.Convert.ToDateTime(tmpStr);
 
                     fileModel.UploadTime = new DateTime(d1.Year, d1.Month, d1.Day, d2.Hour, d2.Minute, 0);
                     #endregion

@@ -9,7 +9,6 @@ using System.Threading;
 using TELDARA.ARGS;
 using TELDARA.IO;
 using TELDARA.LOG;
-using TELDARA.NET.NetMessage;
 using TELDARA.NET.WebRequest.Interface;
 using TELDARA.SYSTEM.Convert;
 using TELDARA.SYSTEM.Math;
@@ -654,14 +653,14 @@ namespace TELDARA.NET.WebRequest.FTP
                     destStr += sourceStr;
                     content = CutString(content, " ", out sourceStr);                   //默认为日期
                     destStr += sourceStr;
-                    DateTime tempDate = Convert.ToDateTime(destStr);
+                    DateTime tempDate = System.Convert.ToDateTime(destStr);
                     content = CutString(content, " ", out sourceStr);                   //判断是否是时间，否则获取年份
                     // A time such as 14:05 means the current year; otherwise the field is the year
                     // and the time is left as zero.
                     if (sourceStr.IndexOf(":") > -1)
                     {
                         destStr = sourceStr;
-                        DateTime tempTime = Convert.ToDateTime(destStr);
+                        DateTime tempTime = System.Convert.ToDateTime(destStr);
                         fileStruct.UploadTime = new DateTime(tempDate.Year, tempDate.Month, tempDate.Day, tempTime.Hour, tempTime.Minute, 0);
                     }
                     else

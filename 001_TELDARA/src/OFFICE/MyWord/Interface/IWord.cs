@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using TELDARA.ENUM.OfficeEnums;
+using static TELDARA.ENUM.OfficeEnums;
 
 namespace TELDARA.OFFICE.MyWord.Interface
 {

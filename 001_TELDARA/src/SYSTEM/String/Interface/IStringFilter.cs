@@ -7,7 +7,7 @@ namespace TELDARA.SYSTEM.String.Interface
     /// 类名：IStringFilter
     /// 功能：该接口用于过滤特殊字符串
     /// </summary>
-    public interface IStringFilter
+    public interface IStringFilter : IDisposable
     {
         #region 获取过滤的字符串存储器
         /// <summary>

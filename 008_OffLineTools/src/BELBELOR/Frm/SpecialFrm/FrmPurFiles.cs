@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using TELDARA.OFFICE.MyWord;
-using TELDARA.ENUM.OfficeEnums;
+using static TELDARA.ENUM.OfficeEnums;
 using TELDARA.LOG;
 
 namespace Off_Line_Tools.BELBELOR.Frm.SpecialFrm
