@@ -1,11 +1,10 @@
 // Stand-in for the procurement platform's web service that ZENROVIA.CommClass.JavaWebService and
 // WebServiceHelper call. Start: mono PlatformService.exe <port> <data folder>  (listens on http://127.0.0.1:<port>/)
-// Protocol: POST /<Method>?user=..&uid=..&org=..&soft=..&<the call's own values>; body: file bytes (SetFile,
+// Protocol: POST /<Method>?user=..&uid=..&org=..&<the call's own values>; body: file bytes (SetFile,
 // SetFile_V) or UTF-8 XML (SetData). Answer 200 with the file bytes (GetFile) or UTF-8 text; 404 for an unknown method.
 //   GetData [method, args]      the file <folder>/<method>.xml (method defaults to GetData), empty when missing
 //   GetFile name                files/<name>, else files/<name>.<any extension>; empty when missing
-//   SetFile, SetFile_V name     stores the body as files/<new id><extension of name> and answers that name;
-//     [code "x,<id>"]           with an id after the comma the stored name is <id><extension> (replaces it)
+//   SetFile, SetFile_V name [code]  stores the body as files/<new id><extension of name>, answers that name
 //   SetData                     keeps the body as posted/<time>-<n>.xml, answers "01"
 //   SetFileToAttachtable        appends "<attachId>\t<remoteName>" to attachtable.txt, answers "true"
 //   GetUUID                     a new GUID
@@ -82,9 +81,7 @@ namespace PlatformService
                     return file == null ? new byte[0] : File.ReadAllBytes(file);
                 case "SetFile":
                 case "SetFile_V":
-                    string code = q["code"] ?? "";
-                    string stored = (code.Contains(",") ? Path.GetFileName(code.Substring(code.IndexOf(',') + 1)) : Guid.NewGuid().ToString("N"))
-                        + Path.GetExtension(q["name"]);
+                    string stored = Guid.NewGuid().ToString("N") + Path.GetExtension(q["name"]);
                     File.WriteAllBytes(Path.Combine(files, stored), body);
                     return Text(stored);
                 case "SetData":
