@@ -41,6 +41,9 @@ namespace ZENROVIA.BLL
         /// <summary>
         /// 供应商信息
         /// </summary>
-        T_1_Supply = 7
+        T_1_Supply = 7,
+        BidTender_File = 8,
+        开标清标评e = 9,
+        T_3_Proj_Info_Update = 10
     }
 }

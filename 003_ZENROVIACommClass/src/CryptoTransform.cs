@@ -112,4 +112,6 @@ namespace ZENROVIA.CommClass
             outputStream.Write(finalBuffer, 0, finalBuffer.Length);
         }
     }
+
+    public enum CryptoTransformType { Encrypt, Decrypt }
 }

@@ -17,4 +17,5 @@ namespace ZENROVIA.CommClass
         public bool CheckedState { get; set; }
     }
 
+    public delegate void DataGridViewCheckBoxHeaderEventHander(object sender, datagridviewCheckboxHeaderEventArgs e);
 }

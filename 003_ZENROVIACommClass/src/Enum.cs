@@ -29,7 +29,14 @@ namespace ZENROVIA.CommClass
         //结束
         End,
         //废标
-        AbandonedTender
+        AbandonedTender,
+        //专家签到状态 Arrive_Status 的名称（T_3 / T_4）
+        ExpertReady = ExpertSign, ExpertDownload = ReciveFile, SymmetryProgress = OneRatingFile,
+        SymmetrySummaryProgress = OneRatingSummary, EvaluationProgress = Business, EvaluationSummaryProgress = BusinessSummary,
+        ExpertScoreProgress = TwoRatingFile, ExpertScored = End, ExpertDisableProgress = AbandonedTender,
+        NotSigned = Default, Signed = ExpertSign, Downloaded = ReciveFile, ConformityCheck = OneRatingFile,
+        ConformityCheckSummary = OneRatingSummary, BidOfferCheck = Business, BidOfferCheckSummary = BusinessSummary,
+        ExpertScore = TwoRatingFile, Finished = End, Abandon = AbandonedTender
     }
 
 

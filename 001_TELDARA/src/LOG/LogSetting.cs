@@ -8,7 +8,7 @@ namespace TELDARA.LOG
     /// </summary>
     public class LogSetting: APIIniSetting
     {
-        private static string fileName = AppDomain.CurrentDomain.BaseDirectory + @"config\log.ini";
+        private static string fileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "log.ini");
 
         public LogSetting()
             : base(fileName)
