@@ -311,7 +311,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                 MessageBox.Show("模板导入失败！错误原因：" + ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 WaitForm.Closed = true;
                 WaitForm.Close();
-                Log.Instance.Error(ex.Message);
+                ZENROVIA.Comm.Log.Instance.Error(ex.Message);
             }
         }
         private void ConvertTree(TreeNode pNode, string inputFolder)
@@ -423,7 +423,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
             }
             else
             {
-                Log.Instance.Error("路径：" + outputPath + fileName + "下的 BidDir.xml 文件中，没有节点数据！");
+                ZENROVIA.Comm.Log.Instance.Error("路径：" + outputPath + fileName + "下的 BidDir.xml 文件中，没有节点数据！");
                 throw new Exception("模板错误！请选择其他模板！\n路径：" + outputPath + fileName + "下的 BidDir.xml 文件中，没有节点数据！");
             }
         }
@@ -923,7 +923,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                 catch (Exception ex)
                 {
                     isUpdateTrue = false;
-                    Log.Instance.Error("设置投标编制格式时出错，执行方法名：SetBidtender；\n错误原因为：" + ex.Message);
+                    ZENROVIA.Comm.Log.Instance.Error("设置投标编制格式时出错，执行方法名：SetBidtender；\n错误原因为：" + ex.Message);
                 }
             }
             else
@@ -946,7 +946,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
             }
             catch (Exception ex)
             {
-                Log.Instance.Error("设置投标编制格式时出错，执行方法名：SetBidtenderFileNode；\n错误原因为：" + ex.Message);
+                ZENROVIA.Comm.Log.Instance.Error("设置投标编制格式时出错，执行方法名：SetBidtenderFileNode；\n错误原因为：" + ex.Message);
                 // The file-level error is rethrown so the caller's catch sets isUpdateTrue to
                 // false.
                 throw new Exception(ex.Message);

@@ -329,7 +329,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                     if (!string.IsNullOrEmpty(item.Value))
                     {
                         xmlData = item.Value;
-                        Log.Instance.Debug(xmlData);
+                        ZENROVIA.Comm.Log.Instance.Debug(xmlData);
                         string res = JavaWebService.SetData(xmlData);
                         this.Invoke(new ThreadStart(() =>
                         {
@@ -711,7 +711,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 if (!string.IsNullOrEmpty(item.Value))
                 {
                     xmlData = item.Value;
-                    Log.Instance.Debug(xmlData);
+                    ZENROVIA.Comm.Log.Instance.Debug(xmlData);
                     string res = JavaWebService.SetData(xmlData);
                     this.Invoke(new ThreadStart(() =>
                     {
