@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using PlatformService;
+using ZENROVIA.CommClass;
+using Xunit;
+
+namespace Off_Line_Tools.Tests
+{
+    // The platform's web service: JavaWebService against the stand-in server (stubs/PlatformService), run in-process on a free port.
+    public class PlatformTests : IDisposable
+    {
+        readonly string folder = Path.Combine(Path.GetTempPath(), "platform_" + Guid.NewGuid().ToString("N"));
+        readonly PlatformServer server;
+
+        public PlatformTests()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new PlatformServer(port, folder);
+            File.WriteAllLines(Path.Combine(folder, "settings.txt"), new[] { "UserId=U-7", "OrgId=ORG-9", "Account.exp1=secret" });
+            SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
+            UserInfo.myUser = new UserInfo { UName = "张三", UID = "u1", UOrgID = "o1" };
+        }
+
+        public void Dispose()
+        {
+            server.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        const string BaseData = "<?xml version=\"1.0\" encoding=\"utf-8\"?><TABLELIST><T_1_PURCHASE_ITEMLIST><T_1_PURCHASE_ITEM>"
+            + "<UUID>PI-1</UUID><Purchase_Item_Code>A01</Purchase_Item_Code><Purchase_Item_Nm>办公设备</Purchase_Item_Nm>"
+            + "</T_1_PURCHASE_ITEM></T_1_PURCHASE_ITEMLIST></TABLELIST>";
+
+        [Fact]
+        public void GetDataAnswersTheXmlKeptForTheMethod()
+        {
+            File.WriteAllText(Path.Combine(folder, "GetData.xml"), BaseData, new UTF8Encoding(true));
+            Assert.Equal(BaseData, JavaWebService.GetData());
+            Assert.Equal("", JavaWebService.GetData("bidtenderFileWithDraw", "P1,P2"));
+        }
+
+        [Fact]
+        public void SetDataKeepsThePostedXml()
+        {
+            string xml = "<DATA><T_3_PROJ_INFO><UUID>项目1</UUID></T_3_PROJ_INFO></DATA>";
+            Assert.Equal("01", JavaWebService.SetData(xml));
+            Assert.Equal(xml, File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(folder, "posted")))));
+        }
+
+        [Fact]
+        public void UploadedFileComesBackByItsStoredName()
+        {
+            byte[] data = { 0, 1, 2, 255, 13, 10 };
+            string stored = JavaWebService.SetFile("tmpabc.doc", data);
+            Assert.EndsWith(".doc", stored);
+            Assert.NotEqual(stored, JavaWebService.SetFile_V("tmpabc.doc", data));
+            Assert.Equal(data, JavaWebService.GetFile(Path.GetFileNameWithoutExtension(stored)));
+            Assert.Empty(JavaWebService.GetFile("missing"));
+        }
+
+        [Fact]
+        public void UserIdsAndAttachmentsGoThroughTheService()
+        {
+            Assert.Equal("U-7", JavaWebService.getUserIdByUserInfo());
+            Assert.Equal("ORG-9", JavaWebService.getOrgIdByUserInfo());
+            Assert.True(Guid.TryParse(JavaWebService.GetUUID(), out _));
+            Assert.True(JavaWebService.SetFileToAttachtable("A1", "tmpu1.doc"));
+            Assert.Equal("A1\ttmpu1.doc", File.ReadAllText(Path.Combine(folder, "attachtable.txt")).Trim());
+        }
+
+        [Fact]
+        public void ExpertLoginIsCheckedByTheService()
+        {
+            Assert.Equal("0", WebServiceHelper.GetUserCheck("exp1", "secret"));
+            Assert.Equal("-1", WebServiceHelper.GetUserCheck("exp1", "wrong"));
+        }
+    }
+}
