@@ -7,7 +7,6 @@ namespace ZENROVIA.IBLL
     /// </summary>
     public interface IBLL_T_1_Supply
     {
-        DataSet GetSupplyByIDStatic(string pOrgId);
         DataSet GetSupplyByID(string pOrgId);
         DataSet GetSupplyByID(string pProjId, string pPackGroupId, string pSupplyId, string pFileId);
         bool Exit();
