@@ -35,6 +35,7 @@ namespace TELDARA.ENUM {
             MB,
             GB,
             TB,
+            Byte = B, MegaByte = MB, M = MB,
         }
 	}
 }

@@ -49,6 +49,13 @@ namespace TELDARA.IO
             set { BufferStatus.readBytes = value; }
         }
 
+        public static int ReadByte { get { return readBytes; } set { readBytes = value; } }
+
+        /// <summary>
+        /// 已读取但未满一个缓冲区的字节数
+        /// </summary>
+        public static int ProgressControlByte { get; set; }
+
         #endregion
         #endregion
     }

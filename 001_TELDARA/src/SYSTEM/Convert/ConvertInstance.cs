@@ -21,7 +21,7 @@ namespace TELDARA.SYSTEM.Convert
             return convert.ChangeType(value, changedType);
         }
 
-        public static int ToInt32(object value, int? defaultValue)
+        public static int ToInt32(object value, int? defaultValue = null)
         {
             return convert.ToInt32(value, defaultValue);
         }
@@ -41,7 +41,7 @@ namespace TELDARA.SYSTEM.Convert
             return convert.ToDouble(value, defaultValue);
         }
 
-        public static decimal ToDecimal(object value, decimal? defaultValue)
+        public static decimal ToDecimal(object value, decimal? defaultValue = null)
         {
             return convert.ToDecimal(value, defaultValue);
         }
@@ -54,5 +54,15 @@ namespace TELDARA.SYSTEM.Convert
         {
             convert = null;
         }
+    }
+
+    /// <summary>
+    /// ConvertInstance.ToInt32/ToDecimal called as extensions, e.g. value.ToInt32(0).
+    /// </summary>
+    public static class ConvertExtensions
+    {
+        public static int ToInt32(this object value, int? defaultValue) { return ConvertInstance.ToInt32(value, defaultValue); }
+
+        public static decimal ToDecimal(this object value, decimal? defaultValue) { return ConvertInstance.ToDecimal(value, defaultValue); }
     }
 }

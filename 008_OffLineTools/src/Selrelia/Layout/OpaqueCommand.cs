@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Selrelia.Layout;
+using Off_Line_Tools.PubControl.LoadingControl;
 
 namespace Selrelia.Layout
 {

@@ -6,7 +6,7 @@ namespace TELDARA.COLLECTIONS.KeyValue.Interface
     /// 类名：IDic
     /// 功能：该项目用于映射 SortedList<>类型的方法接口
     /// </summary>
-    public interface IDic<TKey, TValue>
+    public interface IDic<TKey, TValue> : IDictionaryManager<TKey, TValue>
     {
         #region SortedList方法映射
         #region 清空数据
