@@ -1,5 +1,4 @@
 using JITComVCTKLib;
-using JITComVCTKExLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -71,7 +70,7 @@ namespace ZENROVIA.CommClass
         /// <param name="newFile">用于保存加密后生成的安全数字信封的路径名</param>
         /// <param name="errorMessage">得到的错误信息</param>
         /// <returns></returns>
-        public bool EncryptEnvelopEx(string filePath, string newFile, out string errorMessage)
+        public bool EncryptEnvelopEx(string filePath, string newFile, ref string errorMessage)
         {
             // UTF-8 file names are switched on here as well, because the constructor does so only
             // when type is not 1.

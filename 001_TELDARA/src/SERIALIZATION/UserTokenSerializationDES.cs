@@ -12,8 +12,8 @@ namespace TELDARA.SERIALIZATION
 {
     public class UserTokenSerializationDES: SerializationClass<WebRequestUserToken>
     {
-        private string pathFtp = AppDomain.CurrentDomain.BaseDirectory + @"config\userTokenFtp";
-        private string pathSftp = AppDomain.CurrentDomain.BaseDirectory + @"config\userTokenSftp";
+        private string pathFtp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "userTokenFtp");
+        private string pathSftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "userTokenSftp");
 
         private string path = string.Empty;
 

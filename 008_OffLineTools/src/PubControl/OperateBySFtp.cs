@@ -95,7 +95,7 @@ namespace Off_Line_Tools.PubControl
                     {
                         foreach (KeyValuePair<string, string> item in _dictionaryfileList)
                         {
-                            fileFullPath = string.Format("{0}\\{1}", localPath, item.Key);
+                            fileFullPath = Path.Combine(localPath, item.Key);
                             Tamir.SharpSsh.java.io.FileInputStream fileInputStream = new Tamir.SharpSsh.java.io.FileInputStream(fileFullPath);
                             m_sftp.put(fileInputStream, item.Value);
                             fileInputStream.Close();//关闭流
@@ -103,6 +103,7 @@ namespace Off_Line_Tools.PubControl
                             TextLog.Instance.WriteDebugLog(string.Format("上传投标文件 {0} 成功", item.Value));
                         }
                         flag = true; 
+                        OnAllComplete();
                     }
                     else
                     {
@@ -144,7 +145,7 @@ namespace Off_Line_Tools.PubControl
                     {
                         string fileFullPath = string.Empty;
                         curFileInfo = item.Value;
-                        fileFullPath = localsavePath + "\\" + item.Value.Replace("tmp", "");
+                        fileFullPath = Path.Combine(localsavePath, item.Value.Replace("tmp", ""));
                         if (!File.Exists(fileFullPath))
                         {
                             Tamir.SharpSsh.java.io.FileOutputStream outputStream = new Tamir.SharpSsh.java.io.FileOutputStream(fileFullPath);

@@ -331,7 +331,7 @@ namespace TELDARA.NET.WebRequest.FTP
                         {
                             // New downloads are saved as savePath\fileName and recorded as "0"
                             // before data arrives.
-                            srcInfo.LocalFileName = string.Format(@"{0}\{1}", savePath, fileName);
+                            srcInfo.LocalFileName = Path.Combine(savePath, fileName);
                             srcInfo.Remark = item.Remark;
                             srcInfo.IsSuccess = "0";
                             unfinishedXml.AddUnfinished(srcInfo);

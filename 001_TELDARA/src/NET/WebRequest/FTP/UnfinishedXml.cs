@@ -13,7 +13,7 @@ namespace TELDARA.NET.WebRequest.FTP {
         /// The file lives in a config folder under the application base directory.
         /// </summary>
         public UnfinishedXml()
-            : base(AppDomain.CurrentDomain.BaseDirectory + "config\\UnfinishedXml") { 
+            : base(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "UnfinishedXml")) { 
         }
 
         #region Add/Update/Del/Query

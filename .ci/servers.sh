@@ -1,0 +1,47 @@
+#!/usr/bin/env bash
+# File servers for the tender-file transfers (FileUpAndDownloadType FTP / SFTP): install if missing, then start
+#  - FTP:  pyftpdlib on 127.0.0.1:2121, user ftptest / ftptest, root $ROOT/ftp (writable)
+#  - SFTP: a second sshd on 127.0.0.1:2222 with its own config and host key, password login for the system
+#          user sftptest / sftptest, home $ROOT/sftp with the folder "upload" (the SftpPath setting)
+# Idempotent: a server already listening is left running.
+set -euo pipefail
+ROOT=${FILE_SERVERS_ROOT:-/var/lib/off_line_tools_servers}
+need=()
+[ -x /usr/sbin/sshd ] || need+=(openssh-server)
+/usr/bin/python3 -c 'import pyftpdlib' 2>/dev/null || need+=(python3-pyftpdlib)
+if [ ${#need[@]} -gt 0 ]; then
+  export DEBIAN_FRONTEND=noninteractive
+  apt-get update -qq
+  apt-get install -y -qq "${need[@]}" >/dev/null
+fi
+listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+mkdir -p "$ROOT/ftp" "$ROOT/ssh"
+
+if ! listening 2121; then
+  nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$ROOT/ftp" -u ftptest -P ftptest \
+    >"$ROOT/ftp.log" 2>&1 &
+fi
+
+id sftptest >/dev/null 2>&1 || useradd -d "$ROOT/sftp" -s /bin/sh sftptest
+echo 'sftptest:sftptest' | chpasswd
+mkdir -p "$ROOT/sftp/upload"; chown -R sftptest: "$ROOT/sftp"
+if ! listening 2222; then
+  [ -f "$ROOT/ssh/host_ed25519" ] || ssh-keygen -q -t ed25519 -N '' -f "$ROOT/ssh/host_ed25519"
+  cat >"$ROOT/ssh/sshd_config" <<EOF
+ListenAddress 127.0.0.1
+Port 2222
+HostKey $ROOT/ssh/host_ed25519
+PidFile $ROOT/ssh/sshd.pid
+PasswordAuthentication yes
+KbdInteractiveAuthentication no
+UsePAM no
+AllowUsers sftptest
+Subsystem sftp internal-sftp
+EOF
+  mkdir -p /run/sshd
+  /usr/sbin/sshd -f "$ROOT/ssh/sshd_config" -E "$ROOT/ssh/sshd.log"
+fi
+for port in 2121 2222; do
+  for _ in $(seq 30); do listening $port && break; sleep 0.5; done
+  listening $port || { echo "server on port $port did not start" >&2; exit 1; }
+done
