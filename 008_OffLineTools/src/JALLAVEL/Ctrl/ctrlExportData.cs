@@ -75,7 +75,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
 
                 try
                 {
-                    string[] str = Directory.GetFiles(Application.StartupPath + "\\temp\\Export_Files\\");
+                    string[] str = Directory.GetFiles(Directory.CreateDirectory(Path.Combine(Application.StartupPath, "temp", "Export_Files")).FullName);
 
                     if (str.Length >= 0)
                     {
@@ -152,10 +152,10 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 {
                     return;
                 }
-                string fileName = Application.StartupPath + "\\temp\\Export_Files\\符合情审核表.xls";
-                if (!Directory.Exists(Application.StartupPath + "\\temp\\Export_Files\\"))
+                string fileName = Path.Combine(Application.StartupPath, "temp", "Export_Files", "符合情审核表.xls");
+                if (!Directory.Exists(Path.Combine(Application.StartupPath, "temp", "Export_Files")))
                 {
-                    Directory.CreateDirectory(Application.StartupPath + "\\temp\\Export_Files\\");
+                    Directory.CreateDirectory(Path.Combine(Application.StartupPath, "temp", "Export_Files"));
                 }
                 if (File.Exists(fileName))
                 {
@@ -248,10 +248,10 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 {
                     return;
                 }
-                string fileName = Application.StartupPath + "\\temp\\Export_Files\\符合情审核汇总表.xls";
-                if (!Directory.Exists(Application.StartupPath + "\\temp\\Export_Files\\"))
+                string fileName = Path.Combine(Application.StartupPath, "temp", "Export_Files", "符合情审核汇总表.xls");
+                if (!Directory.Exists(Path.Combine(Application.StartupPath, "temp", "Export_Files")))
                 {
-                    Directory.CreateDirectory(Application.StartupPath + "\\temp\\Export_Files\\");
+                    Directory.CreateDirectory(Path.Combine(Application.StartupPath, "temp", "Export_Files"));
                 }
                 if (File.Exists(fileName))
                 {
@@ -339,10 +339,10 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 {
                     return;
                 }
-                string fileName = Application.StartupPath + "\\temp\\Export_Files\\专家打分表.xls";
-                if (!Directory.Exists(Application.StartupPath + "\\temp\\Export_Files\\"))
+                string fileName = Path.Combine(Application.StartupPath, "temp", "Export_Files", "专家打分表.xls");
+                if (!Directory.Exists(Path.Combine(Application.StartupPath, "temp", "Export_Files")))
                 {
-                    Directory.CreateDirectory(Application.StartupPath + "\\temp\\Export_Files\\");
+                    Directory.CreateDirectory(Path.Combine(Application.StartupPath, "temp", "Export_Files"));
                 }
                 if (File.Exists(fileName))
                 {
@@ -429,10 +429,10 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 {
                     return;
                 }
-                string fileName = Application.StartupPath + "\\temp\\Export_Files\\专家打分汇总表.xls";
-                if (!Directory.Exists(Application.StartupPath + "\\temp\\Export_Files\\"))
+                string fileName = Path.Combine(Application.StartupPath, "temp", "Export_Files", "专家打分汇总表.xls");
+                if (!Directory.Exists(Path.Combine(Application.StartupPath, "temp", "Export_Files")))
                 {
-                    Directory.CreateDirectory(Application.StartupPath + "\\temp\\Export_Files\\");
+                    Directory.CreateDirectory(Path.Combine(Application.StartupPath, "temp", "Export_Files"));
                 }
                 if (File.Exists(fileName))
                 {
@@ -489,10 +489,10 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 {
                     return;
                 }
-                string fileName = Application.StartupPath + "\\temp\\Export_Files\\价格得分表.xls";
-                if (!Directory.Exists(Application.StartupPath + "\\temp\\Export_Files\\"))
+                string fileName = Path.Combine(Application.StartupPath, "temp", "Export_Files", "价格得分表.xls");
+                if (!Directory.Exists(Path.Combine(Application.StartupPath, "temp", "Export_Files")))
                 {
-                    Directory.CreateDirectory(Application.StartupPath + "\\temp\\Export_Files\\");
+                    Directory.CreateDirectory(Path.Combine(Application.StartupPath, "temp", "Export_Files"));
                 }
                 if (File.Exists(fileName))
                 {
@@ -521,10 +521,10 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 {
                     return;
                 }
-                string fileName = Application.StartupPath + "\\temp\\Export_Files\\评分汇总表.xls";
-                if (!Directory.Exists(Application.StartupPath + "\\temp\\Export_Files\\"))
+                string fileName = Path.Combine(Application.StartupPath, "temp", "Export_Files", "评分汇总表.xls");
+                if (!Directory.Exists(Path.Combine(Application.StartupPath, "temp", "Export_Files")))
                 {
-                    Directory.CreateDirectory(Application.StartupPath + "\\temp\\Export_Files\\");
+                    Directory.CreateDirectory(Path.Combine(Application.StartupPath, "temp", "Export_Files"));
                 }
                 if (File.Exists(fileName))
                 {
@@ -606,7 +606,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 return;
             }
             ZipFile zipFile = new ZipFile(Encoding.Default);
-            string[] str = Directory.GetFiles(Application.StartupPath + "\\temp\\Export_Files\\");
+            string[] str = Directory.GetFiles(Path.Combine(Application.StartupPath, "temp", "Export_Files"));
 
             if (str.Length >= 0)
             {
