@@ -123,7 +123,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                     {
                         _dataSetSuppyNm = ds.Tables[0].Rows[i]["Supply_Nm"].ToString();
                         string message = ds.Tables[0].Rows[i]["Assess_Opinion"].ToString();
-                        GetCountSummary(ds.Tables[0].Rows[i]["Expr1001"].ToString(), column, message);
+                        GetCountSummary(ds.Tables[0].Rows[i]["Assess_Value"].ToString(), column, message);
                     }
                     else break;
                 }

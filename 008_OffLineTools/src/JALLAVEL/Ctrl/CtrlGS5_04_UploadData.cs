@@ -287,8 +287,8 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                     // succeeded, and table data is sent only if both succeeded. The bid-document
                     // pass must come first because it fills list with the Attach_Id values that
                     // UploadData exports.
-                    if (UploadFileSFTP("T_4_BidTender_sign", "", "gs5g04\\gs5s03", 4)
-                       && UploadFileSFTP("T_4_BidEva_Rpt", "Proj_Id,Template_Nm,Template_Type", "JALLAVEL\\temp", 5)
+                    if (UploadFileSFTP("T_4_BidTender_sign", "", Path.Combine("gs5g04", "gs5s03"), 4)
+                       && UploadFileSFTP("T_4_BidEva_Rpt", "Proj_Id,Template_Nm,Template_Type", Path.Combine("JALLAVEL", "temp"), 5)
                        )
                     {
                         UploadData();
@@ -297,8 +297,8 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 }
                 else
                 {
-                    if (UploadFile("T_4_BidTender_sign", "", "gs5g04\\gs5s03", 4)
-                       && UploadFile("T_4_BidEva_Rpt", "Proj_Id,Template_Nm,Template_Type", "JALLAVEL\\temp", 5)
+                    if (UploadFile("T_4_BidTender_sign", "", Path.Combine("gs5g04", "gs5s03"), 4)
+                       && UploadFile("T_4_BidEva_Rpt", "Proj_Id,Template_Nm,Template_Type", Path.Combine("JALLAVEL", "temp"), 5)
                        )
                     {
                         UploadData();
@@ -403,7 +403,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                         {
                             // The local name drops every "tmp" from File_Name. For example,
                             // "tmpabc.doc" becomes "abc.doc" under BaseDirectory\gs5g04\gs5s03.
-                            serviceFileName = AppDomain.CurrentDomain.BaseDirectory + documentName + "\\" + row["File_Name"].ToString().Replace("tmp", "").Trim();
+                            serviceFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, documentName, row["File_Name"].ToString().Replace("tmp", "").Trim());
                             if (File.Exists(serviceFileName))
                             {
                                 string remoteName = JavaWebService.GetUUID();
@@ -429,7 +429,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                         }
                         else
                         {
-                            serviceFileName = AppDomain.CurrentDomain.BaseDirectory + documentName + "\\" + row["TEMPLATE_NM"].ToString() + row["TEMPLATE_TYPE"];
+                            serviceFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, documentName, row["TEMPLATE_NM"].ToString() + row["TEMPLATE_TYPE"]);
                             if (File.Exists(serviceFileName))
                             {
                                 // Report files get the UUID with its hyphens removed and no prefix
@@ -539,7 +539,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                     {
                         if (modelLevel == 4)
                         {
-                            serviceFileName = AppDomain.CurrentDomain.BaseDirectory + documentName + "\\" + row["File_Name"].ToString().Replace("tmp", "").Trim();
+                            serviceFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, documentName, row["File_Name"].ToString().Replace("tmp", "").Trim());
                             if (File.Exists(serviceFileName))
                             {
                                 string remoteName = JavaWebService.GetUUID();
@@ -556,7 +556,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                         }
                         else
                         {
-                            serviceFileName = AppDomain.CurrentDomain.BaseDirectory + documentName + "\\" + row["TEMPLATE_NM"].ToString() + row["TEMPLATE_TYPE"];
+                            serviceFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, documentName, row["TEMPLATE_NM"].ToString() + row["TEMPLATE_TYPE"]);
                             if (File.Exists(serviceFileName))
                             {
                                 // Unlike the FTP path, the report's remote name keeps the UUID's
