@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # File servers for the tender-file transfers (FileUpAndDownloadType FTP / SFTP): install if missing, then start
-#  - FTP:  pyftpdlib on 127.0.0.1:2121, user ftptest / ftptest, root $ROOT/ftp (writable)
+#  - FTP:  pyftpdlib (python3-pyftpdlib) on 127.0.0.1:2121, user ftptest / ftptest, root $ROOT/ftp (writable)
 #  - SFTP: a second sshd on 127.0.0.1:2222 with its own config and host key, password login for the system
 #          user sftptest / sftptest, home $ROOT/sftp with the folder "upload" (the SftpPath setting)
 # Idempotent: a server already listening is left running.
@@ -18,8 +18,24 @@ listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 mkdir -p "$ROOT/ftp" "$ROOT/ssh"
 
 if ! listening 2121; then
-  nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$ROOT/ftp" -u ftptest -P ftptest \
-    >"$ROOT/ftp.log" 2>&1 &
+  # pyftpdlib's server with one change: SIZE is answered in ASCII mode too, since Mono's FtpWebRequest sends
+  # SIZE (FTPWebRequest2.GetSizeByName) without TYPE I first.
+  nohup /usr/bin/python3 -c '
+import sys
+from pyftpdlib.authorizers import DummyAuthorizer
+from pyftpdlib.handlers import FTPHandler
+from pyftpdlib.servers import FTPServer
+class Handler(FTPHandler):
+    def ftp_SIZE(self, path):
+        kept, self._current_type = self._current_type, "i"
+        try:
+            return FTPHandler.ftp_SIZE(self, path)
+        finally:
+            self._current_type = kept
+Handler.authorizer = DummyAuthorizer()
+Handler.authorizer.add_user("ftptest", "ftptest", sys.argv[1], perm="elradfmwMT")
+FTPServer(("127.0.0.1", 2121), Handler).serve_forever()
+' "$ROOT/ftp" >"$ROOT/ftp.log" 2>&1 &
 fi
 
 id sftptest >/dev/null 2>&1 || useradd -d "$ROOT/sftp" -s /bin/sh sftptest

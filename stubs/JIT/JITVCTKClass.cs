@@ -25,7 +25,7 @@ namespace JITComVCTKLib
         private Encoding nameEncoding = Encoding.Default;
         private byte[] opened;
 
-        public static string KeyFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "jitkey.ini");
+        private static readonly string KeyFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "jitkey.ini");
 
         public void SetFileNameUseUTF8(int use) { nameEncoding = use == 1 ? Encoding.UTF8 : Encoding.Default; }
 

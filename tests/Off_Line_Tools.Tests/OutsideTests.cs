@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using Off_Line_Tools.PubControl;
+using TELDARA.ARGS;
+using TELDARA.NET.WebRequest;
+using TELDARA.NET.WebRequest.FTP;
+using TELDARA.SERIALIZATION;
+using Xunit;
+using ZENROVIA.CommClass;
+
+namespace Off_Line_Tools.Tests
+{
+    // Transfers through the file servers that .ci/servers.sh starts on 127.0.0.1 (FTP 2121, SFTP 2222),
+    // with the login kept in config/userTokenFtp and config/userTokenSftp as the program reads it.
+    public class OutsideTransferTests : IDisposable
+    {
+        readonly string folder = Path.Combine(Path.GetTempPath(), "outside_" + Guid.NewGuid().ToString("N"));
+        readonly byte[] data = new byte[300000];
+
+        public OutsideTransferTests()
+        {
+            Directory.CreateDirectory(Path.Combine(folder, "down"));
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"));
+            new Random(7).NextBytes(data);
+        }
+
+        public void Dispose() { Directory.Delete(folder, true); }
+
+        static WebRequestUserToken Token(string mode, int port, string user)
+        {
+            using (TcpClient probe = new TcpClient())
+                Assert.True(probe.ConnectAsync("127.0.0.1", port).Wait(3000), "start the file servers: bash .ci/servers.sh");
+            UserTokenSerializationDES us = new UserTokenSerializationDES();
+            us.Serialize(new WebRequestUserToken("127.0.0.1", port, user, user), mode);
+            return us.Deserialize(mode);
+        }
+
+        [Fact]
+        public void FtpUploadAndDownloadGiveTheSameBytes()
+        {
+            WebRequestUserToken token = Token("FTP", 2121, "ftptest");
+            string name = "bid" + Guid.NewGuid().ToString("N") + ".doc";
+            File.WriteAllBytes(Path.Combine(folder, name), data);
+            var done = new List<string>();
+
+            FTPWebRequest2 up = new FTPWebRequest2(token);
+            up.FileNames.Add(new FileNames { LocalFileName = Path.Combine(folder, name), RemoteFileName = name });
+            up.OnceComplete += (s, e) => done.Add("up once");
+            up.AllComplete += (s, e) => done.Add("up all");
+            up.Error += (s, e) => done.Add("error " + e.Arg1[0]);
+            up.IsStart = true;
+            up.Upload();
+
+            FTPWebRequest2 down = new FTPWebRequest2(token);
+            down.FileNames.Add(new FileNames { RemoteFileName = name });
+            down.AllComplete += (s, e) => done.Add("down all");
+            down.Error += (s, e) => done.Add("error " + e.Arg1[0]);
+            down.IsStart = true;
+            down.Download(Path.Combine(folder, "down"));
+
+            Assert.Equal(new[] { "up once", "up all", "down all" }, done);
+            Assert.Equal(data, File.ReadAllBytes(Path.Combine(folder, "down", name)));
+        }
+
+        [Fact]
+        public void SftpUploadRaisesCompletionAndDownloadGivesTheSameBytes()
+        {
+            WebRequestUserToken token = Token("SFTP", 2222, "sftptest");
+            File.WriteAllBytes(Path.Combine(folder, "bid.doc"), data);
+            string remote = "tmp" + Guid.NewGuid().ToString("N") + ".doc";
+            var done = new List<string>();
+
+            OperateBySFtp sftp = new OperateBySFtp(token.Ip, token.UserID, token.Password, token.Port);
+            sftp.OnceComplete += (s, e) => done.Add(e.Arg1);
+            sftp.AllComplete += (s, e) => done.Add("all");
+            Assert.True(sftp.UploadFiles(folder, new Dictionary<string, string> { { "bid.doc", remote } }));
+            Assert.Equal(new[] { remote, "all" }, done);
+
+            // A file missing on the server is counted as an error; the others still come down.
+            int total = 0, errors = 0;
+            var files = new Dictionary<string, string> { { "1", remote }, { "2", "tmpmissing.doc" } };
+            Assert.True(sftp.DownLoadFiles(files, Path.Combine(folder, "down"), ref total, ref errors));
+            Assert.Equal(2, total);
+            Assert.Equal(1, errors);
+            Assert.Equal(data, File.ReadAllBytes(Path.Combine(folder, "down", remote.Replace("tmp", ""))));
+        }
+    }
+
+    // The USB-key certificate client: the inserted key is config/jitkey.ini beside the program.
+    public class OutsideCertificateTests : IDisposable
+    {
+        readonly string keyFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "jitkey.ini");
+        readonly string folder = Path.Combine(Path.GetTempPath(), "outside_" + Guid.NewGuid().ToString("N"));
+
+        public OutsideCertificateTests()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(keyFile));
+            Directory.CreateDirectory(folder);
+            InsertKey("CERT-0001");
+        }
+
+        public void Dispose()
+        {
+            File.Delete(keyFile);
+            Directory.Delete(folder, true);
+        }
+
+        void InsertKey(string certNo)
+        {
+            File.WriteAllLines(keyFile, new[] { "; stand-in USB key", "0=1234567890", "2=" + certNo, "9=某某科技有限公司" });
+        }
+
+        [Fact]
+        public void DiscountEnvelopeOpensToTheSameTextAndCertificateFieldsReadBack()
+        {
+            Assert.Equal("某某科技有限公司", new JITDHelperEx("MY", "SEC", "", 1).GetCertInfo("SEC", 9, ""));
+            Assert.Equal("CERT-0001", new JITDHelperEx("MY", "SC", "", 1).GetCertInfo("SC", 2, ""));
+
+            string envelope = new JITDHelperEx("MY", "SEC", "", 1).EncryptEnvelopStr("12.5");
+            Assert.NotEqual("", envelope);
+            Assert.DoesNotContain("12.5", envelope);
+            string text;
+            Assert.True(new JITDHelper("MY", "SEC", "", 0).DecryptEnvelopStr(envelope, out text));
+            Assert.Equal("12.5", text);
+        }
+
+        [Fact]
+        public void EnvelopeOfAnotherCertificateDoesNotOpen()
+        {
+            string envelope = new JITDHelper("MY", "SEC", "", 1).EncryptEnvelopStr("8");
+            InsertKey("CERT-0002");
+            string text;
+            Assert.False(new JITDHelper("MY", "SEC", "", 0).DecryptEnvelopStr(envelope, out text));
+            Assert.Equal("0", text);
+        }
+
+        [Fact]
+        public void FileEnvelopeOpensIntoTheSaveFolder()
+        {
+            string src = Path.Combine(folder, "投标文件.doc");
+            File.WriteAllBytes(src, new byte[] { 1, 2, 3, 0, 255 });
+            string dst = Path.Combine(folder, "投标文件_EncryptFile.doc");
+            string error = null;
+            Assert.True(new JITDHelperEx("MY", "SEC", "", 1).CreateEnvelopeFromFile_BigData(src, dst, ref error));
+            Assert.Equal("", error);
+            Assert.True(new JITDHelper("MY", "SEC", "", 0).DecryptEnvelopEx(dst, Path.Combine(folder, "open")));
+            Assert.Equal(File.ReadAllBytes(src), File.ReadAllBytes(Path.Combine(folder, "open", "投标文件.doc")));
+        }
+
+        [Fact]
+        public void WithoutKeyEncryptionFailsWithTheClientMessage()
+        {
+            File.Delete(keyFile);
+            string src = Path.Combine(folder, "a.doc");
+            File.WriteAllText(src, "x");
+            string error = null;
+            Assert.False(new JITDHelper("MY", "SEC", "", 1).EncryptEnvelopEx(src, src + ".env", ref error));
+            Assert.Equal("未找到证书，请确认Ukey已插入", error);
+            Assert.Equal("", new JITDHelperEx("MY", "SEC", "", 1).EncryptEnvelopStr("12.5"));
+            Assert.Equal(error, Assert.Throws<Exception>(() => new JITDHelperEx("MY", "SC", "", 1).GetCertInfo("SC", 2, "")).Message);
+        }
+    }
+}
