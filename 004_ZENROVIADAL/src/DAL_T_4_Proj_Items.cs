@@ -136,11 +136,12 @@ namespace ZENROVIA.DAL
         }
 
         /// <summary>
-        /// 包组附件文件的路径
+        /// 项目包组的附件（业务编号为包组）文件路径
         /// </summary>
         public string GetPurchaseFileInfoByProjIdAndPackId(string pProjId, string pPackId)
         {
-            return Convert.ToString(DataAccess.ExecuteScalar("select File_Url from T_4_Attach_Files where Proj_Id = @Proj_Id and PackageGroup_Id = @PackageGroup_Id", DalModel.Parms("@Proj_Id", pProjId, "@PackageGroup_Id", pPackId)));
+            string strSql = "select File_Path from T_4_Attach_Files where Business_Id in (select Proj_Items_Id from T_4_Proj_Items where Proj_Id = @Proj_Id and Proj_Items_Id = @Proj_Items_Id)";
+            return Convert.ToString(DataAccess.ExecuteScalar(strSql, DalModel.Parms("@Proj_Id", pProjId, "@Proj_Items_Id", pPackId)));
         }
 
         /// <summary>

@@ -39,11 +39,11 @@ namespace ZENROVIA.DAL
         }
 
         /// <summary>
-        /// 表中日志状态在两状态之间（含）的行，按编号、名称模糊查询；state为日志状态，statue留给调用方填写
+        /// 项目表中日志状态在两状态之间（含）的项目，按编号、名称模糊查询；state为日志状态，statue留给调用方填写
         /// </summary>
         public static DataSet GetTableInfo(string tableName, string pId, string pName, int pBeginState, int pEndState)
         {
-            StringBuilder strSql = new StringBuilder(string.Format("select t.*, l.State as state, '' as statue from {0} t inner join TableLog l on t.UUID = l.Table_UUID where l.Table_Name = @Table_Name and l.State between @Low and @High", tableName));
+            StringBuilder strSql = new StringBuilder(string.Format("select t.UUID, t.Proj_Id, t.Project_Nm, t.Purchase_Kind_Code, t.Purchaser_Nm, t.Leader_Nm, l.State as state, '' as statue from {0} t inner join TableLog l on t.UUID = l.Table_UUID where l.Table_Name = @Table_Name and l.State between @Low and @High", tableName));
             QueryParameterCollection parms = DalModel.Parms("@Table_Name", tableName, "@Low", Math.Min(pBeginState, pEndState), "@High", Math.Max(pBeginState, pEndState));
             if (!string.IsNullOrEmpty(pId))
             {
