@@ -222,7 +222,7 @@ namespace ZENROVIA.CommClass
         /// <returns></returns>
         public static string GetTempFilePath()
         {
-            // GetFileDocument always ends with a backslash, so TempFilePath should be relative.
+            // GetFileDocument always ends with a separator, so TempFilePath should be relative.
             string NPath = GetFileDocument + GetSystemParamByName("TempFilePath");
             return NPath;
         }
@@ -278,14 +278,14 @@ namespace ZENROVIA.CommClass
 
                     _FileDocument = ConfigManage.GetSystemParamByName(DataBaseConnString, "FileHomePath");
                     // With FileHomePath empty, the application folder is used instead, and a
-                    // trailing backslash is added so relative names can be appended directly.
+                    // trailing separator is added so relative names can be appended directly.
                     if (_FileDocument == "")
                     {
                         _FileDocument = AppDomain.CurrentDomain.BaseDirectory;
                     }
-                    if (!_FileDocument.EndsWith("\\"))
+                    if (!_FileDocument.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                     {
-                        _FileDocument += "\\";
+                        _FileDocument += System.IO.Path.DirectorySeparatorChar;
                     }
                 }
                 return _FileDocument;

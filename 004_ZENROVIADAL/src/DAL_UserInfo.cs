@@ -65,7 +65,7 @@ namespace ZENROVIA.DAL
                 DataSet ds = null;
                 StringBuilder builder = new StringBuilder();
                 builder.Append("select * from UserInfo");
-                builder.Append(" where UID=@UID");
+                builder.Append(" where UserID=@UID");
                 IList<OleDbParameter> paramList = new List<OleDbParameter>();
                 paramList.Add(new OleDbParameter("@UID", OleDbType.VarChar) { Value = UID });
                 ds = DALCommon.SelectTableData(builder.ToString(), paramList);

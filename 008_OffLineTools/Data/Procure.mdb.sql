@@ -1,0 +1,1003 @@
+-- The local database (stands in for Procure.mdb, the Access database of the original installation).
+-- The Access stand-in (stubs/OleDb) creates Data/Procure.mdb from this script when the file does not exist.
+-- Tables and columns: those the program's SQL, DAL field lists, models (006) and download field maps
+-- (DownloadTableField.cs) read or write. Column types as Access reported them to the code (OLE DB codes):
+-- TEXT 130, INTEGER 3, DOUBLE 5, DECIMAL 131, DATETIME 7.
+CREATE TABLE T_1_Admin_Area (
+  Area_Id TEXT,
+  Parent_Area_Id TEXT,
+  Area_Code TEXT,
+  Area_Name TEXT,
+  Area_Simp_Name TEXT,
+  Area_Level TEXT,
+  Area_All_Name TEXT,
+  Descripition TEXT
+);
+CREATE TABLE T_1_Agent (
+  UUID TEXT,
+  ORG_ID TEXT,
+  AGENT_NM TEXT
+);
+CREATE TABLE T_1_Purchase_Item (
+  UUID TEXT,
+  PURCHASE_ITEM_NO TEXT,
+  PURCHASE_ITEM_FORM_NO TEXT,
+  PURCHASE_ITEM_NM TEXT,
+  PURCHASE_ITEM_DESC TEXT,
+  PARENT_PURCHASE_ITEM_NO TEXT,
+  BEGIN_CODE TEXT,
+  BEHIN_DATE DATETIME,
+  END_DATE DATETIME,
+  COUNT_UNIT TEXT,
+  IS_LEAF TEXT
+);
+CREATE TABLE T_1_Supply (
+  UUID TEXT,
+  ORG_ID TEXT,
+  SUPPLY_CN TEXT,
+  SUPPLY_EN TEXT
+);
+CREATE TABLE T_1_Template (
+  UUID TEXT,
+  TEMPLATE_ID TEXT,
+  TEMPLATE_KIND_CODE TEXT,
+  TEMPLATE_NM TEXT,
+  ISSUE_ORG_ID TEXT,
+  TEMPLATE_SCOPE TEXT,
+  AREA_CODE TEXT,
+  ISSUE_DATE TEXT,
+  TEMPLATE_VER TEXT,
+  TEMPLATE_DESC TEXT,
+  BEGIN_CODE TEXT,
+  BEGIN_DATE TEXT,
+  END_DATE TEXT,
+  TEMPLATE_ATTR_CODE TEXT,
+  ItemCode TEXT
+);
+CREATE TABLE T_3_Attach_Files (
+  Attach_Id TEXT,
+  File_Name TEXT,
+  File_Type TEXT
+);
+CREATE TABLE T_3_Bail_Rec (
+  UUID TEXT,
+  PAY_ID TEXT,
+  SUPPLY_ID TEXT,
+  PROJ_ID TEXT,
+  PACKGROUP_ID TEXT,
+  IF_PAY TEXT,
+  CREATER_ID TEXT,
+  CREATE_TIME DATETIME
+);
+CREATE TABLE T_3_BID_SIGNUP (
+  UUID TEXT,
+  SIGN_ID TEXT,
+  PROJ_ID TEXT,
+  SIGN_PACKS TEXT,
+  SUPPLY_ID TEXT,
+  SUPPLY_NM TEXT,
+  AUTH_PERSON TEXT,
+  AUTH_PERSON_TEL TEXT,
+  SIGN_STATE TEXT
+);
+CREATE TABLE T_3_BIDCALL_LETTER (
+  UUID TEXT,
+  ENVELOPE_ID TEXT,
+  PROJ_ID TEXT,
+  BIDOPENING_NUMBER INTEGER,
+  LOWEST_NUMBER INTEGER,
+  BIDOPENING_DATE DATETIME,
+  BID_CERTSTRING TEXT
+);
+CREATE TABLE T_3_BIDCONFIRM_ADVISE (
+  UUID TEXT,
+  Supply_Id TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Supply_Nm TEXT,
+  Supply_Rank TEXT,
+  Supply_Price DOUBLE,
+  Advise_State TEXT
+);
+CREATE TABLE T_3_BidEva_Candidate (
+  BidConfirm_Nm TEXT,
+  BidConfirm_Price TEXT,
+  BidConfirm_Rank TEXT,
+  BidConfirm_State TEXT,
+  BidEva_Rpt_Id TEXT,
+  Candidate_Id TEXT,
+  PackGroup_Id TEXT,
+  Proj_Id TEXT,
+  Template_No TEXT,
+  UUID TEXT
+);
+CREATE TABLE T_3_BidEva_Group (
+  UUID TEXT
+);
+CREATE TABLE T_3_BidEva_Rpt (
+  UUID TEXT,
+  BidEva_Rpt_Id TEXT,
+  Template_Id TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Template_Nm TEXT,
+  Template_Scope TEXT,
+  Template_Type TEXT,
+  Template_File TEXT,
+  Rpt_Attr TEXT,
+  Create_Id TEXT,
+  Create_Time DATETIME
+);
+CREATE TABLE T_3_BidEva_Sche (
+  UUID TEXT,
+  METHOD_ID TEXT,
+  METHOD_NM TEXT,
+  TEMPLATE_ID TEXT,
+  PROJ_ID TEXT,
+  PACKGROUP_ID TEXT,
+  METHOD_ATTR TEXT,
+  METHOD_QUOTA TEXT,
+  BIDEVA_CONDITIONS TEXT,
+  CALCULATION_FORMULA TEXT,
+  CREATE_ID TEXT,
+  CREATE_TIME TEXT
+);
+CREATE TABLE T_3_BidOpen_List (
+  UUID TEXT,
+  BIDOPEN_LIST_ID TEXT,
+  PROJ_ID TEXT,
+  PACKGROUP_ID TEXT,
+  SUPPLY_NM TEXT,
+  SUPPLY_CONTACT TEXT,
+  SUPPLY_TEL TEXT,
+  PROVE_MONEY DECIMAL,
+  BIDTENDER_STATE TEXT,
+  BIDTENDER_TOTAL DECIMAL,
+  SUPPLY_ID TEXT,
+  BIDTENDER_TOTAL_ENCRYPT TEXT,
+  BidTender_Money DECIMAL,
+  Impl_Sche TEXT
+);
+CREATE TABLE T_3_BidTender_File (
+  UUID TEXT,
+  FILE_ID TEXT,
+  PROJ_ID TEXT,
+  PACKAGEGROUP_ID TEXT,
+  FILE_URL TEXT,
+  START_DATE TEXT,
+  FILE_STATE TEXT,
+  SUPPLY_ID TEXT,
+  CREATE_ID TEXT,
+  CREATE_TIME TEXT,
+  Encryptstate INTEGER
+);
+CREATE TABLE T_3_BidTender_Rece (
+  UUID TEXT,
+  RECE_ID TEXT,
+  PROJ_ID TEXT,
+  PACKAGEGROUP_ID TEXT,
+  FILE_ID TEXT,
+  SUPPLY_ID TEXT,
+  RECE_CONTENT TEXT,
+  RES_DATE DATETIME
+);
+CREATE TABLE T_3_Confirm_BidEva_Rpt (
+  Uuid TEXT,
+  Est_date DATETIME,
+  Confirm_state TEXT,
+  Packgroup_id TEXT,
+  Person_id TEXT,
+  Proj_Id TEXT
+);
+CREATE TABLE T_3_Distribution (
+  CreateDate TEXT,
+  Handout TEXT,
+  PackGroup_Id TEXT,
+  Proj_Id TEXT,
+  UUID TEXT
+);
+CREATE TABLE T_3_Expert_Score (
+  UUID TEXT,
+  Assess_Account TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Expert_Nm TEXT,
+  AssessQuota_Nm TEXT,
+  Assess_Score DOUBLE,
+  Assess_Value TEXT,
+  Assess_Date TEXT,
+  Assessment_Supply TEXT,
+  Res_Value DOUBLE,
+  Assess_Opinion TEXT,
+  QUOTA_ID TEXT,
+  Quota_Kind TEXT
+);
+CREATE TABLE T_3_Expert_Score_Total (
+  UUID TEXT,
+  Assess_Id TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  AssessQuota_Nm TEXT,
+  Assess_Sum DOUBLE,
+  Assess_Date DATETIME,
+  Assessment_Supply TEXT,
+  Res_Value DOUBLE,
+  Cut_Highest_Lowest TEXT
+);
+CREATE TABLE T_3_Expert_Sign (
+  UUID TEXT,
+  Expert_Id TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Arrive_Status TEXT,
+  Arrive_Date DATETIME
+);
+CREATE TABLE T_3_ExpertCompare_Result (
+  UUID TEXT,
+  Expert_Id TEXT,
+  Proj_Id TEXT,
+  ExpertApply_Id TEXT,
+  Expert_Nm TEXT,
+  Expert_Gender TEXT,
+  Idcard_No TEXT,
+  Expert_Tel TEXT,
+  Expert_Pwd TEXT,
+  Expert_Account TEXT,
+  Rece_State TEXT,
+  Arrive_Status TEXT,
+  If_Group_Leader TEXT,
+  PackGroup_Id TEXT
+);
+CREATE TABLE T_3_Impl_Sche (
+  UUID TEXT,
+  Implsche_id TEXT,
+  Proj_id TEXT,
+  BEGIN_DATE DATETIME,
+  END_DATE DATETIME,
+  ACPTFILE_FASHION TEXT,
+  BID_COST TEXT,
+  ACPTFILE_ADDR TEXT,
+  BIDOPEN_BEGIN_DATE DATETIME,
+  BIDOPEN_ADDR TEXT,
+  IF_IMPL_SCHE TEXT,
+  PLACE_INSPECT TEXT,
+  PURCHASEFILE_AUDIT TEXT,
+  IF_APPLY TEXT,
+  BIDTENDER_BEGIN_DATE DATETIME,
+  BIDTENDER_END_DATE DATETIME,
+  BIDTENDER_ADDR TEXT,
+  IfPurchaserConfirm TEXT
+);
+CREATE TABLE T_3_Impl_Sche_Packgroup (
+  Uuid TEXT,
+  Implsche_id TEXT,
+  Proj_id TEXT,
+  Packgroup_id TEXT,
+  Bidopen_begin_date DATETIME,
+  Bidopen_addr TEXT
+);
+CREATE TABLE T_3_Pack_ExpertApply (
+  UUID TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT
+);
+CREATE TABLE T_3_PackGroup_Info (
+  UUID TEXT,
+  PACKGROUP_ID TEXT,
+  PROJ_ID TEXT,
+  SUBPROJ_ID TEXT,
+  PACKGROUP_NM TEXT,
+  APPLY_ID TEXT,
+  TASK_ID TEXT,
+  PURCHASE_MONEY DECIMAL,
+  SUPPLY_QUA TEXT,
+  PACKGROUP_BAIL DECIMAL,
+  PURCHASE_ITEM TEXT,
+  MODEL_ATTR TEXT,
+  LINEAR_MEASURE TEXT,
+  PURCHASE_NUMBER INTEGER,
+  PURCHASESOURCE TEXT,
+  SUPPLY_AREA TEXT,
+  SUPPLY_DATE TEXT,
+  IF_OVER TEXT,
+  OVER_INFO TEXT,
+  OVER_DATE DATETIME,
+  PACK_STATE TEXT,
+  BIDTENDER_CERT TEXT,
+  METHOD_TYPE TEXT,
+  METHOD_ID TEXT,
+  PACKGROUP_CODE TEXT,
+  PURCHASE_FILE_ID TEXT,
+  Supply_Id TEXT
+);
+CREATE TABLE T_3_Price_Score_Info (
+  UUID TEXT,
+  Price_Score_Info_Id TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Supply_Id TEXT,
+  If_Small_Unit TEXT,
+  Small_Unit_Rate DOUBLE,
+  If_Energy_Saving TEXT,
+  Energy_Saving_Rate DOUBLE,
+  After_Cal_Quoted_Price DOUBLE,
+  Base_Cal_Price DOUBLE,
+  Cal_Price_Score DOUBLE
+);
+CREATE TABLE T_3_Proj_Info (
+  UUID TEXT,
+  Proj_Id TEXT,
+  Proj_code TEXT,
+  Parent_Proj_Id TEXT,
+  Project_Nm TEXT,
+  Est_Date TEXT,
+  Leader_Id TEXT,
+  Leader_Nm TEXT,
+  Leader_Tel TEXT,
+  PurchaseEst TEXT,
+  Purchase_Kind_Code TEXT,
+  Purchase_Kind_Name TEXT,
+  If_Over TEXT,
+  Over_Info TEXT,
+  Over_Date TEXT,
+  Purchaser_Nm TEXT,
+  Purchaser_Id TEXT,
+  Create_Id TEXT,
+  Create_Org_Id TEXT,
+  Create_Time TEXT,
+  Req_Attach TEXT,
+  HandOut_State TEXT,
+  Proj_State TEXT,
+  Agent_Proj_Code TEXT
+);
+CREATE TABLE T_3_Purchase_Apply (
+  UUID TEXT,
+  APPLY_ID TEXT,
+  PURCHASE_PLAN_ID TEXT,
+  ENTRUST_ID TEXT,
+  BAS_APPLY_NO TEXT,
+  ITEM_NO TEXT,
+  ITEM_NM TEXT,
+  ITEM_DETAIL TEXT,
+  PURCHASE_NUMBER INTEGER,
+  EST_NO TEXT,
+  BATCH_FLAG TEXT,
+  IMPL_NO TEXT,
+  SOURCE_NO TEXT,
+  AREA_NO TEXT,
+  PURCHASE_MONEY DECIMAL,
+  BUDGE_MONEY DECIMAL,
+  PLAN_MONEY DECIMAL,
+  OTHER_MONEY DECIMAL,
+  PURCHASE_KIND_NO TEXT,
+  SUPPLY_ORG_ID TEXT,
+  GOODS_ATTR_NO TEXT,
+  UNIT_TYPE_CODE TEXT,
+  UNIT_SCOPE_CODE TEXT,
+  AGENT_ORG_ID TEXT,
+  PLAN_PURCHASE_DATE DATETIME,
+  PURCHASER_ORG_ID TEXT,
+  PURCHASER_ORG_NM TEXT,
+  APPLY_PROJNM TEXT,
+  APPLY_TYPE TEXT,
+  ITEM_UNIT TEXT
+);
+CREATE TABLE T_3_Purchase_File_Attach (
+  UUID TEXT,
+  PURCHASEFILE_ATTACH_ID TEXT,
+  PROJ_ID TEXT,
+  PURCHASEFILE_NM TEXT,
+  PURCHASEFILE_ATTACH TEXT,
+  CREATER_ID TEXT,
+  CREATE_TIME TEXT,
+  PURCHASEFILE_ID TEXT,
+  PURCHASEFILE_ATTACH_ALL TEXT,
+  PURCHASEFILE_PATH TEXT,
+  OpperationState TEXT
+);
+CREATE TABLE T_3_Purchase_File_Info (
+  UUID TEXT,
+  PROJ_ID TEXT,
+  PURCHASEFILE_NM TEXT,
+  PURCHASEFILE_ATTACH TEXT,
+  PURCHASEFILE_STATE TEXT,
+  CREATE_ID TEXT,
+  CREATE_TIME TEXT,
+  PURCHASEFILE_ATTACH_ALL TEXT,
+  PurchaseFile_id TEXT,
+  Pack_Id TEXT
+);
+CREATE TABLE T_3_Purchase_File_Volume (
+  UUID TEXT,
+  PURCHASEFILE_ID TEXT,
+  PROJ_ID TEXT,
+  PACKGROUP_ID TEXT,
+  VOL_NAME TEXT
+);
+CREATE TABLE T_3_PURCHASE_PLAN_ITEM (
+  UUID TEXT,
+  PUR_ITEM_TOTAL_PRICE INTEGER,
+  PUR_ITEM_NUM INTEGER,
+  CREATE_DATE DATETIME,
+  APPLY_ID TEXT,
+  PUR_ITEM_NAME TEXT,
+  PUR_ITEM_VERSION TEXT,
+  PUR_ITEM_CODE TEXT,
+  APPLY_ID_ITEM_ID TEXT
+);
+CREATE TABLE T_3_Purchase_Task (
+  UUID TEXT,
+  TASK_ID TEXT,
+  TASK_NM TEXT,
+  TASK_TYPE TEXT,
+  PROJ_ID TEXT,
+  PARENT_TASK_ID TEXT,
+  EXEC_DEPT TEXT,
+  APPLY_ID TEXT,
+  ENTRUST_ID TEXT,
+  DO_DATE DATETIME,
+  TASK_EXPLAIN TEXT,
+  RETURN_REASON TEXT,
+  PURCHASE_KIND_NO TEXT,
+  TASK_ITEM TEXT,
+  TASK_ITEM_NM TEXT,
+  TASK_NUMBER INTEGER,
+  TASK_MONEY INTEGER,
+  TASK_UNIT TEXT,
+  PURCHASER_ORG_ID TEXT,
+  PURCHASER_ORG_NM TEXT,
+  PURCHASER_LINKER TEXT,
+  PURCHASER_LINKTEL TEXT,
+  MODIFY_STATE TEXT,
+  CREATE_TIME TEXT,
+  CREATE_ID TEXT,
+  TASK_STATE TEXT
+);
+CREATE TABLE T_3_Rating_Quota (
+  UUID TEXT,
+  Quota_Id TEXT,
+  Method_Id TEXT,
+  Template_Id TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Quota_Nm TEXT,
+  Quota_Kind TEXT,
+  Quota_Compare TEXT,
+  Quota_Assess TEXT,
+  Quota_Highest TEXT,
+  Quota_Lowest TEXT,
+  Quota_Score TEXT,
+  Quota_Weighting TEXT,
+  Quota_level TEXT,
+  Parent_Quota_Id TEXT
+);
+CREATE TABLE T_3_RatingPurFile (
+  UUID TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Expert_Id TEXT,
+  FilePath TEXT,
+  FileName TEXT,
+  DownLoadDate DATETIME
+);
+CREATE TABLE T_3_Req (
+  UUID TEXT,
+  PURCHASE_REQ_ID TEXT,
+  PROJ_ID TEXT,
+  APPLY_ID TEXT,
+  PACKGROUP_ID TEXT,
+  PURCHASE_ITEM TEXT,
+  GOODS_NM TEXT,
+  ITEM_NM TEXT,
+  GOODS_MODEL TEXT,
+  PURCHASE_NUMBER INTEGER,
+  PURCHASE_UNIT TEXT,
+  PURCHASE_PRICE DECIMAL,
+  PURCHASE_BUDGE DECIMAL,
+  CREATE_TIME DATETIME,
+  HANDLE_TIME DATETIME,
+  REQ_OPINION TEXT,
+  ATTACH_ID TEXT,
+  REQ_STATE TEXT,
+  CREATE_ID TEXT,
+  EXPERT_REPLY_LIST TEXT
+);
+CREATE TABLE T_3_Result_Total (
+  Assess_Sum DOUBLE,
+  Assessment_Supply TEXT,
+  PackGroup_Id TEXT,
+  PackGroup_No TEXT,
+  Proj_Id TEXT
+);
+CREATE TABLE T_3_Supply_Sign (
+  PACKGROUP_ID TEXT,
+  UUID TEXT,
+  SUPPLY_ID TEXT,
+  PROJ_ID TEXT,
+  SIGN_DATE TEXT,
+  SIGN_STATE TEXT,
+  REMARKS TEXT
+);
+CREATE TABLE T_3_Vie_Alter_File (
+  UUID TEXT,
+  PROJ_ID TEXT,
+  PACKGROUP_ID TEXT,
+  OLD_CONTENT TEXT,
+  NEW_CONTENT TEXT,
+  ALTER_REASON TEXT,
+  ALTER_TIME TEXT,
+  ALTER_USER TEXT,
+  ALTER_FILE TEXT
+);
+CREATE TABLE T_4_Attach_Files (
+  UUID TEXT,
+  ATTACH_ID TEXT,
+  BUSINESS_ID TEXT,
+  FILE_NAME TEXT,
+  FILE_PATH TEXT,
+  FILE_TYPE TEXT,
+  FILE_SIZE INTEGER,
+  EST_DATE DATETIME,
+  EST_PERSON_ID TEXT
+);
+CREATE TABLE T_4_AUDIT_REC_DETIAL (
+  AUDIT_NO TEXT,
+  BUSINESS_ID TEXT,
+  PROJ_ID TEXT,
+  USER_ID TEXT,
+  USER_NM TEXT,
+  AUDIT_CONTENT TEXT,
+  BUSINESS_STATE TEXT,
+  AUDIT_DATE DATETIME
+);
+CREATE TABLE T_4_Bail_Rec (
+  If_Pay TEXT,
+  PACKGROUP_ID TEXT,
+  proj_id TEXT,
+  SUPPLY_ID TEXT
+);
+CREATE TABLE T_4_BidOpen_List (
+  UUID TEXT,
+  BIDOPEN_LIST_ID TEXT,
+  PROJ_ID TEXT,
+  PACKGROUP_ID TEXT,
+  SUPPLY_NM TEXT,
+  SUPPLY_CONTACT TEXT,
+  SUPPLY_TEL TEXT,
+  PROVE_MONEY DECIMAL,
+  BIDTENDER_STATE TEXT,
+  BIDTENDER_TOTAL DECIMAL,
+  BIDTENDER_TOTAL_ENCRYPT TEXT,
+  SUPPLY_ID TEXT,
+  BidTender_Money DECIMAL,
+  Impl_Sche TEXT
+);
+CREATE TABLE T_4_BidTender_Discount (
+  UUID TEXT,
+  DISCOUNT_INFO_ID TEXT,
+  SIGN_ID TEXT,
+  PRICE_LEVEL_ID TEXT,
+  PROJ_ID TEXT,
+  PROJ_ITEMS_ID TEXT,
+  ITEM_NO TEXT,
+  BIDTENDER_DISCOUNT TEXT,
+  IF_BIDCONFIRM TEXT,
+  BIDTENDER_TOTAL_ENCRYPT TEXT,
+  BIDTENDER_TEMP_ENCRYPT TEXT,
+  EncryptState TEXT,
+  BidTender_Encrypt_Time TEXT,
+  Supply_Id TEXT
+);
+CREATE TABLE T_4_BidTender_File (
+  UUID TEXT,
+  FILE_ID TEXT,
+  PROJ_ID TEXT,
+  PACKAGEGROUP_ID TEXT,
+  FILE_URL TEXT,
+  START_DATE TEXT,
+  FILE_STATE TEXT,
+  SUPPLY_ID TEXT,
+  CREATE_ID TEXT,
+  CREATE_TIME TEXT,
+  Encryptstate INTEGER
+);
+CREATE TABLE T_4_BidTender_Sign (
+  UUID TEXT,
+  SIGN_ID TEXT,
+  PROJ_ID TEXT,
+  SIGN_DATE DATETIME,
+  SUPPLY_ID TEXT,
+  SUPPLY_NM TEXT,
+  IF_ORIGINAL TEXT,
+  PROJ_ITEMS_ID TEXT,
+  ITEM_NO TEXT,
+  BIDTENDER_BRAND_NM TEXT,
+  BIDTENDER_BRAND_ID TEXT,
+  CONTACT_NM TEXT,
+  CONTACT_TEL TEXT,
+  BIDTENDER_STATE TEXT,
+  IF_QUA_PASS TEXT,
+  IF_BIDCONFIRM TEXT,
+  BIDTENDER_TOTAL_ENCRYPT TEXT,
+  FILE_ID TEXT,
+  IF_SMB TEXT,
+  QUA_FILE_ID TEXT,
+  CERT_NO TEXT,
+  PackGroup_Id TEXT
+);
+CREATE TABLE T_4_Distribution (
+  CreateDate TEXT,
+  Handout TEXT,
+  PackGroup_Id TEXT,
+  Proj_Id TEXT,
+  UUID TEXT
+);
+CREATE TABLE T_4_Expert_Score (
+  UUID TEXT,
+  Assess_Account TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Expert_Nm TEXT,
+  AssessQuota_Nm TEXT,
+  Assess_Score DOUBLE,
+  Assess_Value TEXT,
+  Assess_Date TEXT,
+  Assessment_Supply TEXT,
+  Res_Value DOUBLE,
+  Assess_Opinion TEXT,
+  QUOTA_ID TEXT,
+  Quota_Kind TEXT,
+  Proj_Items_Id TEXT
+);
+CREATE TABLE T_4_Expert_Score_Total (
+  UUID TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Assess_Account TEXT,
+  Expert_Nm TEXT,
+  Assess_Value TEXT,
+  Assessment_Supply TEXT,
+  Assess_Date DATETIME
+);
+CREATE TABLE T_4_Expert_Sign (
+  UUID TEXT,
+  Expert_Id TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Arrive_Status TEXT,
+  Arrive_Date DATETIME
+);
+CREATE TABLE T_4_ExpertCompare_Result (
+  UUID TEXT,
+  EXPERT_ID TEXT,
+  PROJ_ID TEXT,
+  EXPERTAPPLY_ID TEXT,
+  EXPERT_NM TEXT,
+  EXPERT_GENDER TEXT,
+  IDCARD_NO TEXT,
+  EXPERT_TEL TEXT,
+  EXPERT_ACCOUNT TEXT,
+  EXPERT_PWD TEXT,
+  RECE_STATE TEXT,
+  PACKGROUP_ID TEXT,
+  IF_GROUP_LEADER TEXT,
+  Arrive_Status TEXT
+);
+CREATE TABLE T_4_Impl_Sche (
+  UUID TEXT,
+  SCHE_ID TEXT,
+  SCHE_NM TEXT,
+  FILE_ID TEXT,
+  QUA_AUDIT_RULE TEXT,
+  PACT_URL TEXT,
+  INSPECT_CHECK_RULE TEXT,
+  AGENT_QUA_REQ TEXT,
+  PACT_DATE_BEGIN DATETIME,
+  PACT_DATE_END DATETIME,
+  SCHE_URL TEXT,
+  BIDCONFIRM_RULE TEXT,
+  OTHER_REQ TEXT,
+  EST_ORG_ID TEXT,
+  EST_DATE DATETIME,
+  AUDIT_STATE TEXT,
+  EST_USER_ID TEXT,
+  SCHE_CONTACT TEXT,
+  SCHE_CONTACT_MOBILE TEXT,
+  BidOpen_Addr TEXT,
+  BidOpen_Begin_Date DATETIME,
+  proj_id TEXT
+);
+CREATE TABLE T_4_Impl_Sche_Packgroup (
+  Uuid TEXT,
+  Implsche_id TEXT,
+  Proj_id TEXT,
+  Packgroup_id TEXT,
+  Bidopen_begin_date DATETIME,
+  Bidopen_addr TEXT
+);
+CREATE TABLE T_4_Online_Items (
+  UUID TEXT,
+  PROJ_ID TEXT,
+  PROJ_ITEMS_ID TEXT,
+  ITEMS_NM TEXT,
+  BIDTENDER_DISCOUNT TEXT,
+  WEIGHT TEXT,
+  REMARK TEXT,
+  DISCOUNT_INFO_ID TEXT,
+  SUPPLY_ID TEXT
+);
+CREATE TABLE T_4_PackGroup_Info (
+  PackGroup_Id TEXT,
+  PackGroup_Nm TEXT
+);
+CREATE TABLE T_4_Pact (
+  UUID TEXT,
+  Pact_Id TEXT,
+  Proj_Id TEXT,
+  Agent_Id TEXT,
+  Pact_Supply_Id TEXT,
+  Brand_Id TEXT,
+  Pact_Supply_Nm TEXT,
+  Service_Promise TEXT,
+  ValidDate_Begin DATETIME,
+  ValidDate_End DATETIME,
+  Purchase_No TEXT,
+  Items_Nm TEXT,
+  Brand_Cn_Nm TEXT,
+  Goods_Discount INTEGER,
+  Deliver_ValidDate INTEGER,
+  Deliver_ValidDate_Unit TEXT,
+  Return_ValidDate INTEGER,
+  Return_ValidDate_Unit TEXT,
+  Repair_ValidDate INTEGER,
+  Repair_ValidDate_Unit TEXT,
+  Pact_Content TEXT,
+  State TEXT
+);
+CREATE TABLE T_4_Price_Score_Info (
+  Uuid TEXT,
+  After_Cal_Quoted_Price DOUBLE,
+  Base_Cal_Price DOUBLE,
+  Cal_Price_Score DOUBLE,
+  If_Small_Unit TEXT,
+  PackGroup_Id TEXT,
+  Price_Score_Info_Id TEXT,
+  Proj_Id TEXT,
+  Small_Unit_Rate DOUBLE,
+  Supply_Id TEXT
+);
+CREATE TABLE T_4_Proj_Info (
+  UUID TEXT,
+  PROJ_ID TEXT,
+  SCHE_ID TEXT,
+  PROJ_CODE TEXT,
+  INTRA_PROJ_CODE TEXT,
+  PROJ_NM TEXT,
+  BIDCALL_ORG TEXT,
+  PURCHASE_KIND_CODE TEXT,
+  BIDTENDER_BEGIN_DATE DATETIME,
+  BIDTENDER_END_DATE DATETIME,
+  BIDTENDER_ADDR TEXT,
+  BIDOPEN_BEGIN_DATE DATETIME,
+  BIDEVA_DATE DATETIME,
+  BIDCALL_LEADER_NM TEXT,
+  PROJ_LEADER_NM TEXT,
+  PROJ_LEADER_TEL TEXT,
+  GET_BID_KIND TEXT,
+  BIDOPEN_ADDR TEXT,
+  CREATE_ID TEXT,
+  CREATE_ORG_ID TEXT,
+  EST_DATE DATETIME,
+  PROJ_STATE TEXT,
+  ATTACH_ID TEXT,
+  AUDIT_USER_ID TEXT,
+  PROJ_GET_STATE TEXT,
+  SIGN_BEGIN_DATE DATETIME,
+  SIGN_END_DATE DATETIME,
+  project_Nm TEXT
+);
+CREATE TABLE T_4_Proj_Items (
+  UUID TEXT,
+  PROJ_ITEMS_ID TEXT,
+  ITEMS_NO TEXT,
+  PROJ_ID TEXT,
+  ITEMS_NM TEXT,
+  ITEMS_REQ TEXT,
+  PACKGROUP_NO TEXT,
+  PACKGROUP_NM TEXT,
+  IF_JNQC TEXT,
+  IS_DS TEXT,
+  PACKNO INTEGER,
+  If_Over TEXT,
+  Over_Info TEXT,
+  Over_Date DATETIME,
+  Pack_State TEXT
+);
+CREATE TABLE T_4_Rating_Quota (
+  UUID TEXT,
+  QUOTA_ID TEXT,
+  METHOD_ID TEXT,
+  TEMPLATE_ID TEXT,
+  PROJ_ID TEXT,
+  PACKGROUP_ID TEXT,
+  QUOTA_NM TEXT,
+  QUOTA_KIND TEXT,
+  QUOTA_COMPARE TEXT,
+  QUOTA_ASSESS TEXT,
+  QUOTA_HIGHEST TEXT,
+  QUOTA_LOWEST TEXT,
+  QUOTA_SCORE TEXT,
+  QUOTA_WEIGHTING TEXT,
+  QUOTA_LEVEL TEXT,
+  PARENT_QUOTA_ID TEXT
+);
+CREATE TABLE T_4_Result_Total (
+  UUID TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Assess_Sum DOUBLE,
+  Assessment_Supply TEXT,
+  Res_Value DOUBLE,
+  PackGroup_No TEXT,
+  Rating_Sum DOUBLE,
+  Rating_Supply TEXT,
+  Result_State TEXT,
+  Result_Total_Id TEXT
+);
+CREATE TABLE T_4_Sche_Exec_Scope (
+  UUID TEXT,
+  SCHE_ID TEXT,
+  AREA_ID TEXT
+);
+CREATE TABLE T_4_Sche_Items (
+  UUID TEXT,
+  SCHE_ID TEXT,
+  SCHE_ITEMS_ID TEXT,
+  ITEMS_ID TEXT,
+  TASK_ITEMS_ID TEXT,
+  SERVICE_REQ TEXT
+);
+CREATE TABLE T_4_Sche_Price_Level (
+  UUID TEXT,
+  PRICE_LEVEL_ID TEXT,
+  SCHE_ID TEXT,
+  SCHE_ITEMS_ID TEXT,
+  ITEMS_ID TEXT,
+  PRICE_UPPER TEXT,
+  PRICE_LOWER TEXT
+);
+CREATE TABLE T_4_SupperQua (
+  UUID TEXT,
+  Pro_ID TEXT,
+  SupID TEXT,
+  SupNm TEXT,
+  Result TEXT,
+  Reason TEXT,
+  Qua_File_Id TEXT
+);
+CREATE TABLE T_4_Supply_Sign (
+  UUID TEXT,
+  SUPPLY_ID TEXT,
+  PROJ_ID TEXT,
+  SIGN_DATE TEXT,
+  SIGN_STATE TEXT,
+  PACKGROUP_ID TEXT,
+  Remarks TEXT
+);
+CREATE TABLE TableLog (
+  UUID TEXT,
+  Table_Name TEXT,
+  Table_UUID TEXT,
+  State INTEGER,
+  Version TEXT,
+  Import_Date DATETIME,
+  Handle_Date DATETIME,
+  Commit_Date DATETIME
+);
+CREATE TABLE UserInfo (
+  LastloginTime DATETIME,
+  UserID TEXT,
+  UserName TEXT,
+  UserPwd TEXT
+);
+CREATE TABLE T_3_RatingPromit (
+  UUID TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Expert_Id TEXT,
+  Promit_Date DATETIME,
+  Promit_Content TEXT
+);
+CREATE TABLE T_4_BidConfirm_Advise (
+  UUID TEXT,
+  Supply_Id TEXT,
+  Proj_Id TEXT,
+  Proj_Itmes_Id TEXT,
+  Supply_Nm TEXT,
+  Advise_State TEXT,
+  Item_No TEXT,
+  Price_Level_Id TEXT,
+  Packgroup_Nm TEXT,
+  Bidtender_Discount TEXT,
+  Bidtender_Brand_Nm TEXT,
+  Bidtender_Brand_Id TEXT,
+  Discount_Info_Id TEXT,
+  Create_Date DATETIME,
+  Create_Id TEXT
+);
+CREATE TABLE T_4_BidEva_Rpt (
+  UUID TEXT,
+  BidEva_Rpt_Id TEXT,
+  Template_Id TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Template_Nm TEXT,
+  Template_Scope TEXT,
+  Template_Type TEXT,
+  Template_File TEXT,
+  Rpt_Attr TEXT,
+  Create_Id TEXT,
+  Create_Time DATETIME
+);
+CREATE TABLE T_4_Confirm_BidEva_Rpt (
+  Uuid TEXT,
+  Proj_Id TEXT,
+  Packgroup_id TEXT,
+  Person_id TEXT,
+  Est_date DATETIME,
+  Confirm_state TEXT
+);
+CREATE TABLE T_4_DisCount_Review (
+  Bidtender_Discount_A TEXT,
+  UUID TEXT,
+  Supply_Id TEXT,
+  Proj_Id TEXT,
+  Proj_Itmes_Id TEXT,
+  Supply_Nm TEXT,
+  Item_No TEXT,
+  Price_Level_Id TEXT,
+  Packgroup_Nm TEXT,
+  Bidtender_Discount TEXT,
+  Bidtender_Brand_Nm TEXT,
+  Bidtender_Brand_Id TEXT,
+  Discount_Info_Id TEXT,
+  Create_Date TEXT,
+  Create_Id TEXT,
+  Review_Sugges TEXT,
+  IsPass TEXT
+);
+CREATE TABLE T_4_DisCount_Review_Total (
+  Bidtender_Discount_A TEXT,
+  UUID TEXT,
+  Supply_Id TEXT,
+  Proj_Id TEXT,
+  Proj_Itmes_Id TEXT,
+  Supply_Nm TEXT,
+  Item_No TEXT,
+  Price_Level_Id TEXT,
+  Packgroup_Nm TEXT,
+  Bidtender_Discount TEXT,
+  Bidtender_Brand_Nm TEXT,
+  Bidtender_Brand_Id TEXT,
+  Discount_Info_Id TEXT,
+  Create_Date DATETIME,
+  Create_Id TEXT,
+  Pass_Rate TEXT
+);
+CREATE TABLE T_4_RatingPromit (
+  UUID TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Expert_Id TEXT,
+  Promit_Date DATETIME,
+  Promit_Content TEXT
+);
+CREATE TABLE T_4_RatingPurFile (
+  UUID TEXT,
+  Proj_Id TEXT,
+  PackGroup_Id TEXT,
+  Expert_Id TEXT,
+  FilePath TEXT,
+  FileName TEXT,
+  DownLoadDate DATETIME
+);
