@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Off_Line_Tools.BELBELOR.Cls;
 using Off_Line_Tools.PubControl;
 using TELDARA.ARGS;
 using TELDARA.NET.WebRequest;
@@ -9,6 +14,7 @@ using TELDARA.NET.WebRequest.FTP;
 using TELDARA.SERIALIZATION;
 using Xunit;
 using ZENROVIA.CommClass;
+using ZENROVIA.Model;
 
 namespace Off_Line_Tools.Tests
 {
@@ -160,6 +166,40 @@ namespace Off_Line_Tools.Tests
             Assert.Equal("未找到证书，请确认Ukey已插入", error);
             Assert.Equal("", new JITDHelperEx("MY", "SEC", "", 1).EncryptEnvelopStr("12.5"));
             Assert.Equal(error, Assert.Throws<Exception>(() => new JITDHelperEx("MY", "SC", "", 1).GetCertInfo("SC", 2, "")).Message);
+        }
+    }
+
+    // Rating criteria imported from a spreadsheet (Data/RatingQuota.xls, made with python3-xlwt): row 0 names the
+    // columns, row 1 is skipped; the first data row is the scheme, groups carry the kind down to their criteria.
+    public class OutsideSpreadsheetTests
+    {
+        static object Call(object target, string method, object arg)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new[] { arg });
+        }
+
+        [Fact]
+        public void RatingCriteriaComeFromTheSpreadsheetRows()
+        {
+            Cls_PackGroupRatingQuota quota = new Cls_PackGroupRatingQuota(new TreeView(), false)
+            { ProjectID = "P1", PackGroupID = "PG1", TemplateID = "T1", MethodID = "M0" };
+            Cls_PakQuotaImportHelper helper = new Cls_PakQuotaImportHelper(quota);
+
+            DataSet ds = (DataSet)Call(helper, "GetExcelData", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "RatingQuota.xls"));
+            DataTable table = ds.Tables[0];
+            Assert.Equal("编号,上级编号,名称,类别,评审说明,最高分,最低分,分值,权重",
+                string.Join(",", table.Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
+            Assert.Equal(7, table.Rows.Count);
+            Assert.Equal("综合评分法", table.Rows[0][2]);
+
+            List<T_4_Rating_Quota> list = (List<T_4_Rating_Quota>)Call(helper, "GenerateRatingQuota", ds);
+            Assert.Equal(new[] { "类似项目业绩", "合同金额", "企业资质", "投标报价" }, list.Select(q => q.Quota_Nm));
+            Assert.Equal(new[] { "01", "01", "01", "02" }, list.Select(q => q.Quota_Kind));
+            Assert.Equal(new[] { "1", "2", "1", "1" }, list.Select(q => q.Quota_level));
+            Assert.Equal(list[0].Quota_Id, list[1].Parent_Quota_Id);
+            Assert.Equal(new[] { "10", "4", "5", "30" }, list.Select(q => q.Quota_Score));
+            Assert.Equal(new[] { "0.2", "0", "0", "0.3" }, list.Select(q => q.Quota_Weighting));
+            Assert.Equal("0", list[3].Quota_Lowest);
         }
     }
 }
