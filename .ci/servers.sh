@@ -3,6 +3,8 @@
 #  - FTP:  pyftpdlib (python3-pyftpdlib) on 127.0.0.1:2121, user ftptest / ftptest, root $ROOT/ftp (writable)
 #  - SFTP: a second sshd on 127.0.0.1:2222 with its own config and host key, password login for the system
 #          user sftptest / sftptest, home $ROOT/sftp with the folder "upload" (the SftpPath setting)
+# With a program folder as argument (the bin folder of Off_Line_Tools.exe), also writes its transfer logins
+# config/userTokenFtp and config/userTokenSftp for these servers, with the program's own UserTokenSerializationDES.
 # Idempotent: a server already listening is left running.
 set -euo pipefail
 ROOT=${FILE_SERVERS_ROOT:-/var/lib/off_line_tools_servers}
@@ -61,3 +63,17 @@ for port in 2121 2222; do
   for _ in $(seq 30); do listening $port && break; sleep 0.5; done
   listening $port || { echo "server on port $port did not start" >&2; exit 1; }
 done
+if [ -n "${1:-}" ]; then
+  mkdir -p "$1/config"
+  cat >"$1/write_tokens.cs" <<'EOF'
+using TELDARA.NET.WebRequest;
+class WriteTokens { static void Main() {
+  var us = new TELDARA.SERIALIZATION.UserTokenSerializationDES();
+  us.Serialize(new WebRequestUserToken("127.0.0.1", 2121, "ftptest", "ftptest"), "FTP");
+  us.Serialize(new WebRequestUserToken("127.0.0.1", 2222, "sftptest", "sftptest"), "SFTP");
+} }
+EOF
+  mcs -nologo -r:"$1/Off_Line_Tools.exe" -out:"$1/write_tokens.exe" "$1/write_tokens.cs"
+  (cd "$1" && mono write_tokens.exe)
+  rm -f "$1/write_tokens.cs" "$1/write_tokens.exe"
+fi
