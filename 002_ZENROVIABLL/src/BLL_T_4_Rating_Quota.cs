@@ -290,7 +290,7 @@ namespace ZENROVIA.BLL
             if (dtQutoa != null && dtQutoa.Rows.Count > 0)
             {
                 IList<IDictionaryManager<string, string>> lstQutoa = new List<IDictionaryManager<string, string>>();
-                DataView dv = dtQutoa.AsDataView();
+                DataView dv = new DataView(dtQutoa);
                 dv.Sort = "包组名称";
                 System.Data.DataTable dtQutoaTable = dv.ToTable();
                 foreach (DataRow dr in dtQutoaTable.Rows)
