@@ -5,6 +5,7 @@ using System.IO;
 using TELDARA.NET.WebRequest;
 using TELDARA.LOG;
 using TELDARA.ARGS;
+using TELDARA.IO;
 
 namespace Off_Line_Tools.PubControl.Download
 {
@@ -147,7 +148,7 @@ namespace Off_Line_Tools.PubControl.Download
                     if (Connect("RETR", uri))
                     {
                         //获取本地应该存的路径
-                        string floderPath = System.AppDomain.CurrentDomain.BaseDirectory + @"\gs5g04\gs5s03";
+                        string floderPath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "gs5g04", "gs5s03");
                         // The local name is the full remote path joined under the folder, so
                         // remote subfolders end up as subpaths of it.
                         string fullFilePath = GetLocalFilePath(floderPath, uri);
@@ -197,7 +198,7 @@ namespace Off_Line_Tools.PubControl.Download
                     if (this.Connect("RETR", t.Value))
                     {
                         //设置存储文件的文件夹
-                        string floderPath = System.AppDomain.CurrentDomain.BaseDirectory + @"\gs5g04\gs5s03";
+                        string floderPath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "gs5g04", "gs5s03");
                         // Every occurrence of "tmp" in the path is removed for the local name,
                         // e.g. "a/tmpX.zip" becomes "a/X.zip", not just a prefix.
                         string fullFilePath = GetLocalFilePath(floderPath, t.Value.Replace("tmp", ""));
