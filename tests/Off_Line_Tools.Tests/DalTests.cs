@@ -82,6 +82,16 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
+        public void TemplateQuotasOfNoPackGroupAreTheTemplateWideOnes()
+        {
+            BLL_T_4_Rating_Quota bll = BLL_T_4_Rating_Quota.instance;
+            bll.InsertTable(new T_4_Rating_Quota { UUID = id + "t", Quota_Id = id + "t", Template_Id = id, Quota_Nm = "通用" });
+            bll.InsertTable(new T_4_Rating_Quota { UUID = id + "g", Quota_Id = id + "g", Template_Id = id, PackGroup_Id = "a", Quota_Nm = "包内" });
+            Assert.Equal(new[] { "包内" }, bll.SelectRatingQuotaByID(id, "a", "methodID").Select(q => q.Quota_Nm));
+            Assert.Equal(new[] { "通用" }, bll.SelectRatingQuotaByID(id, string.Empty, "methodID").Select(q => q.Quota_Nm));
+        }
+
+        [Fact]
         public void ExpertSignAndReportTemplateRoundTrip()
         {
             Assert.True(new BLL_T_4_Expert_Sign().InsertTableData(new T_4_Expert_Sign { UUID = id, Expert_Id = "e1", Proj_Id = id, PackGroup_Id = "a", Arrive_Status = "0" }));
