@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # File servers for the tender-file transfers (FileUpAndDownloadType FTP / SFTP): install if missing, then start
-#  - FTP:  pyftpdlib (python3-pyftpdlib) on 127.0.0.1:2121, user ftptest / ftptest, root $ROOT/ftp (writable)
+#  - FTP:  pyftpdlib (python3-pyftpdlib) on 127.0.0.1:21 (DownloadBidTenderFileByFtp uses the default port), user ftptest / ftptest, root $ROOT/ftp (writable)
 #  - SFTP: a second sshd on 127.0.0.1:2222 with its own config and host key, password login for the system
 #          user sftptest / sftptest, home $ROOT/sftp with the folder "upload" (the SftpPath setting)
 # With a program folder as argument (the bin folder of Off_Line_Tools.exe), also writes its transfer logins
@@ -19,7 +19,7 @@ fi
 listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 mkdir -p "$ROOT/ftp" "$ROOT/ssh"
 
-if ! listening 2121; then
+if ! listening 21; then
   # pyftpdlib's server with one change: SIZE is answered in ASCII mode too, since Mono's FtpWebRequest sends
   # SIZE (FTPWebRequest2.GetSizeByName) without TYPE I first.
   nohup /usr/bin/python3 -c '
@@ -36,7 +36,7 @@ class Handler(FTPHandler):
             self._current_type = kept
 Handler.authorizer = DummyAuthorizer()
 Handler.authorizer.add_user("ftptest", "ftptest", sys.argv[1], perm="elradfmwMT")
-FTPServer(("127.0.0.1", 2121), Handler).serve_forever()
+FTPServer(("127.0.0.1", 21), Handler).serve_forever()
 ' "$ROOT/ftp" >"$ROOT/ftp.log" 2>&1 &
 fi
 
@@ -59,7 +59,7 @@ EOF
   mkdir -p /run/sshd
   /usr/sbin/sshd -f "$ROOT/ssh/sshd_config" -E "$ROOT/ssh/sshd.log"
 fi
-for port in 2121 2222; do
+for port in 21 2222; do
   for _ in $(seq 30); do listening $port && break; sleep 0.5; done
   listening $port || { echo "server on port $port did not start" >&2; exit 1; }
 done
@@ -69,7 +69,7 @@ if [ -n "${1:-}" ]; then
 using TELDARA.NET.WebRequest;
 class WriteTokens { static void Main() {
   var us = new TELDARA.SERIALIZATION.UserTokenSerializationDES();
-  us.Serialize(new WebRequestUserToken("127.0.0.1", 2121, "ftptest", "ftptest"), "FTP");
+  us.Serialize(new WebRequestUserToken("127.0.0.1", 21, "ftptest", "ftptest"), "FTP");
   us.Serialize(new WebRequestUserToken("127.0.0.1", 2222, "sftptest", "sftptest"), "SFTP");
 } }
 EOF

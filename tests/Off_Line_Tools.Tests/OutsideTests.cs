@@ -18,7 +18,7 @@ using ZENROVIA.Model;
 
 namespace Off_Line_Tools.Tests
 {
-    // Transfers through the file servers that .ci/servers.sh starts on 127.0.0.1 (FTP 2121, SFTP 2222),
+    // Transfers through the file servers that .ci/servers.sh starts on 127.0.0.1 (FTP 21, SFTP 2222),
     // with the login kept in config/userTokenFtp and config/userTokenSftp as the program reads it.
     public class OutsideTransferTests : IDisposable
     {
@@ -46,7 +46,7 @@ namespace Off_Line_Tools.Tests
         [Fact]
         public void FtpUploadAndDownloadGiveTheSameBytes()
         {
-            WebRequestUserToken token = Token("FTP", 2121, "ftptest");
+            WebRequestUserToken token = Token("FTP", 21, "ftptest");
             string name = "bid" + Guid.NewGuid().ToString("N") + ".doc";
             File.WriteAllBytes(Path.Combine(folder, name), data);
             var done = new List<string>();
