@@ -16,6 +16,10 @@ namespace TELDARA.ENUM
             ParentDocument,
             ChindDocumment,
             TemporaryDocument,
+            // Names the screens use: the document a screen shows and edits, the target of a merge, the part merged in.
+            Document = ChindDocumment, Current = ChindDocumment, Parent = ChindDocumment, Word = ChindDocumment, OfficeWord = ChindDocumment, ST_Word = ChindDocumment,
+            Main = ParentDocument,
+            Child = TemporaryDocument, Other = TemporaryDocument,
         }
         /// <summary>
         /// 段落对齐方式

@@ -8,7 +8,7 @@ namespace TELDARA.IO.Ini
 	/// </summary>
 	public class APIIniSetting : IniSetting
 	{
-		private static string DefaultFileName = AppDomain.CurrentDomain.BaseDirectory + @"config\setting.ini";
+		private static string DefaultFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "setting.ini");
 
 		public APIIniSetting()
 			: this(DefaultFileName)

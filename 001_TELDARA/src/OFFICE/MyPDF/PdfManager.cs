@@ -47,7 +47,7 @@ namespace TELDARA.OFFICE.MyPDF
         {
             // A font has to be set before text can be written; the Identity-H encoding lets this
             // Unicode font render characters outside the standard encodings.
-            BaseFont font = BaseFont.CreateFont("C:/WINDOWS/Fonts/msyh.ttf", "Identity-H", false);//必须要先设置字体才能够写入PDF文件
+            BaseFont font = BaseFont.CreateFont(System.Configuration.ConfigurationManager.AppSettings["PdfFont"] ?? "C:/WINDOWS/Fonts/msyh.ttf", "Identity-H", false);//必须要先设置字体才能够写入PDF文件
 
             Font textFont = new Font(font, size);
 

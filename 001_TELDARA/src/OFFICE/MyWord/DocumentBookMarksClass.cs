@@ -2,6 +2,7 @@ using System;
 using TELDARA.COLLECTIONS.KeyValue;
 using TELDARA.COLLECTIONS.KeyValue.Interface;
 using TELDARA.OFFICE.MyWord.Interface;
+using Word = Microsoft.Office.Interop.Word;
 
 namespace TELDARA.OFFICE.MyWord {
     public class DocumentBookMarksClass : IDocumentBookMarks, IDisposable {

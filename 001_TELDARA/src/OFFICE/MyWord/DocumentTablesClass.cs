@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Word;
+using Microsoft.Office.Interop.Word;
 using System.Data;
 using TELDARA.OFFICE.MyWord.Delegate;
 

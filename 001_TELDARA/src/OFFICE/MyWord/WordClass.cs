@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Word = Microsoft.Office.Interop.Word;
-using Office = Microsoft.Office.Interop.Office;
+using Office = Microsoft.Office.Core;
 using TELDARA.OFFICE.MyWord.Interface;
 using TELDARA.APIPACKAGE;
 using TELDARA.COLLECTIONS.KeyValue;
@@ -26,6 +26,14 @@ namespace TELDARA.OFFICE.MyWord
         private int wordWnd = 0;
 
         private IDictionaryManager<OfficeType, DocumentPackage> docs = null;
+
+        public WordClass()
+        {
+            word = new Word.ApplicationClass();
+            docs = new SortedListManager<OfficeType, DocumentPackage>();
+            word.DocumentOpen += new Word.ApplicationEvents4_DocumentOpenEventHandler(word_DocumentOpen);
+            word.DocumentBeforeClose += new Word.ApplicationEvents4_DocumentBeforeCloseEventHandler(word_DocumentBeforeClose);
+        }
 
         /// <summary>
         /// Returns null when no document of that type is loaded, so callers must check before using
