@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using TELDARA.IO;
+using FileDirectory = TELDARA.IO.FileDirectory;
 using ZENROVIA.BLL;
 using ZENROVIA.CommClass;
 using Off_Line_Tools.DORRIZA.Cls;

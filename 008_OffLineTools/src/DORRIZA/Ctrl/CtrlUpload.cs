@@ -16,6 +16,7 @@ using Off_Line_Tools.PubControl.Download;
 using System.IO;
 using ZENROVIA.DAL;
 using TELDARA.IO;
+using FileDirectory = TELDARA.IO.FileDirectory;
 using ZENROVIA.Comm;
 using Off_Line_Tools.DORRIZA.Frm;
 using Off_Line_Tools.DORRIZA.Cls;
