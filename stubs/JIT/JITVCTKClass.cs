@@ -108,6 +108,7 @@ namespace JITComVCTKLib
         private Dictionary<int, string> Selected()
         {
             if (cert == null) SetCertEx("MY", "", "", "", "", "", "");
+            else error = 0;
             return cert;
         }
 
