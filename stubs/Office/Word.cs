@@ -255,11 +255,12 @@ namespace Microsoft.Office.Interop.Word
         internal void Track(Range r) { live.Add(new WeakReference(r)); }
         void CheckEditable() { if (ProtectionType != WdProtectionType.wdNoProtection) throw new COMException("This method or property is not available because the document is locked for editing."); }
 
-        /// <summary>Moves every position kept on the document after [start, end) became n characters.</summary>
+        /// <summary>Moves every position kept on the document after [start, end) became n characters: text put
+        /// at the start of a bookmark joins it, text put at its end (or into an empty one) stays outside.</summary>
         void Shift(int start, int end, int n)
         {
             Func<int, int> s = p => p <= start ? p : p >= end ? p + n - (end - start) : start;
-            Func<int, int> e = p => p < start ? p : p >= end ? p + n - (end - start) : start + n;
+            Func<int, int> e = p => p <= start ? p : p >= end ? p + n - (end - start) : start + n;
             foreach (Bookmark b in Marks) { b.Start = s(b.Start); b.End = e(b.End); }
             foreach (int[] b in BoldSpans) { b[0] = s(b[0]); b[1] = e(b[1]); }
             live.RemoveAll(w => !w.IsAlive);
@@ -483,7 +484,13 @@ namespace Microsoft.Office.Interop.Word
         public string Text
         {
             get { return doc.TextOf(start, end); }
-            set { doc.Replace(start, end, value ?? ""); }
+            set
+            {
+                // Afterwards the range covers the new text, as in Word.
+                int s = start;
+                doc.Replace(start, end, value ?? "");
+                SetRange(s, s + (value ?? "").Length);
+            }
         }
         public int Delete(ref object Unit, ref object Count)
         {

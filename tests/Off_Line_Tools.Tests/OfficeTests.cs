@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Off_Line_Tools.BELBELOR.Cls;
 using TELDARA.ENUM;
@@ -83,9 +84,65 @@ namespace Off_Line_Tools.Tests
             r.LoadDocument(merged, OfficeType.Document);
             Assert.Equal("第一章\r项目名称：办公楼修缮  \r第二章\r序号\r\a名称\r\a1\r\a桌子\r\a2\r\a椅子\r\a\r\r", r[OfficeType.Document].ContentText);
             Assert.Equal(new[] { "表格_清单_mc_名称", "表格_清单_xh_序号", "项目信息_项目名称" }, r[OfficeType.Document].DocumentBookMarks.GetBookmarkNames());
-            Assert.Equal("办公楼修缮", r[OfficeType.Document].DocumentBookMarks.FindBookmarkRange("项目信息", "项目名称").Text);
+            Assert.Equal(r[OfficeType.Document].ContentText.IndexOf("办公楼修缮"), r[OfficeType.Document].DocumentBookMarks.FindBookmarkRange("项目信息", "项目名称").StartIndex);
             Assert.Equal(1, r[OfficeType.Document].DocumentTables.TableCount);
             r.Quit();
+        }
+
+        [Fact]
+        public void RatingTableIsCreatedAtTheBookmarkEndWithAHeaderRow()
+        {
+            string path = Doc("rating.doc", "P\t10\t\t评审标准如下：后文\nB\t6\t7\t评审指标表_表格标签\n");
+            var wc = new WordClass();
+            wc.LoadDocument(path, OfficeType.Document);
+            var doc = wc[OfficeType.Word];
+            var range = doc.DocumentBookMarks.FindBookmarkRange("评审指标表", "表格标签");
+            doc.DocumentTables.CreateTable("RatingQuota", range, 1, 2);
+            var row = new TELDARA.COLLECTIONS.KeyValue.SortedListManager<string, string>();
+            row.Add("分值", "10");
+            row.Add("指标", "价格");
+            doc.DocumentTables.FillTableContent(new[] { row });
+            Assert.Throws<Exception>(() => doc.DocumentTables.FillTableContent(new[] { row, row, row }));
+            doc.SaveClose(path);
+            wc.Quit();
+
+            var r = new WordClass();
+            r.LoadDocument(path, OfficeType.Document);
+            Assert.Equal("评审标准如下：\r分值\r\a指标\r\a10\r\a价格\r\a后文\r", r[OfficeType.Document].ContentText);
+            Assert.Equal("：", r[OfficeType.Document].DocumentBookMarks.FindBookmarkRange("评审指标表", "表格标签").Text);
+            r.Quit();
+        }
+
+        [Fact]
+        public void ImportSplitsTheDocumentIntoFilesByOutlineLevel()
+        {
+            string path = Doc("import.doc", "P\t1\t\t第一章\nP\t10\t\t甲\nP\t2\t\t第一节\nP\t10\t\t乙\nP\t1\t\t第二章\nP\t10\t\t丙\n");
+            string tmp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tmpFolder");
+            var wc = new WordClass();
+            wc.LoadDocument(path, OfficeType.Other);
+            using (var tree = new System.Windows.Forms.TreeView())
+            {
+                tree.Nodes.Add("模板").Tag = new ParagraphModel { ID = "root" };
+                tree.CreateControl();
+                bool done = false;
+                wc[OfficeType.Other].DocumentParagraphs.RunWorkerCompleted += (o, e) => done = true;
+                wc[OfficeType.Other].DocumentParagraphs.BindParagraphs(tree);
+                for (DateTime until = DateTime.Now.AddSeconds(30); !done && DateTime.Now < until; System.Threading.Thread.Sleep(10))
+                    System.Windows.Forms.Application.DoEvents();
+                Assert.True(done);
+                Assert.Equal(new[] { "第一章", "第二章" }, tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text));
+                Assert.Equal("第一节", tree.Nodes[0].Nodes[0].Nodes[0].Text);
+            }
+            // A section closes at the next heading of the same or a higher rank, so chapter one ends up whole
+            // in the file of its last heading.
+            var r = new WordClass();
+            r.LoadDocument(Path.Combine(tmp, "模板", "第一章", "第一节.doc"), OfficeType.Document);
+            Assert.Equal("第一章\r甲\r第一节\r乙\r\r", r[OfficeType.Document].ContentText);
+            r.LoadDocument(Path.Combine(tmp, "模板", "第二章.doc"), OfficeType.Document);
+            Assert.Equal("第二章\r丙\r\r", r[OfficeType.Document].ContentText);
+            r.Quit();
+            wc.Quit();
+            Directory.Delete(tmp, true);
         }
 
         [Fact]

@@ -101,9 +101,9 @@ namespace TELDARA.OFFICE.MyWord
                             range.Select();
                             doc.Application.Selection.Copy();
 
-                            string childFilePath = string.Format("{0}\\{1}\\", fileName, GetPath(oldParagraphNode));
+                            string childFilePath = System.IO.Path.Combine(fileName, GetPath(oldParagraphNode));
                             TELDARA.IO.FileDirectory.DirectoryInstance.CreateDirectory(childFilePath);
-                            string oldChildFileName = string.Format("{0}\\{1}{2}", childFilePath, oldParagraphNode.Text, ".doc");
+                            string oldChildFileName = System.IO.Path.Combine(childFilePath, oldParagraphNode.Text + ".doc");
                             // An empty file is created first so that LoadDocument has an existing
                             // path to open before the paste and save.
                             System.IO.Stream writeStream = new System.IO.FileStream(oldChildFileName, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
@@ -214,9 +214,9 @@ namespace TELDARA.OFFICE.MyWord
                 range.Select();
                 doc.Application.Selection.Copy();
 
-                string lastChildFilePath = string.Format("{0}\\{1}\\", fileName, GetPath(oldParagraphNode));
+                string lastChildFilePath = System.IO.Path.Combine(fileName, GetPath(oldParagraphNode));
                 TELDARA.IO.FileDirectory.DirectoryInstance.CreateDirectory(lastChildFilePath);
-                string lastChildFileName = string.Format("{0}\\{1}{2}", lastChildFilePath, oldParagraphNode.Text, ".doc");
+                string lastChildFileName = System.IO.Path.Combine(lastChildFilePath, oldParagraphNode.Text + ".doc");
                 System.IO.Stream lastWriteStream = new System.IO.FileStream(lastChildFileName, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
                 lastWriteStream.Close();
                 lastWriteStream.Dispose();
@@ -345,9 +345,9 @@ namespace TELDARA.OFFICE.MyWord
         }
 
         /// <summary>
-        /// Builds the folder path from the node's ancestors only, root first, each followed by a
-        /// backslash; the node's own text becomes the file name. For A &gt; B &gt; C the path is
-        /// "A\B\".
+        /// Builds the folder path from the node's ancestors only, root first; the node's own text
+        /// becomes the file name. For A &gt; B &gt; C the path is "A\B" (with the platform's
+        /// separator).
         /// </summary>
         private string GetPath(TreeNode oldParagraphNode)
         {
@@ -357,7 +357,7 @@ namespace TELDARA.OFFICE.MyWord
             while (parentNode != null && parentNode.Parent != null)
             {
                 parentNode = parentNode.Parent;
-                path = string.Format("{0}\\{1}", parentNode.Text, path);
+                path = System.IO.Path.Combine(parentNode.Text, path);
             }
 
             return path;
