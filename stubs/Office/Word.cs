@@ -24,13 +24,13 @@ using System.Text.RegularExpressions;
 
 namespace Microsoft.Office.Core
 {
-    public class CommandBars : IEnumerable
+    /// <summary>There is no Word window, so there are no command bars.</summary>
+    public class CommandBars
     {
         readonly List<CommandBar> bars = new List<CommandBar>();
         public bool AdaptiveMenus { get; set; }
         public int Count { get { return bars.Count; } }
         public CommandBar this[object Index] { get { return bars[Convert.ToInt32(Index) - 1]; } }
-        public IEnumerator GetEnumerator() { return bars.GetEnumerator(); }
     }
     public class CommandBar
     {
@@ -101,12 +101,11 @@ namespace Microsoft.Office.Interop.Word
 
     public class Options { public bool ReplaceSelection { get; set; } }
 
-    public class Documents : IEnumerable
+    public class Documents
     {
         readonly Application app;
         internal Documents(Application app) { this.app = app; }
         public int Count { get { return app.docs.Count; } }
-        public IEnumerator GetEnumerator() { return app.docs.GetEnumerator(); }
         public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles,
             ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument,
             ref object WritePasswordTemplate, ref object Format, ref object Encoding, ref object Visible)
@@ -637,7 +636,6 @@ namespace Microsoft.Office.Interop.Word
     {
         readonly Document doc;
         internal Paragraphs(Document doc) { this.doc = doc; }
-        public int Count { get { return doc.P.Count; } }
         public IEnumerator GetEnumerator()
         {
             return doc.P.ToList().Select(p => new Paragraph(doc, p)).GetEnumerator();
