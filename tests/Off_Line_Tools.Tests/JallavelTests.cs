@@ -1,0 +1,185 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Mono.Data.Sqlite;
+using MySql.Data.MySqlClient;
+using Off_Line_Tools.JALLAVEL.Ctrl;
+using Off_Line_Tools.JALLAVEL.Frm;
+using Off_Line_Tools.JALLAVEL.Frm.BidOpenOnline;
+using ZENROVIA.CommClass;
+using ZENROVIA.Financial.DBUtility;
+using Xunit;
+
+namespace Off_Line_Tools.Tests
+{
+    // Bid opening and evaluation (JALLAVEL): the screens run on a window thread; a timer answers their dialogs
+    // as a user would (Yes/OK/Save, the sign-in button). The online database is the MariaDB of .ci/mariadb.sh.
+    public class JallavelTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "jallavel_" + Guid.NewGuid().ToString("N"));
+        readonly string db;
+        static readonly string[] Answers = { "Yes", "OK", "Save", "签到" };
+
+        public JallavelTests()
+        {
+            Directory.CreateDirectory(dir);
+            db = Path.Combine(dir, "Procure.mdb");
+            Local(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql")));
+            PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
+            PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
+            UserInfo.myUser = new UserInfo { UName = "专家甲", UID = "E1", UOrgID = "O1" };
+            ComControlClass.pProjectID = "P1";
+            ComControlClass.ProjectCode = "C-001";
+            ComControlClass.ProjectName = "办公设备采购";
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        void Local(string sql)
+        {
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
+            {
+                c.Open();
+                using (SqliteCommand cmd = new SqliteCommand(sql, c)) cmd.ExecuteNonQuery();
+            }
+        }
+
+        static DataTable LocalQuery(string db, string sql)
+        {
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
+            {
+                DataTable t = new DataTable();
+                new SqliteDataAdapter(sql, c).Fill(t);
+                return t;
+            }
+        }
+
+        static string OnlineConn()
+        {
+            return Encoding.Default.GetString(Convert.FromBase64String(SysConfig.GetSystemParamByName("conStrxygh")));
+        }
+
+        static void Online(string sql)
+        {
+            using (MySqlConnection c = new MySqlConnection(OnlineConn()))
+            {
+                c.Open();
+                foreach (string t in new[] { "T_4_Proj_Info", "T_4_Proj_Items", "T_4_Sche_Price_Level", "T_4_BidTender_Discount", "T_4_BidTender_Sign", "T_4_Impl_Sche", "T_4_Online_Items", "T_4_Supply_Sign", "t_4_proj_set", "t_4_sup_requstion" })
+                    new MySqlCommand("delete from " + t, c).ExecuteNonQuery();
+                if (sql.Length > 0) new MySqlCommand(sql, c).ExecuteNonQuery();
+            }
+        }
+
+        static DataTable OnlineQuery(string sql)
+        {
+            DataTable t = new DataTable();
+            using (MySqlConnection c = new MySqlConnection(OnlineConn())) new MySqlDataAdapter(sql, c).Fill(t);
+            return t;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        // Runs start on a window thread, answers the topmost dialog each tick, ends when done() is true.
+        static void Ui(Action<Form> start, Func<bool> done)
+        {
+            Exception error = null;
+            Thread ui = new Thread(() =>
+            {
+                Form host = new Form();
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal);
+                    Button b = top == null ? null : Buttons(top).FirstOrDefault(x => Answers.Contains(x.Text.Replace("&", "")));
+                    if (b != null) { b.PerformClick(); return; }
+                    try { if (top == null && done()) host.Close(); } catch (Exception ex) { error = ex; host.Close(); }
+                };
+                host.Shown += (s, e) =>
+                {
+                    timer.Start();
+                    try { start(host); } catch (Exception ex) { error = ex; host.Close(); }
+                };
+                Application.Run(host);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(120000), "the screen did not finish");
+            if (error != null) throw new Exception("on the screen: " + error, error);
+        }
+
+        static IEnumerable<Button> Buttons(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                if (x is Button) yield return (Button)x;
+                foreach (Button y in Buttons(x)) yield return y;
+            }
+        }
+
+        static void Host(Form host, Control c)
+        {
+            c.Dock = DockStyle.Fill;
+            host.Controls.Add(c);
+        }
+
+        const string Bidders =
+            "insert into T_4_BidTender_Sign(UUID,SIGN_ID,PROJ_ID,SUPPLY_ID,SUPPLY_NM,PROJ_ITEMS_ID,CONTACT_NM,CONTACT_TEL,FILE_ID) values" +
+            "('U1','SG1','P1','S1','甲公司','G1','张三','135','F1'),('U2','SG2','P1','S2','乙公司','G1','李四','136','F2');";
+
+        const string Project =
+            "insert into T_4_Proj_Info(UUID,PROJ_ID,SCHE_ID,PROJ_NM,PROJ_STATE,BIDOPEN_BEGIN_DATE) values('PI1','P1','SC1','办公设备采购','60','2026-12-14 09:00:00');" +
+            "insert into T_4_Proj_Items(UUID,PROJ_ITEMS_ID,PROJ_ID,PACKGROUP_NO,PACKGROUP_NM,IS_DS,PACKNO) values('PK1','G1','P1','01','第一包','0',1);";
+
+        // Two suppliers; S2 fails quota Q1 by two votes to one, passes Q2.
+        const string Votes =
+            "insert into T_4_Rating_Quota(UUID,QUOTA_ID,PROJ_ID,PACKGROUP_ID,QUOTA_NM,QUOTA_KIND) values('R1','Q1','P1','G1','资格证明','01'),('R2','Q2','P1','G1','报价文件','01');" +
+            "insert into T_4_Expert_Score(UUID,Assess_Account,Proj_Id,PackGroup_Id,AssessQuota_Nm,Assess_Value,Assessment_Supply,QUOTA_ID,Quota_Kind,Assess_Opinion) values" +
+            "('V1','E1','P1','G1','资格证明','true','S1','Q1','01',''),('V2','E1','P1','G1','报价文件','true','S1','Q2','01','')," +
+            "('V3','E1','P1','G1','资格证明','false','S2','Q1','01','缺营业执照'),('V4','E2','P1','G1','资格证明','false','S2','Q1','01','缺营业执照')," +
+            "('V5','E3','P1','G1','资格证明','true','S2','Q1','01',''),('V6','E1','P1','G1','报价文件','true','S2','Q2','01','');" +
+            "insert into T_4_Expert_Sign(UUID,Expert_Id,Proj_Id,PackGroup_Id,Arrive_Status) values('ES1','E1','P1','G1','5');";
+
+        [Fact]
+        public void DecryptionStateByPackageGroupWithItemDetails()
+        {
+            Local(Project + Bidders +
+                "insert into T_4_BidTender_Discount(UUID,DISCOUNT_INFO_ID,SIGN_ID,PROJ_ID,PROJ_ITEMS_ID,BIDTENDER_DISCOUNT,EncryptState) values('D1','DI1','SG1','P1','G1','95','2'),('D2','DI2','SG2','P1','G1','',null);" +
+                "insert into T_4_Online_Items(UUID,PROJ_ID,PROJ_ITEMS_ID,ITEMS_NM,BIDTENDER_DISCOUNT,SUPPLY_ID) values('O1','P1','G1','打印机','95','S1'),('O2','P1','G1','复印机','90','S1');");
+            string excel = Path.Combine(dir, "解密状态.xls");
+            string[] states = null;
+            int items = 0;
+            Ui(host =>
+            {
+                CtrlUnencryptState ctrl = new CtrlUnencryptState();
+                Host(host, ctrl);
+                DataGridView grid = Field<DataGridView>(ctrl, "dataGridViewSupplys");
+                states = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["col_SupplyName"].Value + ":" + ((DataRowView)r.DataBoundItem)["EncryptState"]).ToArray();
+                Field<SaveFileDialog>(ctrl, "saveFileDialog1").FileName = excel;
+                Call(ctrl, "btnexport_Click", null, EventArgs.Empty);
+                FrmDsDetail detail = new FrmDsDetail("P1", "G1", "S1", "第一包", "甲公司");
+                items = Field<DataGridView>(detail, "dgvItems").Rows.Count;
+            }, () => true);
+            Assert.Equal(new[] { "乙公司:未解密", "甲公司:已解密" }, states.OrderBy(s => s, StringComparer.Ordinal));
+            Assert.True(File.Exists(excel));
+            Assert.Equal(2, items);
+        }
+    }
+}
