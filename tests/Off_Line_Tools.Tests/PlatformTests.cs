@@ -2,14 +2,19 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using PlatformService;
+using ZENROVIA.BLL;
 using ZENROVIA.CommClass;
+using ZENROVIA.DAL;
+using ZENROVIA.Financial.DBUtility;
 using Xunit;
 
 namespace Off_Line_Tools.Tests
 {
     // The platform's web service: JavaWebService against the stand-in server (stubs/PlatformService), run in-process on a free port.
+    [Collection("Local database")]
     public class PlatformTests : IDisposable
     {
         readonly string folder = Path.Combine(Path.GetTempPath(), "platform_" + Guid.NewGuid().ToString("N"));
@@ -34,7 +39,7 @@ namespace Off_Line_Tools.Tests
         }
 
         const string BaseData = "<?xml version=\"1.0\" encoding=\"utf-8\"?><TABLELIST><T_1_PURCHASE_ITEMLIST><T_1_PURCHASE_ITEM>"
-            + "<UUID>PI-1</UUID><Purchase_Item_Code>A01</Purchase_Item_Code><Purchase_Item_Nm>办公设备</Purchase_Item_Nm>"
+            + "<UUID>PI-1</UUID><PURCHASE_ITEM_NO>A01</PURCHASE_ITEM_NO><PURCHASE_ITEM_NM>办公设备</PURCHASE_ITEM_NM>"
             + "</T_1_PURCHASE_ITEM></T_1_PURCHASE_ITEMLIST></TABLELIST>";
 
         [Fact]
@@ -43,6 +48,23 @@ namespace Off_Line_Tools.Tests
             File.WriteAllText(Path.Combine(folder, "GetData.xml"), BaseData, new UTF8Encoding(true));
             Assert.Equal(BaseData, JavaWebService.GetData());
             Assert.Equal("", JavaWebService.GetData("bidtenderFileWithDraw", "P1,P2"));
+        }
+
+        [Fact]
+        public void BaseDataDownloadFillsTheLocalDatabase()
+        {
+            string db = Path.Combine(folder, "Procure.mdb");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), db + ".sql");
+            PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
+            PersistenceProperty.ConnectionString = SysConfig.GetAccessSQL = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
+            DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL; // the program's one connection, made by an earlier test on its own file
+            File.WriteAllText(Path.Combine(folder, "GetData.xml"), BaseData);
+
+            // the "下载基础数据" button of the data download screen
+            using (GetBaseTable screen = new GetBaseTable())
+                typeof(GetBaseTable).GetMethod("btnDownloadBaseData_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal("A01", new BLL_T_1_Purchase_Item().GetCodeByName("办公设备"));
         }
 
         [Fact]
