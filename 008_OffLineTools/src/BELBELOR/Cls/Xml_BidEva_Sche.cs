@@ -21,7 +21,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
 
 
         public Xml_BidEva_Sche()
-            : base(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"XmlData\T_3_BidEva_Sche.xml"), "TABLELIST")
+            : base(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlData", "T_3_BidEva_Sche.xml"), "TABLELIST")
         {
         }
 

@@ -21,7 +21,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
         /// it is always the XmlData\Mapping.xml that sits beside the executable.
         /// </summary>
         public Xml_Mapping()
-            : base(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, @"XmlData\Mapping.xml"), "TABLELIST")
+            : base(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "XmlData", "Mapping.xml"), "TABLELIST")
         {
         }
         /// <summary>

@@ -15,7 +15,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
     {
        private string tableName = "T_4_Rating_Quota";
        public Xml_RatingQuota()
-           : base(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, @"XmlData\T_4_Rating_Quota.xml"), "TABLELIST") 
+           : base(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "XmlData", "T_4_Rating_Quota.xml"), "TABLELIST") 
        {
        }
         /// <summary>

@@ -27,7 +27,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
         /// root element.
         /// </summary>
         public Xml_Upload()
-            : base(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, @"XmlData\Upload.xml"), "TABLELIST")
+            : base(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "XmlData", "Upload.xml"), "TABLELIST")
         {
         }
 

@@ -61,7 +61,7 @@ namespace Off_Line_Tools.PubControl.Download
         /// 下载数据读取构造函数，将数据转化为Model
         /// </summary>
         public DownloadData()
-            : base(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, @"XmlData\DownloadData.xml"), "TABLELIST")
+            : base(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "XmlData", "DownloadData.xml"), "TABLELIST")
         {
             // The field initialiser always leaves this null, so a new DownloadTableField is always
             // created here.
@@ -74,7 +74,7 @@ namespace Off_Line_Tools.PubControl.Download
         /// </summary>
         /// <param name="data">载入的XML数据，字符格式</param>
         public DownloadData(string data)
-            : base(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, @"XmlData\DownloadData.xml"),"TABLELIST")
+            : base(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "XmlData", "DownloadData.xml"),"TABLELIST")
         {
             if (downloadTableField == null)
                 downloadTableField = new DownloadTableField();
