@@ -4,6 +4,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using Off_Line_Tools.BELBELOR.Cls;
+using Off_Line_Tools.PubControl;
 using PlatformService;
 using ZENROVIA.BLL;
 using ZENROVIA.CommClass;
@@ -30,6 +32,12 @@ namespace Off_Line_Tools.Tests
             File.WriteAllLines(Path.Combine(folder, "settings.txt"), new[] { "UserId=U-7", "OrgId=ORG-9", "Account.exp1=secret" });
             SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
             UserInfo.myUser = new UserInfo { UName = "张三", UID = "u1", UOrgID = "o1" };
+
+            string db = Path.Combine(folder, "Procure.mdb");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), db + ".sql");
+            PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
+            PersistenceProperty.ConnectionString = SysConfig.GetAccessSQL = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
+            DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL; // the program's one connection, made by an earlier test on its own file
         }
 
         public void Dispose()
@@ -53,11 +61,6 @@ namespace Off_Line_Tools.Tests
         [Fact]
         public void BaseDataDownloadFillsTheLocalDatabase()
         {
-            string db = Path.Combine(folder, "Procure.mdb");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), db + ".sql");
-            PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
-            PersistenceProperty.ConnectionString = SysConfig.GetAccessSQL = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
-            DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL; // the program's one connection, made by an earlier test on its own file
             File.WriteAllText(Path.Combine(folder, "GetData.xml"), BaseData);
 
             // the "下载基础数据" button of the data download screen
@@ -76,14 +79,32 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
-        public void UploadedFileComesBackByItsStoredName()
+        public void FilePutThereComesBackThroughCommonDownLoad()
         {
             byte[] data = { 0, 1, 2, 255, 13, 10 };
-            string stored = JavaWebService.SetFile("tmpabc.doc", data);
-            Assert.EndsWith(".doc", stored);
-            Assert.NotEqual(stored, JavaWebService.SetFile_V("tmpabc.doc", data));
-            Assert.Equal(data, JavaWebService.GetFile(Path.GetFileNameWithoutExtension(stored)));
+            File.WriteAllBytes(Path.Combine(folder, "files", "投标abc.doc"), data);
+            string local = Path.Combine(folder, "down.doc");
+            Assert.True(CommonDownLoad.DownLoadFileFromServer("投标abc.doc", local));
+            Assert.Equal(data, File.ReadAllBytes(local));
             Assert.Empty(JavaWebService.GetFile("missing"));
+        }
+
+        [Fact]
+        public void TemplateUploadStoresTheZipAndPostsItsRecord()
+        {
+            string template = Path.Combine(folder, "模板A");
+            Directory.CreateDirectory(template);
+            byte[] zip = { 80, 75, 5, 6, 0, 0 };
+            File.WriteAllBytes(template + ".zip", zip);
+
+            new Cls_UploadData().UploadData(new MappingEntity { TemplatePath = template, TemplateName = "模板A", PurchaseItem = "办公设备", TemplateDate = "2026-12-01", TemplateAttrCode = "私有", MethodID = "M" + Guid.NewGuid().ToString("N") });
+
+            string stored = Assert.Single(Directory.GetFiles(Path.Combine(folder, "files")));
+            Assert.Equal(zip, File.ReadAllBytes(stored));
+            string posted = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(folder, "posted"))));
+            Assert.Contains("<TEMPLATE_NM>模板A</TEMPLATE_NM>", posted);
+            Assert.Contains("<UUID>" + Path.GetFileNameWithoutExtension(stored) + "</UUID>", posted);
+            Assert.False(File.Exists(template + ".zip"));
         }
 
         [Fact]
