@@ -120,8 +120,9 @@ namespace Off_Line_Tools.Tests
         [Fact]
         public void ExpertLoginIsCheckedByTheService()
         {
-            Assert.Equal("0", WebServiceHelper.GetUserCheck("exp1", "secret"));
-            Assert.Equal("-1", WebServiceHelper.GetUserCheck("exp1", "wrong"));
+            SysConfig.RatingConsoleLoginAuthentication = "server";
+            Assert.Equal("0", new BLL_T_4_ExpertCompare_Result().ExpertLoginAuthentication("exp1", "secret"));
+            Assert.Equal("-1", new BLL_T_3_ExpertCompare_Result().ExpertLoginAuthentication("exp1", "wrong"));
         }
     }
 }
