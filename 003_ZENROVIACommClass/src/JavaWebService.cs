@@ -19,10 +19,11 @@ namespace ZENROVIA.CommClass
     {
         static byte[] Call(string method, byte[] body, params string[] args)
         {
+            UserInfo user = UserInfo.myUser ?? new UserInfo(); // no one is logged in yet while the login is checked
             StringBuilder query = new StringBuilder(method);
-            query.Append("?user=").Append(Uri.EscapeDataString(UserInfo.myUser.UName ?? ""))
-                .Append("&uid=").Append(Uri.EscapeDataString(UserInfo.myUser.UID ?? ""))
-                .Append("&org=").Append(Uri.EscapeDataString(UserInfo.myUser.UOrgID ?? ""));
+            query.Append("?user=").Append(Uri.EscapeDataString(user.UName ?? ""))
+                .Append("&uid=").Append(Uri.EscapeDataString(user.UID ?? ""))
+                .Append("&org=").Append(Uri.EscapeDataString(user.UOrgID ?? ""));
             for (int i = 0; i < args.Length; i += 2)
                 query.Append('&').Append(args[i]).Append('=').Append(Uri.EscapeDataString(args[i + 1] ?? ""));
             using (WebClient client = new WebClient())
