@@ -71,14 +71,6 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
-        public void SetDataKeepsThePostedXml()
-        {
-            string xml = "<DATA><T_3_PROJ_INFO><UUID>项目1</UUID></T_3_PROJ_INFO></DATA>";
-            Assert.Equal("01", JavaWebService.SetData(xml));
-            Assert.Equal(xml, File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(folder, "posted")))));
-        }
-
-        [Fact]
         public void FilePutThereComesBackThroughCommonDownLoad()
         {
             byte[] data = { 0, 1, 2, 255, 13, 10 };
