@@ -14,6 +14,7 @@ using TELDARA.NET.WebRequest.FTP;
 using TELDARA.SERIALIZATION;
 using Xunit;
 using ZENROVIA.CommClass;
+using ZENROVIA.Financial.DBUtility;
 using ZENROVIA.Model;
 
 namespace Off_Line_Tools.Tests
@@ -171,8 +172,18 @@ namespace Off_Line_Tools.Tests
 
     // Rating criteria imported from a spreadsheet (Data/RatingQuota.xls, made with python3-xlwt): row 0 names the
     // columns, row 1 is skipped; the first data row is the scheme, groups carry the kind down to their criteria.
+    [Collection("Local database")]
     public class OutsideSpreadsheetTests
     {
+        public OutsideSpreadsheetTests()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "outside_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), Path.Combine(folder, "Procure.mdb.sql"));
+            PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
+            PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(folder, "Procure.mdb");
+        }
+
         static object Call(object target, string method, object arg)
         {
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new[] { arg });
