@@ -72,6 +72,21 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
+        public void FtpLoginRefusedRaisesErrorNotCompletion()
+        {
+            Token("FTP", 21, "ftptest");
+            File.WriteAllBytes(Path.Combine(folder, "a.doc"), data);
+            var done = new List<string>();
+            FTPWebRequest2 up = new FTPWebRequest2(new WebRequestUserToken("127.0.0.1", 21, "ftptest", "wrong"));
+            up.FileNames.Add(new FileNames { LocalFileName = Path.Combine(folder, "a.doc"), RemoteFileName = "a" + Guid.NewGuid().ToString("N") });
+            up.AllComplete += (s, e) => done.Add("all");
+            up.Error += (s, e) => done.Add((string)e.Arg1[0]);
+            up.IsStart = true;
+            up.Upload();
+            Assert.Equal(new[] { "ftp server 连接超时，请检查设置" }, done);
+        }
+
+        [Fact]
         public void SftpUploadRaisesCompletionAndDownloadGivesTheSameBytes()
         {
             WebRequestUserToken token = Token("SFTP", 2222, "sftptest");
