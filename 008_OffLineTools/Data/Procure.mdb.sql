@@ -244,7 +244,6 @@ CREATE TABLE T_3_ExpertCompare_Result (
   Expert_Pwd TEXT,
   Expert_Account TEXT,
   Rece_State TEXT,
-  Arrive_Status TEXT,
   If_Group_Leader TEXT,
   PackGroup_Id TEXT
 );
@@ -680,8 +679,7 @@ CREATE TABLE T_4_ExpertCompare_Result (
   EXPERT_PWD TEXT,
   RECE_STATE TEXT,
   PACKGROUP_ID TEXT,
-  IF_GROUP_LEADER TEXT,
-  Arrive_Status TEXT
+  IF_GROUP_LEADER TEXT
 );
 CREATE TABLE T_4_Impl_Sche (
   UUID TEXT,

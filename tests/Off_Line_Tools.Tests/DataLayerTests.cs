@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using TELDARA.LOG;
 using ZENROVIA.BLL;
 using ZENROVIA.CommClass;
 using ZENROVIA.Financial.DBUtility;
 using ZENROVIA.IBLL;
+using ZENROVIA.Model;
 using Xunit;
 
 namespace Off_Line_Tools.Tests
@@ -14,20 +16,47 @@ namespace Off_Line_Tools.Tests
     [Collection("Local database")]
     public class DataLayerTests
     {
-        [Fact]
-        public void HandoutRecordThroughInterfaceReachesLocalDatabase()
+        static void UseNewDatabase()
         {
             string folder = Path.Combine(Path.GetTempPath(), "datalayer_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), Path.Combine(folder, "Procure.mdb.sql"));
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
             PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(folder, "Procure.mdb");
+        }
 
+        [Fact]
+        public void HandoutRecordThroughInterfaceReachesLocalDatabase()
+        {
+            UseNewDatabase();
             IBLL_T_4_Distribution bll = new BLL_T_4_Distribution();
             Assert.False(bll.IsFileHasHandout("P1", "G1"));
             Assert.True(bll.Insert("P1", "G1"));
             Assert.True(bll.IsFileHasHandout("P1", "G1"));
             Assert.False(bll.IsFileHasHandout("P1", "G2"));
+        }
+
+        [Fact]
+        public void StoredExpertStatusReadsAsTheStageOfItsNumber()
+        {
+            UseNewDatabase();
+            IDataAccess db = DataAccessFactory.Instance.CreateDataAccess();
+            foreach (string expert in new[] { "E1", "E2" })
+            {
+                QueryParameterCollection parms = new QueryParameterCollection();
+                parms.Add("@UUID", expert);
+                parms.Add("@Expert_Id", expert);
+                db.ExecuteNonQuery("insert into T_4_ExpertCompare_Result (UUID, Expert_Id, Proj_Id, PackGroup_Id) values (@UUID, @Expert_Id, 'P1', 'G1')", parms);
+                new BLL_T_4_Expert_Sign().InsertTableData(new T_4_Expert_Sign { UUID = expert, Expert_Id = expert, Proj_Id = "P1", PackGroup_Id = "G1", Arrive_Status = "3" });
+            }
+            IBLL_T_4_ExpertCompare_Result experts = new BLL_T_4_ExpertCompare_Result();
+            Assert.Equal(new[] { "签到", "签到" }, experts.GetListForExport("P1", "G1").Select(e => e.Arrive_Status));
+
+            IBLL_T_4_Expert_Sign signs = new BLL_T_4_Expert_Sign();
+            signs.UpdateExperStatus("P1", "G1", 8);
+            Assert.Equal(new[] { "投标优惠率评审汇总", "投标优惠率评审汇总" }, experts.GetListForExport("P1", "G1").Select(e => e.Arrive_Status));
+            BLL_T_4_Expert_Sign.UpdateArriveStatus("E2", null, null, null, 11);
+            Assert.Equal(new[] { "投标优惠率评审汇总", "废标" }, experts.GetListForExport("P1", "G1").OrderBy(e => e.Expert_Id).Select(e => e.Arrive_Status));
         }
 
         [Fact]
