@@ -59,7 +59,7 @@ namespace TELDARA.LOG
                 FileInfo[] files = directoryInfo.GetFiles("" + path + "*", SearchOption.TopDirectoryOnly);
                 if (files.Length < 1)
                 {
-                    currentFileName = string.Format("{0}\\{1}{2}", logSetting.FolderName, path, ".doc");
+                    currentFileName = Path.Combine(logSetting.FolderName, path + ".doc");
                     return currentFileName;
                 }
                 else
@@ -92,7 +92,7 @@ namespace TELDARA.LOG
                     }
                     //如果不产生新得日志 产生新日志
                     mark++;
-                    currentFileName = string.Format("{0}\\{1}_{2}{3}", logSetting.FolderName, path, mark, ".doc");
+                    currentFileName = Path.Combine(logSetting.FolderName, string.Format("{0}_{1}{2}", path, mark, ".doc"));
                     return currentFileName;
                 }
             }
