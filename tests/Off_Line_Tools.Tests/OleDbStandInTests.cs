@@ -94,6 +94,18 @@ namespace Off_Line_Tools.Tests
             Assert.Matches(@"<ASSESS_DATE>\d{4}-\d\d-\d\d \d\d:\d\d:\d\d</ASSESS_DATE>", xml);
         }
 
+        [Fact]
+        public void ImportWritesTheColumnsTheTableHas()
+        {
+            string row = "<T_1_SUPPLY><UUID>{0}</UUID><ORG_ID>" + id + "</ORG_ID><SUPPLY_CN>{1}</SUPPLY_CN><NOT_A_COLUMN>x</NOT_A_COLUMN></T_1_SUPPLY>";
+            ImportDataBLL bll = new ImportDataBLL();
+            bll.SetImportData("<TABLELIST><T_1_SUPPLYLIST>" + string.Format(row, id + "1", "甲公司") + string.Format(row, id + "2", "乙公司") + "</T_1_SUPPLYLIST></TABLELIST>");
+            Assert.True(bll.ImportData(false));
+            QueryParameterCollection parms = new QueryParameterCollection();
+            parms.Add("@Org_Id", id);
+            Assert.Equal(2, new DAL_T_4_Attach_Files().DataAccess.ExecuteScalar("select count(*) from T_1_Supply where Org_Id=? and Supply_Cn like '%公司'", parms));
+        }
+
         [Theory]
         [InlineData("select top 1 Supply_Cn from T_1_Supply where Org_Id=? and Supply_Cn<=? order by Supply_Cn desc", "B")]
         [InlineData("select Supply_Cn from T_1_Supply where Org_Id=@Supply_Cn and Supply_Cn=@Org_Id", "B")]
