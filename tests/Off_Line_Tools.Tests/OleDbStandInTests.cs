@@ -35,7 +35,7 @@ namespace Off_Line_Tools.Tests
         {
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
             PersistenceProperty.ConnectionString = Jet;
-            SysConfig.GetAccessSQL = Jet;
+            DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL = Jet; // the program's one connection, made by an earlier test on its own file
         }
 
         [Fact]
@@ -114,6 +114,7 @@ namespace Off_Line_Tools.Tests
         [InlineData("select IIF(ISNULL(Supply_En),'none',Supply_En) from T_1_Supply where Org_Id=? and Supply_Cn=?", "none")]
         [InlineData("select FORMAT(IIF(ISNULL(Supply_En),Supply_Cn,Supply_En),'c') from T_1_Supply where Org_Id=? and Supply_Cn=?", "B")]
         [InlineData("select [t.Supply_Cn] from T_1_Supply t where t.Org_Id=? and t.Supply_Cn=?", "B")]
+        [InlineData("select Supply_Cn from T_1_Supply where Org_Id=? and Supply_Cn=? and Supply_Cn='b'", "B")]
         [InlineData("select 'it''s @x ? & +' from T_1_Supply where Org_Id=? and Supply_Cn=?", "it's @x ? & +")]
         public void AccessSqlReadsAsInAccess(string sql, string expected)
         {
