@@ -32,8 +32,10 @@ namespace Off_Line_Tools.Tests
             Directory.CreateDirectory(dir);
             db = Path.Combine(dir, "Procure.mdb");
             Local(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql")));
-            PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
-            PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
+            PersistenceProperty.ConnectionString = null;
+            new ZENROVIA.DAL.DAL_T_4_Supply_Sign(); // the data layer's first start: settings and its log
+            PersistenceProperty.ConnectionString = SysConfig.GetAccessSQL = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
+            ZENROVIA.DAL.DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL;
             UserInfo.myUser = new UserInfo { UName = "专家甲", UID = "E1", UOrgID = "O1" };
             ComControlClass.pProjectID = "P1";
             ComControlClass.ProjectCode = "C-001";
@@ -97,7 +99,7 @@ namespace Off_Line_Tools.Tests
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        // Runs start on a window thread, answers the topmost dialog each tick, ends when done() is true.
+        // Runs start on a window thread, answers the topmost dialog (once each), ends when no dialog is open and done() is true.
         static void Ui(Action<Form> start, Func<bool> done)
         {
             Exception error = null;
@@ -105,12 +107,14 @@ namespace Off_Line_Tools.Tests
             {
                 Form host = new Form();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                Form answered = null;
                 timer.Tick += (s, e) =>
                 {
                     Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal);
                     Button b = top == null ? null : Buttons(top).FirstOrDefault(x => Answers.Contains(x.Text.Replace("&", "")));
-                    if (b != null) { b.PerformClick(); return; }
-                    try { if (top == null && done()) host.Close(); } catch (Exception ex) { error = ex; host.Close(); }
+                    if (b != null && top != answered) { answered = top; top.BeginInvoke((MethodInvoker)b.PerformClick); }
+                    if (top != null) return;
+                    try { if (done()) host.Close(); } catch (Exception ex) { error = ex; host.Close(); }
                 };
                 host.Shown += (s, e) =>
                 {
@@ -181,5 +185,95 @@ namespace Off_Line_Tools.Tests
             Assert.True(File.Exists(excel));
             Assert.Equal(2, items);
         }
+        [Fact]
+        public void TenderDetailsOfASupplierFromTheOnlineDatabase()
+        {
+            Online("insert into T_4_Proj_Items(UUID,Proj_Items_Id,Proj_Id,PackGroup_No,PackGroup_Nm,PackNo) values('PK1','G1','P1','01','第一包',1),('PK2','G2','P1','02','第二包',2);" +
+                "insert into T_4_BidTender_Sign(UUID,Sign_Id,Proj_Id,Supply_Id,Supply_Nm,Proj_Items_Id) values('U1','SG1','P1','S1','甲公司','G1'),('U2','SG2','P1','S1','甲公司','G2');" +
+                "insert into T_4_BidTender_Discount(UUID,Discount_Info_Id,Sign_Id,Proj_Id,Proj_Items_Id,BidTender_Discount,EncryptState) values('D1','DI1','SG1','P1','G1',95,'2'),('D2','DI2','SG2','P1','G2',null,null);");
+            string[] rows = null;
+            Ui(host =>
+            {
+                FrmTenderDetails frm = new FrmTenderDetails("P1", "S1");
+                frm.Show(host);
+                rows = Field<DataGridView>(frm, "dgvDetail").Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue))).ToArray();
+                frm.Close();
+            }, () => true);
+            Assert.Equal(new[] { "1|01|第一包|95|已解密", "2|02|第二包||未解密" }, rows);
+        }
+
+        [Fact]
+        public void SupplierListSearchSignInUploadAndNotSigned()
+        {
+            Local(Project + Bidders + "insert into T_4_Attach_Files(UUID,ATTACH_ID,FILE_NAME) values('A1','F1','tmp甲公司投标文件.doc');");
+            string bidFile = Path.Combine(dir, "投标文件.doc");
+            File.WriteAllText(bidFile, "甲公司的投标文件");
+            int found = 0;
+            string[] notSigned = null;
+            CtrSupplierList ctrl = null;
+            Ui(host =>
+            {
+                ctrl = new CtrSupplierList("P1", new List<string> { "G1" });
+                ctrl.Initial("P1", new List<string> { "G1" });
+                Host(host, ctrl);
+                DataGridView grid = Field<DataGridView>(ctrl, "dataGridView1");
+                Field<TextBox>(ctrl, "txtSupplyName").Text = "甲";
+                Call(ctrl, "btnSelect_Click", null, EventArgs.Empty);
+                found = grid.Rows.Count;
+                grid.CurrentCell = grid.Rows[0].Cells["操作"];
+                Call(ctrl, "dataGridView1_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["操作"].Index, 0));
+                notSigned = ((DataTable)Field<DataGridView>(new FrmNotSign(), "dgvNotSign").DataSource).Rows.Cast<DataRow>().Select(r => r["Supply_Nm"].ToString()).ToArray();
+                FrmUploadFile upload = new FrmUploadFile("F1", "P1", "G1", "SG1", "S1");
+                Field<TextBox>(upload, "txtFile").Text = bidFile;
+                Call(upload, "btnUpload_Click", null, EventArgs.Empty);
+            }, () => true);
+            Assert.Equal(1, found);
+            Assert.True(ctrl.Flag);
+            DataTable signed = LocalQuery(db, "select SUPPLY_ID, SIGN_STATE, PACKGROUP_ID from T_4_Supply_Sign");
+            Assert.Equal("S1|01|G1", string.Join("|", signed.Rows.Cast<DataRow>().Single().ItemArray));
+            Assert.Equal(new[] { "乙公司" }, notSigned);
+            string stored = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gs5g04", "gs5s03", "甲公司投标文件.doc");
+            Assert.Equal("甲公司的投标文件", File.ReadAllText(stored));
+            File.Delete(stored);
+        }
+
+        [Fact]
+        public void ComplianceSummaryMarksTheFailedSupplierAndSetsExpertState6()
+        {
+            Local(Bidders + Votes);
+            string[] cells = null;
+            Ui(host =>
+            {
+                CtrReviewSummary ctrl = new CtrReviewSummary("P1", "G1");
+                Host(host, ctrl);
+                ctrl.Initial();
+                ctrl.SummaryBind();
+                cells = Field<DataGridView>(ctrl, "dgvwReview").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + ":" + r.Cells[3].Value + (r.Cells[3].Style.ForeColor == System.Drawing.Color.Red ? "(red)" : "")).ToArray();
+                Call(ctrl, "btnSummary_Click", null, EventArgs.Empty);
+            }, () => true);
+            Assert.Equal(new[] { "甲公司:通过(1√ 0×)", "乙公司:不通过(1√ 2×)(red)" }, cells);
+            DataTable total = LocalQuery(db, "select Assessment_Supply, Assess_Value, Assess_Account from T_4_Expert_Score_Total order by Assessment_Supply");
+            Assert.Equal(new[] { "S1|True|E1", "S2|False|E1" }, total.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.Equal("6", LocalQuery(db, "select Arrive_Status from T_4_Expert_Sign").Rows[0][0]);
+        }
+
+        [Fact]
+        public void BusinessSummaryShowsTheVotesAndSetsExpertState8()
+        {
+            Local(Bidders + Votes);
+            string failed = null;
+            Ui(host =>
+            {
+                CtrBusinessSummary ctrl = new CtrBusinessSummary("P1", "G1");
+                Host(host, ctrl);
+                Call(ctrl, "btnRefresh_Click", null, EventArgs.Empty);
+                DataGridViewCell cell = Field<DataGridView>(ctrl, "dgvwReview").Rows[1].Cells[3];
+                failed = cell.Value + ":" + cell.ToolTipText + ":" + cell.Style.ForeColor.Name;
+                Call(ctrl, "btnSummary_Click", null, EventArgs.Empty);
+            }, () => true);
+            Assert.Equal("不通过:缺营业执照:Red", failed);
+            Assert.Equal("8", LocalQuery(db, "select Arrive_Status from T_4_Expert_Sign").Rows[0][0]);
+        }
     }
 }
+
