@@ -11,7 +11,7 @@ namespace TELDARA.XML
         /// The default file is xml\config.xml under the application base directory, with root
         /// TableList.
         /// </summary>
-        private static string DefaultXmlPath = string.Concat(AppDomain.CurrentDomain.BaseDirectory, @"xml\config.xml");
+        private static string DefaultXmlPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xml", "config.xml");
         private static string DefaultRootName = "TableList";
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace TELDARA.XML
         /// These defaults repeat the parent's; the single-path constructor pairs the given path
         /// with TableList.
         /// </summary>
-        private static string DefaultXmlPath = string.Concat(AppDomain.CurrentDomain.BaseDirectory, @"xml\config.xml");
+        private static string DefaultXmlPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xml", "config.xml");
         private static string DefaultRootName = "TableList";
 
         public XmlEntityBase()

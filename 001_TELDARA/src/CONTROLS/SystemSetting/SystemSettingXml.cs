@@ -20,7 +20,7 @@ namespace TELDARA.CONTROLS.SystemSetting
         /// xml\config.xml.
         /// </summary>
         public SystemSettingXml()
-            : base(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"config\setting.xml"))
+            : base(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "setting.xml"))
         { }
         public void Add(IList<IBasicProperty> entitys)
         {

@@ -22,7 +22,7 @@ namespace TELDARA.FORMS.Clipboard {
             // Only the type name is compared, lower-cased, so any type named Image or Bitmap maps
             // to the same format.
             switch (type.Name.ToLower()) {
-                case "string": findType = DataFormats.Text; break;
+                case "string": findType = DataFormats.UnicodeText; break;
                 case "image": findType = DataFormats.Bitmap; break;
                 case "bitmap": findType = DataFormats.Bitmap; break;
                 // A type named Html looks up bitmap data, not HTML.
@@ -30,7 +30,7 @@ namespace TELDARA.FORMS.Clipboard {
             }
             if (!String.IsNullOrEmpty(findType)) {
                 IDataObject iData = System.Windows.Forms.Clipboard.GetDataObject();
-                if (iData.GetDataPresent(findType)) {
+                if (iData != null && iData.GetDataPresent(findType)) {
                     // The cast throws if the stored data is not a T.
                     return (T)iData.GetData(findType);
                 }

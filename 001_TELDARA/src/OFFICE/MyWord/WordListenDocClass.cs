@@ -75,10 +75,6 @@ namespace TELDARA.OFFICE.MyWord
             ((IDisposable)this).Dispose();
 
             base.LoadDocument(docFilePath,type);
-            if (thread_LoadDocument == null)
-                thread_LoadDocument = new Thread(new ThreadStart(DoWork));
-
-            thread_LoadDocument.Start();
         }
 
 
