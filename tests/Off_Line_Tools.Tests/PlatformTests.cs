@@ -33,11 +33,20 @@ namespace Off_Line_Tools.Tests
             SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
             UserInfo.myUser = new UserInfo { UName = "张三", UID = "u1", UOrgID = "o1" };
 
-            string db = Path.Combine(folder, "Procure.mdb");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), db + ".sql");
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
-            PersistenceProperty.ConnectionString = SysConfig.GetAccessSQL = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
-            DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL; // the program's one connection, made by an earlier test on its own file
+            SysConfig.GetAccessSQL = Jet;
+            // DALCommon keeps the connection it made first (maybe for another test's database): the import writes there, so read there too
+            PersistenceProperty.ConnectionString = SysConfig.GetAccessSQL = DALCommon.Connection.ConnectionString;
+        }
+
+        static readonly string Jet = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + MakeDb();
+
+        static string MakeDb()
+        {
+            string dbFolder = Path.Combine(Path.GetTempPath(), "platformdb_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dbFolder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), Path.Combine(dbFolder, "Procure.mdb.sql"));
+            return Path.Combine(dbFolder, "Procure.mdb");
         }
 
         public void Dispose()
