@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
@@ -119,13 +118,13 @@ namespace System.Data.OleDb
         public override void Prepare() { }
         protected override DbParameter CreateDbParameter() => new OleDbParameter();
 
-        public override int ExecuteNonQuery() => Run(c => c.ExecuteNonQuery());
+        public override int ExecuteNonQuery() => Run(c => { using (c) return c.ExecuteNonQuery(); });
         public override object ExecuteScalar()
         {
             using (var r = ExecuteReader()) return r.Read() ? r.GetValue(0) : null;
         }
         public new OleDbDataReader ExecuteReader() => ExecuteReader(CommandBehavior.Default);
-        public new OleDbDataReader ExecuteReader(CommandBehavior behavior) => new OleDbDataReader(Run(c => c.ExecuteReader(behavior)));
+        public new OleDbDataReader ExecuteReader(CommandBehavior behavior) => Run(c => new OleDbDataReader(c, c.ExecuteReader(behavior)));
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => ExecuteReader(behavior);
 
         /// <summary>The translated text on the connection's SQLite handle; the n-th placeholder gets the n-th parameter.</summary>
@@ -139,7 +138,7 @@ namespace System.Data.OleDb
                 c.Parameters.AddWithValue("@p" + i, v is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : v ?? DBNull.Value);
             }
             try { return run(c); }
-            catch (SqliteException e) { throw new OleDbException(e.Message, e); }
+            catch (SqliteException e) { c.Dispose(); throw new OleDbException(e.Message, e); }
         }
     }
 
@@ -180,7 +179,7 @@ namespace System.Data.OleDb
         public override int Add(object value) { items.Add((OleDbParameter)value); return items.Count - 1; }
         public override void AddRange(Array values) { foreach (object v in values) Add(v); }
         public override void Clear() => items.Clear();
-        public override bool Contains(object value) => items.Contains(value);
+        public override bool Contains(object value) => items.Contains(value as OleDbParameter);
         public override bool Contains(string value) => IndexOf(value) >= 0;
         public override void CopyTo(Array array, int index) => ((ICollection)items).CopyTo(array, index);
         public override IEnumerator GetEnumerator() => items.GetEnumerator();
@@ -199,8 +198,9 @@ namespace System.Data.OleDb
     /// <summary>Values as Jet gives them: whole numbers as Int32 (Long), dates parsed from the text they were stored as.</summary>
     public sealed class OleDbDataReader : DbDataReader
     {
+        private readonly SqliteCommand command;
         private readonly SqliteDataReader r;
-        internal OleDbDataReader(SqliteDataReader r) { this.r = r; }
+        internal OleDbDataReader(SqliteCommand command, SqliteDataReader r) { this.command = command; this.r = r; }
 
         public override Type GetFieldType(int i) { Type t = r.GetFieldType(i); return t == typeof(long) ? typeof(int) : t; }
         public override object GetValue(int i)
@@ -219,7 +219,7 @@ namespace System.Data.OleDb
         }
         public override bool Read() => r.Read();
         public override bool NextResult() => r.NextResult();
-        public override void Close() => r.Close();
+        public override void Close() { r.Close(); command.Dispose(); }
         public override DataTable GetSchemaTable() => r.GetSchemaTable();
         public override int Depth => r.Depth;
         public override int FieldCount => r.FieldCount;
