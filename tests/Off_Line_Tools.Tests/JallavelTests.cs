@@ -274,6 +274,42 @@ namespace Off_Line_Tools.Tests
             Assert.Equal("不通过:缺营业执照:Red", failed);
             Assert.Equal("8", LocalQuery(db, "select Arrive_Status from T_4_Expert_Sign").Rows[0][0]);
         }
+        [Fact]
+        public void BidOpeningDataDownloadsIntoTheOnlineDatabase()
+        {
+            Online("insert into T_4_BidTender_Sign(UUID,Sign_Id,Proj_Id,Supply_Id) values('OLD','SG0','P0','S0');");
+            string folder = Path.Combine(dir, "platform");
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (new PlatformService.PlatformServer(port, folder))
+            {
+                File.WriteAllText(Path.Combine(folder, "GetData.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><TABLELIST>" +
+                    "<T_4_PROJ_INFOLIST><T_4_PROJ_INFO><UUID>PI1</UUID><PROJ_ID>P1</PROJ_ID><SCHE_ID>SC1</SCHE_ID><PROJ_NM>办公设备采购</PROJ_NM><PROJ_STATE>40</PROJ_STATE><BIDOPEN_BEGIN_DATE>2026-12-14 09:00:00</BIDOPEN_BEGIN_DATE></T_4_PROJ_INFO></T_4_PROJ_INFOLIST>" +
+                    "<T_4_PROJ_ITEMSLIST><T_4_PROJ_ITEMS><UUID>PK1</UUID><PROJ_ITEMS_ID>G1</PROJ_ITEMS_ID><PROJ_ID>P1</PROJ_ID><PACKGROUP_NM>第一包</PACKGROUP_NM><PACKNO>1</PACKNO></T_4_PROJ_ITEMS></T_4_PROJ_ITEMSLIST>" +
+                    "<T_4_BIDTENDER_SIGNLIST><T_4_BIDTENDER_SIGN><UUID>U1</UUID><SIGN_ID>SG1</SIGN_ID><PROJ_ID>P1</PROJ_ID><SUPPLY_ID>S1</SUPPLY_ID><SUPPLY_NM>甲公司</SUPPLY_NM><PROJ_ITEMS_ID>G1</PROJ_ITEMS_ID><SIGN_DATE>2026-12-10 10:00:00</SIGN_DATE></T_4_BIDTENDER_SIGN>" +
+                    "<T_4_BIDTENDER_SIGN><UUID>U2</UUID><SIGN_ID>SG2</SIGN_ID><PROJ_ID>P1</PROJ_ID><SUPPLY_ID>S2</SUPPLY_ID><SUPPLY_NM>乙公司</SUPPLY_NM><PROJ_ITEMS_ID>G1</PROJ_ITEMS_ID><SIGN_DATE>2026-12-11 10:00:00</SIGN_DATE></T_4_BIDTENDER_SIGN></T_4_BIDTENDER_SIGNLIST>" +
+                    "<T_4_BIDTENDER_DISCOUNTLIST><T_4_BIDTENDER_DISCOUNT><UUID>D1</UUID><DISCOUNT_INFO_ID>DI1</DISCOUNT_INFO_ID><SIGN_ID>SG1</SIGN_ID><PROJ_ID>P1</PROJ_ID><PROJ_ITEMS_ID>G1</PROJ_ITEMS_ID><BIDTENDER_DISCOUNT>95.5</BIDTENDER_DISCOUNT></T_4_BIDTENDER_DISCOUNT></T_4_BIDTENDER_DISCOUNTLIST>" +
+                    "</TABLELIST>", new UTF8Encoding(true));
+                SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
+                ListBox messages = null;
+                Ui(host =>
+                {
+                    Off_Line_Tools.JALLAVEL.Ctrl.BidOpenOnline.Ctrl_DownloadOnline ctrl = new Off_Line_Tools.JALLAVEL.Ctrl.BidOpenOnline.Ctrl_DownloadOnline();
+                    Host(host, ctrl);
+                    messages = Field<ListBox>(ctrl, "lbMsg");
+                    Call(ctrl, "btn_Data_Click", null, EventArgs.Empty);
+                }, () => messages.Items.Contains("数据下载完成！") || messages.Items.Contains("获取开标数据失败，请重新同步！"));
+                Assert.Equal("开始下载开标数据,共7张表.", messages.Items[0]);
+                Assert.Contains("数据下载完成！", messages.Items.Cast<string>());
+                Assert.Contains(messages.Items.Cast<string>(), m => m.StartsWith("正在获取[") && m.EndsWith("数据,共2条."));
+            }
+            Assert.Equal(new[] { "S1|甲公司|2026-12-10 10:00:00", "S2|乙公司|2026-12-11 10:00:00" },
+                OnlineQuery("select Supply_Id, Supply_Nm, date_format(Sign_Date, '%Y-%m-%d %H:%i:%s') from t_4_bidtender_sign order by Supply_Id").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.Equal(95.5, OnlineQuery("select BidTender_Discount from T_4_BIDTENDER_DISCOUNT").Rows[0][0]);
+            Assert.Equal("办公设备采购", OnlineQuery("select Proj_Nm from T_4_Proj_Info where Proj_Id = 'P1'").Rows[0][0]);
+        }
     }
 }
 
