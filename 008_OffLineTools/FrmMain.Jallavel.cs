@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Off_Line_Tools.JALLAVEL.Ctrl;
 using Off_Line_Tools.JALLAVEL.Ctrl.BidOpenOnline;
 using ZENROVIA.CommClass;
+using ZENROVIA.Net;
+using ZENROVIA.Net.Server;
 
 namespace Off_Line_Tools
 {
@@ -12,6 +15,14 @@ namespace Off_Line_Tools
     {
         partial void AddJallavelScreens(ToolStripMenuItem role)
         {
+            // 评标服务：专家端通过 HostPort 远程调用本机业务
+            ManagerServer.StartSocket();
+            FormClosed += (s, e) =>
+            {
+                foreach (ManagerServerObject server in ServiceParasManage.DicPackageServerObject.Values) server.Close();
+                ManagerServer.Close();
+            };
+            AddItem(role, "开启包组评标服务", StartPackageServers);
             AddItem(role, "下载开标数据", () => ShowControl(new Ctrl_DownloadOnline()));
             AddItem(role, "解密状态", () => ShowControl(new CtrlUnencryptState()));
             AddItem(role, "供应商签到", () =>
@@ -40,6 +51,21 @@ namespace Off_Line_Tools
                 ctrl.Initial(ComControlClass.pProjectID);
                 ShowControl(ctrl);
             });
+        }
+
+        /// <summary>
+        /// 当前项目每个包组一个评标服务，端口依次为 HostPort+1、+2…
+        /// </summary>
+        private void StartPackageServers()
+        {
+            List<string> packs = PackGroupIds();
+            for (int i = 0; i < packs.Count; i++)
+            {
+                if (ServiceParasManage.DicPackageServerObject.ContainsKey(packs[i])) continue;
+                ManagerServerObject server = new ManagerServerObject { Proj_Id = ComControlClass.pProjectID, HostPort = ManagerServer.HostPort + i + 1, SendStatus = new SendStatusMessage() };
+                if (server.StartSocket()) ServiceParasManage.DicPackageServerObject.Add(packs[i], server);
+            }
+            MessageBox.Show("已开启 " + ServiceParasManage.DicPackageServerObject.Count + " 个包组评标服务");
         }
     }
 }

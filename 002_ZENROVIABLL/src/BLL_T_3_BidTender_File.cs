@@ -53,8 +53,8 @@ namespace ZENROVIA.BLL
         public string DownLoadFile(string pProjId, string pPackGroupId, string pFileName)
         {
             // Only builds a relative path string and never touches the disk; the inputs are joined
-            // as given, so a value holding "..\" changes where the path points.
-            string vPath = string.Format(@"{0}", @"G05\DownFiles\" + pProjId + "\\" + pPackGroupId + "\\" + pFileName);
+            // as given, so a value holding ".." changes where the path points.
+            string vPath = System.IO.Path.Combine("G05", "DownFiles", pProjId, pPackGroupId, pFileName);
             return vPath;
         }
 

@@ -137,7 +137,7 @@ namespace ZENROVIA.BLL
        /// <returns></returns>
        public string DownLoadFile(string pProjId, string pPackGroupId, string pFileName)
        {
-           return string.Format(@"G05\DownFiles\{0}\{1}\{2}", pProjId, pPackGroupId, pFileName);
+           return Path.Combine("G05", "DownFiles", pProjId, pPackGroupId, pFileName);
        }
 
        /// <summary>

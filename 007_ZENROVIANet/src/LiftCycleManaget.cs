@@ -8,7 +8,7 @@ namespace ZENROVIA.Net
     /// </summary>
     public class SendStatusMessage
     {
-        private string _ip = "255.255.255.255";
+        private string _ip = ZENROVIA.CommClass.SysConfig.GetSystemParamByName("StatusIP");
         public string IP
         {
             get

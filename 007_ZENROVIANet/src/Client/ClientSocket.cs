@@ -186,7 +186,7 @@ namespace ZENROVIA.Net.Client
             int _available = SocketObj.Available;
             long _currentLength = 0;
             string _fileSavePath = AppDomain.CurrentDomain.BaseDirectory + pHead.FileName;
-            string _parentDir = _fileSavePath.Substring(0, _fileSavePath.LastIndexOf("\\"));
+            string _parentDir = Path.GetDirectoryName(_fileSavePath);
             if (!Directory.Exists(_parentDir))
             {
                 Directory.CreateDirectory(_parentDir);
