@@ -310,6 +310,28 @@ namespace Off_Line_Tools.Tests
             Assert.Equal(95.5, OnlineQuery("select BidTender_Discount from T_4_BIDTENDER_DISCOUNT").Rows[0][0]);
             Assert.Equal("办公设备采购", OnlineQuery("select Proj_Nm from T_4_Proj_Info where Proj_Id = 'P1'").Rows[0][0]);
         }
+        [Fact]
+        public void EvaluationReportsAreWrittenAndZippedToTheChosenPath()
+        {
+            Local(Bidders + Votes + "insert into T_4_ExpertCompare_Result(UUID,EXPERT_ID,PROJ_ID,PACKGROUP_ID,EXPERT_NM,EXPERT_ACCOUNT) values('EC1','E1','P1','G1','专家甲','E1');");
+            string exportFolder = Path.Combine(System.Windows.Forms.Application.StartupPath, "temp", "Export_Files");
+            if (Directory.Exists(exportFolder)) Directory.Delete(exportFolder, true);
+            string zip = Path.Combine(dir, "评审报告.zip");
+            Ui(host =>
+            {
+                ctrlExportData ctrl = new ctrlExportData();
+                ctrl.SetProjInfo("P1", "G1");
+                Host(host, ctrl);
+                Field<SaveFileDialog>(ctrl, "saveFileDialog1").FileName = zip;
+                Call(ctrl, "button1_Click", null, EventArgs.Empty);
+            }, () => File.Exists(zip));
+            using (Ionic.Zip.ZipFile file = Ionic.Zip.ZipFile.Read(zip, new Ionic.Zip.ReadOptions { Encoding = Encoding.Default }))
+            {
+                Assert.Equal(new[] { "符合情审核汇总表.xls", "符合情审核表.xls" }, file.Entries.Select(e => e.FileName).OrderBy(n => n, StringComparer.Ordinal));
+                string summary = new StreamReader(file["符合情审核汇总表.xls"].OpenReader()).ReadToEnd();
+                Assert.Contains("不通过(1√ 2×)", summary);
+            }
+        }
     }
 }
 
