@@ -13,6 +13,7 @@ using Xunit;
 namespace Off_Line_Tools.Tests
 {
     // The program's shared classes: the wait window over its .resx image, the tender-file upload XML, money units.
+    [Collection("Local database")]
     public class SharedClassesTests
     {
         [Fact]
