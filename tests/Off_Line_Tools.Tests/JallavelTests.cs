@@ -144,6 +144,17 @@ namespace Off_Line_Tools.Tests
             host.Controls.Add(c);
         }
 
+        // The platform's web service stand-in on a free port, as JavaWebService reaches it.
+        static IDisposable Platform(string folder)
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
+            return new PlatformService.PlatformServer(port, folder);
+        }
+
         const string Bidders =
             "insert into T_4_BidTender_Sign(UUID,SIGN_ID,PROJ_ID,SUPPLY_ID,SUPPLY_NM,PROJ_ITEMS_ID,CONTACT_NM,CONTACT_TEL,FILE_ID) values" +
             "('U1','SG1','P1','S1','甲公司','G1','张三','135','F1'),('U2','SG2','P1','S2','乙公司','G1','李四','136','F2');";
@@ -279,11 +290,7 @@ namespace Off_Line_Tools.Tests
         {
             Online("insert into T_4_BidTender_Sign(UUID,Sign_Id,Proj_Id,Supply_Id) values('OLD','SG0','P0','S0');");
             string folder = Path.Combine(dir, "platform");
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            using (new PlatformService.PlatformServer(port, folder))
+            using (Platform(folder))
             {
                 File.WriteAllText(Path.Combine(folder, "GetData.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><TABLELIST>" +
                     "<T_4_PROJ_INFOLIST><T_4_PROJ_INFO><UUID>PI1</UUID><PROJ_ID>P1</PROJ_ID><SCHE_ID>SC1</SCHE_ID><PROJ_NM>办公设备采购</PROJ_NM><PROJ_STATE>40</PROJ_STATE><BIDOPEN_BEGIN_DATE>2026-12-14 09:00:00</BIDOPEN_BEGIN_DATE></T_4_PROJ_INFO></T_4_PROJ_INFOLIST>" +
@@ -292,7 +299,6 @@ namespace Off_Line_Tools.Tests
                     "<T_4_BIDTENDER_SIGN><UUID>U2</UUID><SIGN_ID>SG2</SIGN_ID><PROJ_ID>P1</PROJ_ID><SUPPLY_ID>S2</SUPPLY_ID><SUPPLY_NM>乙公司</SUPPLY_NM><PROJ_ITEMS_ID>G1</PROJ_ITEMS_ID><SIGN_DATE>2026-12-11 10:00:00</SIGN_DATE></T_4_BIDTENDER_SIGN></T_4_BIDTENDER_SIGNLIST>" +
                     "<T_4_BIDTENDER_DISCOUNTLIST><T_4_BIDTENDER_DISCOUNT><UUID>D1</UUID><DISCOUNT_INFO_ID>DI1</DISCOUNT_INFO_ID><SIGN_ID>SG1</SIGN_ID><PROJ_ID>P1</PROJ_ID><PROJ_ITEMS_ID>G1</PROJ_ITEMS_ID><BIDTENDER_DISCOUNT>95.5</BIDTENDER_DISCOUNT></T_4_BIDTENDER_DISCOUNT></T_4_BIDTENDER_DISCOUNTLIST>" +
                     "</TABLELIST>", new UTF8Encoding(true));
-                SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
                 ListBox messages = null;
                 Ui(host =>
                 {
@@ -331,6 +337,42 @@ namespace Off_Line_Tools.Tests
                 string summary = new StreamReader(file["符合情审核汇总表.xls"].OpenReader()).ReadToEnd();
                 Assert.Contains("不通过(1√ 2×)", summary);
             }
+        }
+        [Fact]
+        public void ChosenProjectIsSubmittedToThePlatformAndMarked32()
+        {
+            Local(Project.Replace("'40'", "'60'") +
+                "insert into T_4_Expert_Score_Total(UUID,Proj_Id,PackGroup_Id,Assess_Account,Expert_Nm,Assess_Value,Assessment_Supply) values('T1','P1','G1','E1','专家甲','True','S1');" +
+                "insert into T_3_Proj_Info(UUID,Proj_Id,Project_Nm,Purchase_Kind_Code) values('PU1','P1','办公设备采购','cgfs001'),('PU2','P2','家具采购','cgfs004');" +
+                "insert into TableLog(UUID,Table_Name,Table_UUID,State) values('L1','T_3_Proj_Info','PU1',20),('L2','T_3_Proj_Info','PU2',20),('L3','T_3_Proj_Info_Update','PU2',32);");
+            string folder = Path.Combine(dir, "platform");
+            string[] listed = null;
+            IDictionary<string, string> chosen = null;
+            ListBox messages = null;
+            using (Platform(folder))
+                Ui(host =>
+                {
+                    FrmSelectUploadProj select = new FrmSelectUploadProj();
+                    select.GetSelectProj += (s, e) => chosen = e.Arg1;
+                    select.Show(host);
+                    DataGridView grid = Field<DataGridView>(select, "gvProjInfo");
+                    listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["c_ProjectID"].Value + ":" + r.Cells["c_State"].Value).ToArray();
+                    int row = grid.Rows.Cast<DataGridViewRow>().First(r => "P1".Equals(r.Cells["c_ProjectID"].Value)).Index;
+                    Call(select, "gvProjInfo_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["c_Select"].Index, row));
+                    Call(select, "btnOk_Click", null, EventArgs.Empty);
+                    CtrlGS5_04_UploadData ctrl = new CtrlGS5_04_UploadData(chosen.Values.Single());
+                    ctrl.Initial(chosen.Values.Single());
+                    Host(host, ctrl);
+                    messages = Field<ListBox>(ctrl, "lbMsg");
+                    Call(ctrl, "button1_Click", null, EventArgs.Empty);
+                }, () => true);
+            Assert.Equal(new[] { "P1:未提交", "P2:已提交" }, listed.OrderBy(x => x, StringComparer.Ordinal));
+            Assert.Equal("P1", chosen["PU1"]);
+            Assert.Equal("数据上传成功", messages.Items.Cast<string>().Last());
+            string posted = File.ReadAllText(Directory.GetFiles(Path.Combine(folder, "posted")).Single());
+            Assert.Contains("<T_4_EXPERT_SCORE_TOTALLIST><T_4_EXPERT_SCORE_TOTAL>", posted);
+            Assert.Contains("<ASSESSMENT_SUPPLY>S1</ASSESSMENT_SUPPLY>", posted);
+            Assert.Equal("32", LocalQuery(db, "select PROJ_STATE from T_4_Proj_Info where PROJ_ID = 'P1'").Rows[0][0]);
         }
     }
 }
