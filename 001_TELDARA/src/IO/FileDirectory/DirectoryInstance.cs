@@ -164,7 +164,7 @@ namespace TELDARA.IO.FileDirectory
                 // With isAll set, the source folder itself is recreated under the destination. For
                 // example, copying C:\a\logs into D:\b yields D:\b\logs.
                 string dirName = Path.GetFileName(sourceDirName) as string;
-                destDirName = string.Format("{0}\\{1}", destDirName, dirName);
+                destDirName = Path.Combine(destDirName, dirName);
                 CreateDirectory(destDirName);
             }
 
@@ -173,7 +173,7 @@ namespace TELDARA.IO.FileDirectory
             foreach (string s in DirectoryInstance.GetFiles(sourceDirName))
             {
                 string destDirFileName = Path.GetFileName(s) as string;
-                string fileName = string.Format("{0}\\{1}", destDirName, destDirFileName);
+                string fileName = Path.Combine(destDirName, destDirFileName);
                 // Existing files with the same name are overwritten.
                 File.Copy(s, fileName, true);
             }
@@ -181,7 +181,7 @@ namespace TELDARA.IO.FileDirectory
             foreach (string s in Directory.GetDirectories(sourceDirName))
             {
                 string dirName = Path.GetFileName(s) as string;
-                string destdir = string.Format("{0}\\{1}", destDirName, dirName);
+                string destdir = Path.Combine(destDirName, dirName);
                 CreateDirectory(destdir);
                 // Recursive calls pass false because destdir already names the subfolder, so each
                 // level is nested only once.

@@ -21,7 +21,7 @@ namespace Off_Line_Tools.RALSANO.Cls
         private string tableName = "BidOpen";
 
         public Xml_BidOpen()
-            : base(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"XmlData\BidOpen.xml"), "TABLELIST")
+            : base(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlData", "BidOpen.xml"), "TABLELIST")
         {
         }
 

@@ -199,7 +199,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 // pathList order is the order of sections in the merged document.
                 foreach (string item in pathList)
                 {
-                    string childPath = string.Format("{0}{1}\\{2}.doc", this.outputPath, FileterFilePath(packageNode.FullPath), item);
+                    string childPath = string.Format("{0}{1}\\{2}.doc", this.outputPath, FileterFilePath(packageNode.FullPath), item).Replace('\\', Path.DirectorySeparatorChar);
                     wc_Chind.LoadDocument(childPath, TELDARA.ENUM.OfficeEnums.OfficeType.Child);
 
                     // Files still flagged as new are bolded before copying, so their text arrives
@@ -269,10 +269,10 @@ namespace Off_Line_Tools.RALSANO.Ctrl
             if (bd != null)
             {
                 string olderFile = FileterFilePath(currentNode.FullPath);
-                olderFile = string.Format("{0}{1}", outputPath, olderFile);
+                olderFile = string.Format("{0}{1}", outputPath, olderFile).Replace('\\', Path.DirectorySeparatorChar);
                 foreach (string item in names)
                 {
-                    string path = string.Format("{0}{1}\\{2}", outputPath, item, bd.Dir_Url);
+                    string path = string.Format("{0}{1}\\{2}", outputPath, item, bd.Dir_Url).Replace('\\', Path.DirectorySeparatorChar);
                     if (bd.If_Word == "01")
                     {
                         // A single file is copied only where the target already has that file;
@@ -307,7 +307,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                     continue;
                 // The path below the current package group is found by searching for
                 // currentPackGroupPath inside the full file path; files outside it are ignored.
-                int index = file.IndexOf(currentPackGroupPath);
+                int index = file.IndexOf(currentPackGroupPath.Replace('\\', Path.DirectorySeparatorChar));
                 if (index > -1)
                 {
                     // The +1 skips the separator: for "...\\Proj\\G1\\投标文件\\a.doc" with
@@ -323,7 +323,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                     {
                         tempPath += item + "\\";
                     }
-                    tempPath = outputPath + tempPath + fileChilPath;
+                    tempPath = (outputPath + tempPath + fileChilPath).Replace('\\', Path.DirectorySeparatorChar);
 
                     if(File.Exists(tempPath))
                         File.Copy(file,tempPath,true);
@@ -403,8 +403,8 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 projectNode.Text = item.Key;
                 string[,] data = item.Value;
                 // 加载 投标文件目录数据
-                string projectPath = string.Format("{0}{1}\\", outputPath, item.Key);
-                string purchasePath = string.Format("{0}{1}\\", projectPath, setting.PurchaseFileName);
+                string projectPath = string.Format("{0}{1}\\", outputPath, item.Key).Replace('\\', Path.DirectorySeparatorChar);
+                string purchasePath = string.Format("{0}{1}\\", projectPath, setting.PurchaseFileName).Replace('\\', Path.DirectorySeparatorChar);
                 m_XmlBidDir = new XmlBidDir(purchasePath);
 
                 // data holds two columns per row (ID, name), so Length / 2 is the row count: three
@@ -413,13 +413,13 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 {
                     string packGroupId = data.GetValue(i, 0).ToString();
                     string packGroupName = data.GetValue(i, 1).ToString();
-                    string path = string.Format("{0}{1}\\{2}\\", outputPath, item.Key, packGroupId);
+                    string path = string.Format("{0}{1}\\{2}\\", outputPath, item.Key, packGroupId).Replace('\\', Path.DirectorySeparatorChar);
 
                     TELDARA.COLLECTIONS.KeyValue.Interface.IDictionaryManager<string, string> mgr = new TELDARA.COLLECTIONS.KeyValue.SortedListManager<string, string>();
                     mgr["If_Bidtender_file"] = "1";
                     IList < BidDir > bidDirLst = m_XmlBidDir.SelectBidDirListByConditions(mgr);
 
-                    string tenderPath = string.Format("{0}{1}\\", path, setting.TenderFileName);
+                    string tenderPath = string.Format("{0}{1}\\", path, setting.TenderFileName).Replace('\\', Path.DirectorySeparatorChar);
                     // A tender folder is seeded from the purchase directory only the first time.
                     // Once it exists, its own XML is loaded and later edits to the purchase
                     // template do not flow into it.
@@ -450,7 +450,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                             if (thisBidDirLst.Count > 0 && thisBidDirLst[0].Remark == setting.PurchaseFileName)
                             {
                                 bd.ParentID = newBidDir.ID;
-                                TELDARA.IO.FileDirectory.DirectoryInstance.Copy(projectPath + bd.Dir_Url, tenderPath, true);
+                                TELDARA.IO.FileDirectory.DirectoryInstance.Copy((projectPath + bd.Dir_Url).Replace('\\', Path.DirectorySeparatorChar), tenderPath, true);
                             }
                             int index = bd.Dir_Url.IndexOf(setting.PurchaseFileName);
                             if (index > -1)
@@ -467,7 +467,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                     else
                         this.m_TenderFile = new XmlBidDir(tenderPath);
 
-                    frameworkFilePath = string.Format("{0}{1}\\{2}\\", outputPath, item.Key, setting.FrameworkFileName);
+                    frameworkFilePath = string.Format("{0}{1}\\{2}\\", outputPath, item.Key, setting.FrameworkFileName).Replace('\\', Path.DirectorySeparatorChar);
                     if (!TELDARA.IO.FileDirectory.DirectoryInstance.Exists(this.frameworkFilePath))
                     {
                         TELDARA.IO.FileDirectory.DirectoryInstance.CreateDirectory(this.frameworkFilePath);
@@ -911,7 +911,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
         private void CreateFolder(TreeNode fileNode)
         {
             fileNode.ForeColor = Color.Blue;
-            string path = string.Format("{0}{1}\\", this.outputPath, this.currentPath);
+            string path = string.Format("{0}{1}\\", this.outputPath, this.currentPath).Replace('\\', Path.DirectorySeparatorChar);
             if (!TELDARA.IO.FileDirectory.DirectoryInstance.Exists(path))
             {
                 if (!this.xml_NewFileShow.SelectNewFileShow(currentPath))
@@ -933,7 +933,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
         private void CreateFile(TreeNode fileNode)
         {
             fileNode.ForeColor = Color.Blue;
-            string path = string.Format("{0}{1}{2}", this.outputPath, this.currentPath, ".doc");
+            string path = string.Format("{0}{1}{2}", this.outputPath, this.currentPath, ".doc").Replace('\\', Path.DirectorySeparatorChar);
             string curPath=Path.GetDirectoryName(path);
             // The parent directory is created first, because the new node may sit under a folder
             // that exists only in the tree.
@@ -1153,7 +1153,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 }
                 // The folder is deleted from disk only after all children, so their XML entries
                 // and new-file flags are already cleared.
-                string path = string.Format("{0}{1}", this.outputPath, FileterFilePath(currentNode.FullPath));
+                string path = string.Format("{0}{1}", this.outputPath, FileterFilePath(currentNode.FullPath)).Replace('\\', Path.DirectorySeparatorChar);
                 TELDARA.IO.FileDirectory.DirectoryInstance.Delete(path, true);
 
                 this.xml_NewFileShow.DeleteNewFileShow(FileterFilePath(currentNode.FullPath));
@@ -1166,7 +1166,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
         private void DeleteFileNode(TreeNode fileNode)
         {
             BidDir bd = fileNode.Tag as BidDir;
-            string path = string.Format("{0}{1}{2}", this.outputPath, FileterFilePath(fileNode.FullPath), ".doc");
+            string path = string.Format("{0}{1}{2}", this.outputPath, FileterFilePath(fileNode.FullPath), ".doc").Replace('\\', Path.DirectorySeparatorChar);
             File.Delete(path);
 
             // 删除节点
@@ -1222,7 +1222,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                     this.currentPackGroupPath = FileterFilePath(node.FullPath).Substring(0, FileterFilePath(node.FullPath).Length - bd.Dir_Url.Length - 1);
                     if (this.m_XmlBidDir != null)
                         this.m_XmlBidDir.Dispose();
-                    this.m_XmlBidDir = new Off_Line_Tools.BELBELOR.Cls.XmlBidDir(string.Format("{0}\\{1}\\{2}", this.outputPath, this.currentPackGroupPath, this.setting.TenderFileName));
+                    this.m_XmlBidDir = new Off_Line_Tools.BELBELOR.Cls.XmlBidDir(string.Format("{0}\\{1}\\{2}", this.outputPath, this.currentPackGroupPath, this.setting.TenderFileName).Replace('\\', Path.DirectorySeparatorChar));
                 }
             }
             }
@@ -1338,14 +1338,14 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                     // The suggested folder is outputFolder\\UserID\\tender folder\\first project
                     // under the application directory; the user may pick another one.
                     string exportPath = string.Format(@"{0}{1}\{2}\{3}\{4}\", System.AppDomain.CurrentDomain.BaseDirectory,
-                        "outputFolder", UserInfo.myUser.UID, setting.TenderFileName, projInfo.Keys[0]);
+                        "outputFolder", UserInfo.myUser.UID, setting.TenderFileName, projInfo.Keys[0]).Replace('\\', Path.DirectorySeparatorChar);
                     TELDARA.IO.FileDirectory.DirectoryInstance.CreateDirectory(exportPath);
                     this.fbd_SelectFolder.SelectedPath = exportPath;
                     DialogResult result = this.fbd_SelectFolder.ShowDialog(this);// 必须"确定"
 
                     if (result == DialogResult.OK)
                     {
-                        string oldPath = string.Format("{0}{1}", this.outputPath, FileterFilePath(currentNode.FullPath));
+                        string oldPath = string.Format("{0}{1}", this.outputPath, FileterFilePath(currentNode.FullPath)).Replace('\\', Path.DirectorySeparatorChar);
                         TELDARA.IO.FileDirectory.DirectoryInstance.Copy(oldPath, this.fbd_SelectFolder.SelectedPath, true);
                         MessageBox.Show("导出成功", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
@@ -1378,7 +1378,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                     {
                         if (!oldPath.Equals(this.currentPath))
                         {
-                            TELDARA.IO.FileDirectory.DirectoryInstance.Move(this.outputPath + oldPath, this.outputPath + currentPath);
+                            TELDARA.IO.FileDirectory.DirectoryInstance.Move((this.outputPath + oldPath).Replace('\\', Path.DirectorySeparatorChar), (this.outputPath + currentPath).Replace('\\', Path.DirectorySeparatorChar));
                             this.UpdateNode();
                         }
                     }
@@ -1391,7 +1391,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                     {
                         if (!oldPath.Equals(this.currentPath))
                         {
-                            TELDARA.IO.FileDirectory.DirectoryInstance.Move(this.outputPath + oldPath + ".doc", this.outputPath + currentPath + ".doc");
+                            TELDARA.IO.FileDirectory.DirectoryInstance.Move((this.outputPath + oldPath + ".doc").Replace('\\', Path.DirectorySeparatorChar), (this.outputPath + currentPath + ".doc").Replace('\\', Path.DirectorySeparatorChar));
                             this.UpdateNode();
                         }
                     }
@@ -1511,7 +1511,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                         // The previous document is saved and closed before the new one loads into
                         // the same panel.
                         this.SavaFile(false);
-                        string path = string.Format("{0}{1}{2}", this.outputPath, FileterFilePath(e.Node.FullPath), ".doc");
+                        string path = string.Format("{0}{1}{2}", this.outputPath, FileterFilePath(e.Node.FullPath), ".doc").Replace('\\', Path.DirectorySeparatorChar);
                         this.p_Middle.Visible = false;
                         wc_Chind.LoadDocument(path, this.p_Middle.Handle.ToInt32(), new System.Drawing.Rectangle(0, 0, this.p_Middle.Bounds.Width, this.p_Middle.Bounds.Height), TELDARA.ENUM.OfficeEnums.OfficeType.Parent);
                         wc_Chind.IsVisible = true;

@@ -78,7 +78,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
 
                     // "gs5g03" is appended to GetFileDocument with no separator, so the result is
                     // base + "gs5g03\" + projectID + "\" + Project_Nm + "采购文件.doc".
-                    string filePath = string.Format("{0}\\{1}\\{2}", ZENROVIA.CommClass.SysConfig.GetFileDocument + "gs5g03",projectID, projInfo.Project_Nm + "采购文件.doc");
+                    string filePath = Path.Combine(ZENROVIA.CommClass.SysConfig.GetFileDocument + "gs5g03",projectID, projInfo.Project_Nm + "采购文件.doc");
 
                     // The pack group is already stored by this point, so a missing file still
                     // leaves the selection changed.

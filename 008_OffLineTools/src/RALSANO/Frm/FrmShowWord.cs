@@ -146,8 +146,8 @@ namespace Off_Line_Tools.RALSANO.Frm
             proj_ID = ComControlClass.pProjectID;
 
             // Working folder per user and project, for example <FileDocument>G03\U01\P9\. It ends
-            // with a backslash, so file names are appended directly.
-            outputPath = string.Format("{0}{1}\\{2}\\{3}\\", SysConfig.GetFileDocument, "G03", UserInfo.myUser.UID.Trim(), proj_ID);
+            // with a separator, so file names are appended directly.
+            outputPath = Path.Combine(SysConfig.GetFileDocument, "G03", UserInfo.myUser.UID.Trim(), proj_ID) + Path.DirectorySeparatorChar;
             DirectoryInstance.CreateDirectory(outputPath);
             if (ctrlTenderFile == null)
                 ctrlTenderFile = new Ctrl.CtrlTenderFile(outputPath, isEdit);
@@ -199,7 +199,7 @@ namespace Off_Line_Tools.RALSANO.Frm
                 if (model != null)
                 {
                     projName = model.Proj_Nm;
-                    string projPath = string.Format("{0}\\", projName);
+                    string projPath = projName + Path.DirectorySeparatorChar;
                     BLL_T_4_Proj_Items bllProjItems = new BLL_T_4_Proj_Items();
                     BLL_T_4_Attach_Files bllAttachFiles = new BLL_T_4_Attach_Files();
 
@@ -213,7 +213,7 @@ namespace Off_Line_Tools.RALSANO.Frm
                         string packGroup_Nm = dtPackGroupInfo.Rows[i]["PackGroup_Nm"].ToString();
                         string packGroup_Id = dtPackGroupInfo.Rows[i]["Proj_Items_Id"].ToString();
                         string filePath = string.Format("{0}{1}", outputPath, projPath);
-                        string fullName = string.Format("{0}\\{1}", filePath, setting.PurchaseFileName);
+                        string fullName = Path.Combine(filePath, setting.PurchaseFileName);
 
                         //1、判断文件是否存在
                         if (DirectoryInstance.Exists(fullName) == false)
@@ -237,7 +237,7 @@ namespace Off_Line_Tools.RALSANO.Frm
                             }
                             // The archive is looked up under "gs5g03", while extraction goes under
                             // "G03". For example, attachment id A1 gives ...\gs5g03\<UID>\A1.zip.
-                            string zip = string.Format("{0}{1}\\{2}\\{3}", SysConfig.GetFileDocument, "gs5g03",
+                            string zip = Path.Combine(SysConfig.GetFileDocument, "gs5g03",
                                      UserInfo.myUser.UID, (id + ".zip"));
                             if (File.Exists(zip))
                             {

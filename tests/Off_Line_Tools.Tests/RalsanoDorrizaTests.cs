@@ -1,0 +1,226 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
+using Mono.Data.Sqlite;
+using Off_Line_Tools.RALSANO.Ctrl;
+using Off_Line_Tools.RALSANO.Frm;
+using TELDARA.ARGS;
+using ZENROVIA.CommClass;
+using ZENROVIA.Financial.DBUtility;
+using Xunit;
+
+namespace Off_Line_Tools.Tests
+{
+    // Supplier tender files (RALSANO) and purchasing (DORRIZA): the screens run on a window thread; a timer
+    // answers their dialogs as a user would (checks all choices, then OK/Yes/确定).
+    [Collection("Local database")]
+    public class RalsanoDorrizaTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "ralsano_" + Guid.NewGuid().ToString("N"));
+        readonly string db;
+        readonly string uid = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        static readonly string[] Answers = { "Yes", "OK", "确定", "继续" };
+
+        public RalsanoDorrizaTests()
+        {
+            Directory.CreateDirectory(dir);
+            db = Path.Combine(dir, "Procure.mdb");
+            Local(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql")));
+            PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
+            PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
+            UserInfo.myUser = new UserInfo { UName = "供应商甲", UID = uid, UOrgID = "O1" };
+            ComControlClass.pProjectID = "P1";
+            ComControlClass.pPackGroup_Id = "G1";
+            ComControlClass.pPackGroup_Nm = "第一包";
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+            foreach (string d in new[] { Path.Combine(SysConfig.GetFileDocument, "G03", uid), Path.Combine(SysConfig.GetFileDocument, "gs5g03", uid) })
+                if (Directory.Exists(d)) Directory.Delete(d, true);
+        }
+
+        void Local(string sql)
+        {
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
+            {
+                c.Open();
+                using (SqliteCommand cmd = new SqliteCommand(sql, c)) cmd.ExecuteNonQuery();
+            }
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        // Runs start on a window thread, answers the topmost dialog (once each), ends when no dialog is open.
+        static void Ui(Action<Form> start)
+        {
+            Exception error = null;
+            Thread ui = new Thread(() =>
+            {
+                Form host = new Form();
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                Form answered = null;
+                bool started = false;
+                timer.Tick += (s, e) =>
+                {
+                    Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal);
+                    Button b = top == null ? null : All<Button>(top).FirstOrDefault(x => Answers.Contains(x.Text.Replace("&", "")));
+                    if (b != null && top != answered)
+                    {
+                        answered = top;
+                        foreach (CheckedListBox l in All<CheckedListBox>(top))
+                            for (int i = 0; i < l.Items.Count; i++) l.SetItemChecked(i, true);
+                        top.BeginInvoke((MethodInvoker)b.PerformClick);
+                    }
+                    if (top == null && started) host.Close();
+                };
+                host.Shown += (s, e) =>
+                {
+                    timer.Start();
+                    try { start(host); } catch (Exception ex) { error = ex; }
+                    started = true;
+                };
+                Application.Run(host);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(120000), "the screen did not finish");
+            if (error != null) throw new Exception("on the screen: " + error, error);
+        }
+
+        static IEnumerable<T> All<T>(Control c) where T : Control
+        {
+            foreach (Control x in c.Controls)
+            {
+                if (x is T) yield return (T)x;
+                foreach (T y in All<T>(x)) yield return y;
+            }
+        }
+
+        static TreeNode Node(TreeView tv, string fullPath)
+        {
+            return Nodes(tv.Nodes).First(n => n.FullPath == fullPath);
+        }
+
+        // The user types the name into the tree's label editor and presses Enter.
+        static void Type(TreeView tv, TreeNode node, string label)
+        {
+            All<TextBox>(tv).First(t => t.Visible).Text = label;
+            node.EndEdit(false);
+        }
+
+        static TreeNode Child(TreeNode parent, string text)
+        {
+            return parent.Nodes.Cast<TreeNode>().First(n => n.Text == text);
+        }
+
+        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                yield return n;
+                foreach (TreeNode c in Nodes(n.Nodes)) yield return c;
+            }
+        }
+
+        const string Project =
+            "insert into T_4_Proj_Info(UUID,PROJ_ID,SCHE_ID,PROJ_NM,INTRA_PROJ_CODE,PROJ_STATE) values('PI1','P1','SC1','办公设备采购','C-001','15');" +
+            "insert into T_4_Proj_Items(UUID,PROJ_ITEMS_ID,PROJ_ID,PACKGROUP_NO,PACKGROUP_NM,IS_DS,PACKNO) values('PK1','G1','P1','01','第一包','0',1),('PK2','G2','P1','02','第二包','1',2);" +
+            "insert into T_4_Attach_Files(UUID,ATTACH_ID,BUSINESS_ID,FILE_TYPE) values('AF1','A1','SC1','02');";
+
+        // The purchase package as the platform hands it out: 招标文件 with its directory (BidDir.xml), the
+        // purchase-only first chapter and the tender-file formats the supplier fills in.
+        void PurchasePackage()
+        {
+            string[][] dirs =
+            {
+                new[] { "D0", "", "02", "招标文件", "招标文件", "0" },
+                new[] { "D1", "D0", "01", "招标文件\\第一章", "第一章", "0" },
+                new[] { "D2", "D0", "02", "招标文件\\投标文件格式", "投标文件格式", "1" },
+                new[] { "D3", "D2", "01", "招标文件\\投标文件格式\\投标函", "投标函", "1" },
+                new[] { "D4", "D2", "01", "招标文件\\投标文件格式\\开标一览表", "开标一览表", "1" }
+            };
+            string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><TABLELIST><BidDirLIST>" + string.Concat(dirs.Select(d =>
+                "<BidDir><UUID>U" + d[0] + "</UUID><Dir_ID>" + d[0] + "</Dir_ID><Parent_Dir_ID>" + d[1] + "</Parent_Dir_ID><If_Word>" + d[2] +
+                "</If_Word><Dir_Attr>01</Dir_Attr><Node_Attr>03</Node_Attr><Dir_Url>" + d[3] + "</Dir_Url><Dir_Remark>" + d[4] +
+                "</Dir_Remark><If_Bidtender_file>" + d[5] + "</If_Bidtender_file></BidDir>")) + "</BidDirLIST></TABLELIST>";
+            string zip = Path.Combine(SysConfig.GetFileDocument, "gs5g03", uid, "A1.zip");
+            Directory.CreateDirectory(Path.GetDirectoryName(zip));
+            using (ZipOutputStream z = new ZipOutputStream(File.Create(zip)))
+            {
+                foreach (string[] e in new[] {
+                    new[] { "招标文件/", null }, new[] { "招标文件/BidDir.xml", xml }, new[] { "招标文件/第一章.doc", "第一章 招标公告" },
+                    new[] { "招标文件/投标文件格式/", null }, new[] { "招标文件/投标文件格式/投标函.doc", "投标函" },
+                    new[] { "招标文件/投标文件格式/开标一览表.doc", "P\t10\t\t开标一览表\nP\t10\t\t \nB\t6\t7\t开标一览表_表格标签" } })
+                {
+                    z.PutNextEntry(new ZipEntry(e[0]));
+                    if (e[1] != null) { byte[] b = System.Text.Encoding.UTF8.GetBytes(e[1]); z.Write(b, 0, b.Length); }
+                }
+            }
+        }
+
+        string Output(params string[] parts)
+        {
+            return Path.Combine(new[] { SysConfig.GetFileDocument, "G03", uid, "P1" }.Concat(parts).ToArray());
+        }
+
+        [Fact]
+        public void TenderFileEditorUnpacksThePackageAndEditsTheTree()
+        {
+            Local(Project);
+            PurchasePackage();
+            string[] tree = null;
+            string opened = null;
+            Ui(host =>
+            {
+                FrmShowWord frm = new FrmShowWord(true);
+                frm.Show(host);
+                CtrlTenderFile ctrl = Field<CtrlTenderFile>(frm, "ctrlTenderFile");
+                TreeView tv = Field<TreeView>(ctrl, "tvDir");
+                tree = Nodes(tv.Nodes).Select(n => n.FullPath).ToArray();
+                opened = ctrl.Wc_Chind.FilePath(TELDARA.ENUM.OfficeEnums.OfficeType.Parent);
+
+                TreeNode formats = Node(tv, "办公设备采购\\第一包\\投标文件（编辑）\\投标文件格式");
+                Call(ctrl, "tvDir_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(formats, MouseButtons.Right, 1, 0, 0));
+                Call(ctrl, "m_PurchaseFileMenu_ItemClicked", null, new TArgs<string>("创建文件"));
+                Type(tv, Child(formats, "文件1"), "资格证明");
+                TreeNode created = Child(formats, "资格证明");
+                Call(ctrl, "tvDir_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(Child(formats, "投标函"), MouseButtons.Left, 2, 0, 0));
+                Call(ctrl, "tvDir_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(created, MouseButtons.Right, 1, 0, 0));
+                Call(ctrl, "m_PurchaseFileMenu_ItemClicked", null, new TArgs<string>("重命名"));
+                Type(tv, created, "资格证明文件");
+                Call(ctrl, "tvDir_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(formats, MouseButtons.Right, 1, 0, 0));
+                Call(ctrl, "m_PurchaseFileMenu_ItemClicked", null, new TArgs<string>("创建文件夹"));
+                Type(tv, Child(formats, "目录1"), "附件");
+                Call(ctrl, "tvDir_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(Child(formats, "附件"), MouseButtons.Right, 1, 0, 0));
+                Call(ctrl, "m_PurchaseFileMenu_ItemClicked", null, new TArgs<string>("删除"));
+                Assert.Equal(Output("办公设备采购", "第一包", "投标文件", "投标文件格式", "投标函.doc"), ctrl.Wc_Chind.FilePath(TELDARA.ENUM.OfficeEnums.OfficeType.Parent));
+                frm.Close();
+            });
+            Assert.Contains("办公设备采购\\招标文件（浏览）\\第一章", tree);
+            Assert.Contains("办公设备采购\\第二包\\投标文件（编辑）\\投标文件格式\\开标一览表", tree);
+            Assert.Equal(Output("办公设备采购", "招标文件", "第一章.doc"), opened);
+            string formatsDir = Output("办公设备采购", "第一包", "投标文件", "投标文件格式");
+            Assert.True(File.Exists(Path.Combine(formatsDir, "资格证明文件.doc")));
+            Assert.False(File.Exists(Path.Combine(formatsDir, "资格证明.doc")));
+            Assert.False(Directory.Exists(Path.Combine(formatsDir, "附件")));
+            Assert.Contains("<Dir_Remark>资格证明文件</Dir_Remark>", File.ReadAllText(Output("办公设备采购", "第一包", "投标文件", "BidDir.xml")));
+        }
+    }
+}
