@@ -26,6 +26,7 @@ namespace Off_Line_Tools.Tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "ralsano_" + Guid.NewGuid().ToString("N"));
         readonly string db;
         readonly string uid = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        static readonly List<string> Said = new List<string>();
         static readonly string[] Answers = { "Yes", "OK", "确定", "继续" };
 
         public RalsanoDorrizaTests()
@@ -84,6 +85,8 @@ namespace Off_Line_Tools.Tests
                     if (b != null && top != answered)
                     {
                         answered = top;
+                        FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        Said.Add(top.Text + ": " + (text == null ? string.Join(" ", All<Label>(top).Select(l => l.Text)) : text.GetValue(top)));
                         foreach (CheckedListBox l in All<CheckedListBox>(top))
                             for (int i = 0; i < l.Items.Count; i++) l.SetItemChecked(i, true);
                         top.BeginInvoke((MethodInvoker)b.PerformClick);
@@ -101,7 +104,7 @@ namespace Off_Line_Tools.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             Assert.True(ui.Join(120000), "the screen did not finish");
-            if (error != null) throw new Exception("on the screen: " + error, error);
+            if (error != null) throw new Exception("on the screen (dialogs: " + string.Join(" | ", Said) + "): " + error, error);
         }
 
         static IEnumerable<T> All<T>(Control c) where T : Control
@@ -116,6 +119,13 @@ namespace Off_Line_Tools.Tests
         static TreeNode Node(TreeView tv, string fullPath)
         {
             return Nodes(tv.Nodes).First(n => n.FullPath == fullPath);
+        }
+
+        // The user clicks a node of the tender-file tree, then double-clicks it.
+        static void Open(CtrlTenderFile ctrl, TreeNode node)
+        {
+            Call(ctrl, "tvDir_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+            Call(ctrl, "tvDir_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
         }
 
         // The user types the name into the tree's label editor and presses Enter.
@@ -201,7 +211,7 @@ namespace Off_Line_Tools.Tests
                 Call(ctrl, "m_PurchaseFileMenu_ItemClicked", null, new TArgs<string>("创建文件"));
                 Type(tv, Child(formats, "文件1"), "资格证明");
                 TreeNode created = Child(formats, "资格证明");
-                Call(ctrl, "tvDir_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(Child(formats, "投标函"), MouseButtons.Left, 2, 0, 0));
+                Open(ctrl, Child(formats, "投标函"));
                 Call(ctrl, "tvDir_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(created, MouseButtons.Right, 1, 0, 0));
                 Call(ctrl, "m_PurchaseFileMenu_ItemClicked", null, new TArgs<string>("重命名"));
                 Type(tv, created, "资格证明文件");
@@ -221,6 +231,44 @@ namespace Off_Line_Tools.Tests
             Assert.False(File.Exists(Path.Combine(formatsDir, "资格证明.doc")));
             Assert.False(Directory.Exists(Path.Combine(formatsDir, "附件")));
             Assert.Contains("<Dir_Remark>资格证明文件</Dir_Remark>", File.ReadAllText(Output("办公设备采购", "第一包", "投标文件", "BidDir.xml")));
+        }
+
+        const string Bids =
+            "insert into T_4_BidTender_Sign(UUID,SIGN_ID,PROJ_ID,SUPPLY_ID,SUPPLY_NM,PROJ_ITEMS_ID,BIDTENDER_BRAND_NM) values('SU1','SG1','P1','O1','甲公司','G1','惠普');" +
+            "insert into T_1_Purchase_Item(UUID,PURCHASE_ITEM_NO,PURCHASE_ITEM_NM) values('IT1','A0201','打印机');" +
+            "insert into T_4_Sche_Price_Level(UUID,PRICE_LEVEL_ID,SCHE_ID,PRICE_LOWER,PRICE_UPPER) values('PL1','L1','SC1','1000','5000');" +
+            "insert into T_4_BidTender_Discount(UUID,DISCOUNT_INFO_ID,SIGN_ID,PRICE_LEVEL_ID,PROJ_ID,PROJ_ITEMS_ID,ITEM_NO,BIDTENDER_DISCOUNT,EncryptState,Supply_Id) values('BD1','DI1','SG1','L1','P1','G1','A0201','0','1','O1');" +
+            "insert into T_4_Online_Items(UUID,PROJ_ID,PROJ_ITEMS_ID,ITEMS_NM,BIDTENDER_DISCOUNT,WEIGHT,DISCOUNT_INFO_ID,SUPPLY_ID) values('OI1','P1','G2','复印纸','0','60','DI2','O1'),('OI2','P1','G2','墨盒','0','40','DI2','O1');";
+
+        [Fact]
+        public void BidOpeningSummaryIsWrittenIntoTheDocumentTable()
+        {
+            Local(Project + Bids);
+            PurchasePackage();
+            Ui(host =>
+            {
+                FrmShowWord frm = new FrmShowWord(true);
+                frm.Show(host);
+                CtrlTenderFile ctrl = Field<CtrlTenderFile>(frm, "ctrlTenderFile");
+                TreeView tv = Field<TreeView>(ctrl, "tvDir");
+                foreach (string pack in new[] { "第一包", "第二包" })
+                {
+                    Open(ctrl, Node(tv, "办公设备采购\\" + pack + "\\投标文件（编辑）\\投标文件格式\\开标一览表"));
+                    UserControl editor = pack == "第一包" ? (UserControl)ctrl.Ctrl_BidOpen_New : ctrl.Ctrl_BidOpen_Ds;
+                    DataGridView grid = All<DataGridView>(editor).Single();
+                    foreach (DataGridViewRow r in grid.Rows) r.Cells["c_DisCount"].Value = pack == "第一包" ? "12.5" : "8";
+                    All<Button>(editor).Single().PerformClick();
+                }
+                Open(ctrl, Node(tv, "办公设备采购\\第一包\\投标文件（编辑）\\投标文件格式\\投标函"));
+                frm.Close();
+            });
+            string first = File.ReadAllText(Output("办公设备采购", "第一包", "投标文件", "投标文件格式", "开标一览表.doc"));
+            Assert.Contains("C\t优惠率", first);
+            Assert.Contains("C\t12.50", first);
+            Assert.Contains("C\t1000-5000", first);
+            Assert.Contains("C\t8.00", File.ReadAllText(Output("办公设备采购", "第二包", "投标文件", "投标文件格式", "开标一览表.doc")));
+            Assert.Equal("12.5", new ZENROVIA.BLL.BLL_T_4_BidTender_Discount().GetModel("P1", "G1").BidTender_Discount);
+            Assert.Equal(new[] { "8", "8" }, new ZENROVIA.BLL.BLL_T_4_Online_Items().GetModel("P1", new List<string> { "G2" }).Select(m => m.Bidtender_discount));
         }
     }
 }

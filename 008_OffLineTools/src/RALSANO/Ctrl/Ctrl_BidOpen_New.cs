@@ -56,14 +56,10 @@ namespace Off_Line_Tools.RALSANO.Ctrl
             BLL_T_4_BidTender_Discount bll = new BLL_T_4_BidTender_Discount();
             DataTable dt = bll.GetDiscountInfo(proj.Proj_Id, "('" + ComControlClass.pPackGroup_Id.Replace("'", "''") + "')", string.Empty, proj.Sche_Id).Tables[0];
             IList<T_4_BidTender_Discount> models = bll.GetModel(proj.Proj_Id, new List<string> { ComControlClass.pPackGroup_Id });
-            dt.Columns.Add("PriceRange");
             dt.Columns.Add("Sign_Id");
             foreach (DataRow dr in dt.Rows)
-            {
-                dr["PriceRange"] = dr["Price_Lower"] == DBNull.Value ? "-" : dr["Price_Lower"] + "-" + dr["Price_Upper"];
                 foreach (T_4_BidTender_Discount m in models)
                     if (m.Discount_Info_Id == dr["Discount_Info_Id"].ToString()) dr["Sign_Id"] = m.Sign_Id;
-            }
             gvBidOpen.DataSource = dt;
         }
 
