@@ -27,7 +27,7 @@ namespace Off_Line_Tools.Tests
         readonly string db;
         readonly string uid = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
         static readonly List<string> Said = new List<string>();
-        static readonly string[] Answers = { "Yes", "OK", "确定", "继续" };
+        static readonly string[] Answers = { "Yes", "OK", "确定", "继续", "删除" };
 
         public RalsanoDorrizaTests()
         {
@@ -76,15 +76,18 @@ namespace Off_Line_Tools.Tests
             {
                 Form host = new Form();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-                Form answered = null;
+                HashSet<Form> answered = new HashSet<Form>();
+                int idle = 0;
                 bool started = false;
                 timer.Tick += (s, e) =>
                 {
                     Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal);
                     Button b = top == null ? null : All<Button>(top).FirstOrDefault(x => Answers.Contains(x.Text.Replace("&", "")));
-                    if (b != null && top != answered)
+                    if (top != null && answered.Contains(top) && ++idle > 20) top.Close();
+                    if (b != null && !answered.Contains(top))
                     {
-                        answered = top;
+                        idle = 0;
+                        answered.Add(top);
                         FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         Said.Add(top.Text + ": " + (text == null ? string.Join(" ", All<Label>(top).Select(l => l.Text)) : text.GetValue(top)));
                         foreach (CheckedListBox l in All<CheckedListBox>(top))
@@ -269,6 +272,60 @@ namespace Off_Line_Tools.Tests
             Assert.Contains("C\t8.00", File.ReadAllText(Output("办公设备采购", "第二包", "投标文件", "投标文件格式", "开标一览表.doc")));
             Assert.Equal("12.5", new ZENROVIA.BLL.BLL_T_4_BidTender_Discount().GetModel("P1", "G1").BidTender_Discount);
             Assert.Equal(new[] { "8", "8" }, new ZENROVIA.BLL.BLL_T_4_Online_Items().GetModel("P1", new List<string> { "G2" }).Select(m => m.Bidtender_discount));
+        }
+
+        [Fact]
+        public void ResponsePointIsSetJumpedToAndDeleted()
+        {
+            Local(Project + "insert into T_4_Rating_Quota(UUID,QUOTA_ID,PROJ_ID,PACKGROUP_ID,TEMPLATE_ID,QUOTA_NM,QUOTA_KIND) values('R1','Q1','P1','G1','','技术方案','01');");
+            PurchasePackage();
+            string letter = Output("办公设备采购", "第一包", "投标文件", "投标文件格式", "投标函.doc");
+            string jumped = null, pointsAfterSet = null;
+            Ui(host =>
+            {
+                FrmShowWord frm = new FrmShowWord(true);
+                frm.Show(host);
+                CtrlTenderFile ctrl = Field<CtrlTenderFile>(frm, "ctrlTenderFile");
+                TreeView tv = Field<TreeView>(ctrl, "tvDir");
+                TreeView quotas = All<TreeView>(Field<Control>(ctrl, "ctrlPackGroupRatingQuota")).Single();
+                quotas.SelectedNode = Nodes(quotas.Nodes).First(n => n.Text == "技术方案");
+                Open(ctrl, Node(tv, "办公设备采购\\第一包\\投标文件（编辑）\\投标文件格式\\投标函"));
+                Call(frm, "btnSetRating_Click", null, EventArgs.Empty);
+                pointsAfterSet = File.ReadAllText(Output("ResponsePoint.xml"));
+                Open(ctrl, Node(tv, "办公设备采购\\招标文件（浏览）\\第一章"));
+                Call(ctrl, "ctrlPackGroupRatingQuota_SelectRatingQuota", null, new TArgs<string>("技术方案"));
+                jumped = ctrl.Wc_Chind.FilePath(TELDARA.ENUM.OfficeEnums.OfficeType.Parent);
+                Call(frm, "btnDelRating_Click", null, EventArgs.Empty);
+                frm.Close();
+            });
+            Assert.Contains("响应点_技术方案", pointsAfterSet);
+            Assert.Equal(letter, jumped);
+            Assert.DoesNotContain("响应点_技术方案", File.ReadAllText(Output("ResponsePoint.xml")));
+            Assert.DoesNotContain("响应点_技术方案", File.ReadAllText(letter));
+        }
+
+        [Fact]
+        public void FilesAreCopiedToTheOtherPackageGroups()
+        {
+            Local(Project);
+            PurchasePackage();
+            Ui(host =>
+            {
+                FrmShowWord frm = new FrmShowWord(true);
+                frm.Show(host);
+                CtrlTenderFile ctrl = Field<CtrlTenderFile>(frm, "ctrlTenderFile");
+                TreeView tv = Field<TreeView>(ctrl, "tvDir");
+                File.WriteAllText(Output("办公设备采购", "第一包", "投标文件", "投标文件格式", "投标函.doc"), "第一包的投标函");
+                TreeNode letter = Node(tv, "办公设备采购\\第一包\\投标文件（编辑）\\投标文件格式\\投标函");
+                Call(ctrl, "tvDir_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(letter, MouseButtons.Right, 1, 0, 0));
+                Call(ctrl, "m_PurchaseFileMenu_ItemClicked", null, new TArgs<string>("复制节点"));
+                File.WriteAllText(Output("办公设备采购", "第一包", "投标文件", "投标文件格式", "开标一览表.doc"), "第一包的开标一览表");
+                Call(ctrl, "tvDir_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(letter.Parent, MouseButtons.Right, 1, 0, 0));
+                Call(ctrl, "m_PurchaseFileMenu_ItemClicked", null, new TArgs<string>("复制节点"));
+                frm.Close();
+            });
+            Assert.Equal("第一包的投标函", File.ReadAllText(Output("办公设备采购", "第二包", "投标文件", "投标文件格式", "投标函.doc")));
+            Assert.Equal("第一包的开标一览表", File.ReadAllText(Output("办公设备采购", "第二包", "投标文件", "投标文件格式", "开标一览表.doc")));
         }
     }
 }
