@@ -23,8 +23,10 @@ namespace Off_Line_Tools.Tests
     [Collection("Local database")]
     public class RalsanoDorrizaTests : IDisposable
     {
+        // One local database for the class, emptied before each test: the rating-quota DAL keeps the
+        // connection it was first made with.
+        static readonly string db = Path.Combine(Path.GetTempPath(), "ralsano_" + Guid.NewGuid().ToString("N"), "Procure.mdb");
         readonly string dir = Path.Combine(Path.GetTempPath(), "ralsano_" + Guid.NewGuid().ToString("N"));
-        readonly string db;
         readonly string uid = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
         static readonly List<string> Said = new List<string>();
         static readonly string[] Answers = { "Yes", "OK", "确定", "继续", "删除" };
@@ -32,8 +34,17 @@ namespace Off_Line_Tools.Tests
         public RalsanoDorrizaTests()
         {
             Directory.CreateDirectory(dir);
-            db = Path.Combine(dir, "Procure.mdb");
-            Local(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql")));
+            if (Directory.Exists(Path.GetDirectoryName(db)))
+            {
+                DataTable tables = new DataTable();
+                using (SqliteConnection c = new SqliteConnection("Data Source=" + db)) new SqliteDataAdapter("select name from sqlite_master where type = 'table'", c).Fill(tables);
+                Local(string.Concat(tables.Rows.Cast<DataRow>().Select(r => "delete from " + r[0] + ";")));
+            }
+            else
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(db));
+                Local(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql")));
+            }
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
             PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
             UserInfo.myUser = new UserInfo { UName = "供应商甲", UID = uid, UOrgID = "O1" };
@@ -68,8 +79,8 @@ namespace Off_Line_Tools.Tests
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        // Runs start on a window thread, answers the topmost dialog (once each), ends when no dialog is open.
-        static void Ui(Action<Form> start)
+        // Runs start on a window thread, answers the topmost dialog (once each, closing it if it stays), ends when no dialog is open and done() holds.
+        static void Ui(Action<Form> start, Func<bool> done = null)
         {
             Exception error = null;
             Thread ui = new Thread(() =>
@@ -94,7 +105,7 @@ namespace Off_Line_Tools.Tests
                             for (int i = 0; i < l.Items.Count; i++) l.SetItemChecked(i, true);
                         top.BeginInvoke((MethodInvoker)b.PerformClick);
                     }
-                    if (top == null && started) host.Close();
+                    if (top == null && started && (done == null || done())) host.Close();
                 };
                 host.Shown += (s, e) =>
                 {
@@ -326,6 +337,39 @@ namespace Off_Line_Tools.Tests
             });
             Assert.Equal("第一包的投标函", File.ReadAllText(Output("办公设备采购", "第二包", "投标文件", "投标文件格式", "投标函.doc")));
             Assert.Equal("第一包的开标一览表", File.ReadAllText(Output("办公设备采购", "第二包", "投标文件", "投标文件格式", "开标一览表.doc")));
+        }
+
+        [Fact]
+        public void MergedTenderFilesAreBuiltAndTheProjectReachesState16()
+        {
+            Local(Project + Bids);
+            PurchasePackage();
+            bool? done = null;
+            Ui(host =>
+            {
+                FrmShowWord frm = new FrmShowWord(true);
+                frm.GetFlag += (s, e) => done = e.Arg1;
+                frm.Show(host);
+                CtrlTenderFile ctrl = Field<CtrlTenderFile>(frm, "ctrlTenderFile");
+                TreeView tv = Field<TreeView>(ctrl, "tvDir");
+                TreeNode formats = Node(tv, "办公设备采购\\第一包\\投标文件（编辑）\\投标文件格式");
+                Call(ctrl, "tvDir_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(formats, MouseButtons.Right, 1, 0, 0));
+                Call(ctrl, "m_PurchaseFileMenu_ItemClicked", null, new TArgs<string>("创建文件"));
+                Type(tv, Child(formats, "文件1"), "售后服务承诺");
+                foreach (string pack in new[] { "第一包", "第二包" })
+                {
+                    Open(ctrl, Node(tv, "办公设备采购\\" + pack + "\\投标文件（编辑）\\投标文件格式\\开标一览表"));
+                    All<Button>(pack == "第一包" ? (UserControl)ctrl.Ctrl_BidOpen_New : ctrl.Ctrl_BidOpen_Ds).Single().PerformClick();
+                }
+                Call(frm, "btnEnd_Click", null, EventArgs.Empty);
+            }, () => done != null);
+            Assert.True(done);
+            string merged = File.ReadAllText(Output("G1.doc"));
+            Assert.Contains("投标函", merged);
+            Assert.Contains("C\t优惠率", merged);
+            Assert.Contains("\nF\t", merged);
+            Assert.True(File.Exists(Output("G2.doc")));
+            Assert.Equal("16", new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetProjInfoByProjId("P1").Proj_State);
         }
     }
 }

@@ -204,7 +204,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
 
                     // Files still flagged as new are bolded before copying, so their text arrives
                     // bold in the merged document.
-                    if (this.xml_NewFileShow.SelectNewFileShow(Path.Combine(FileterFilePath(packageNode.FullPath), item)))
+                    if (this.xml_NewFileShow.SelectNewFileShow(FileterFilePath(packageNode.FullPath) + "\\" + item))
                     {
                         wc_Chind[TELDARA.ENUM.OfficeEnums.OfficeType.Child].SelectAll();
                         wc_Chind[TELDARA.ENUM.OfficeEnums.OfficeType.Child].SelectionRange.Bold();
