@@ -371,5 +371,27 @@ namespace Off_Line_Tools.Tests
             Assert.True(File.Exists(Output("G2.doc")));
             Assert.Equal("16", new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetProjInfoByProjId("P1").Proj_State);
         }
+
+        [Fact]
+        public void PurchaseFileOfAPackageGroupIsShown()
+        {
+            Local(Project + "insert into T_4_Attach_Files(UUID,ATTACH_ID,BUSINESS_ID,FILE_PATH,FILE_TYPE) values('AF2','A2','G1','" + uid + "采购文件.doc','02');");
+            string file = Path.Combine(SysConfig.GetProjFilePath(), uid + "采购文件.doc");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "第一包采购文件");
+            string shown = null;
+            try
+            {
+                Ui(host =>
+                {
+                    Off_Line_Tools.DORRIZA.Frm.FrmSelectPurchaseFile frm = new Off_Line_Tools.DORRIZA.Frm.FrmSelectPurchaseFile("P1", "G1", new ZENROVIA.BLL.BLL_T_4_Proj_Items().GetPurchaseFileInfoByProjIdAndPackId("P1", "G1"));
+                    frm.Show(host);
+                    shown = Field<TELDARA.OFFICE.MyWord.WordClass>(frm, "wc").FilePath(TELDARA.ENUM.OfficeEnums.OfficeType.ST_Word);
+                    frm.Close();
+                });
+            }
+            finally { File.Delete(file); }
+            Assert.Equal(file, shown);
+        }
     }
 }

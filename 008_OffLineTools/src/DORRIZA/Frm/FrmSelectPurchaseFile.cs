@@ -46,7 +46,7 @@ namespace Off_Line_Tools.DORRIZA.Frm
         {
             // The purchase file is looked up by name under the project file folder from SysConfig,
             // so the caller must pass only the file name, not a full path.
-            string tmp_FilePath = string.Format("{0}\\{1}", SysConfig.GetProjFilePath(), purchaseFileName);
+            string tmp_FilePath = System.IO.Path.Combine(SysConfig.GetProjFilePath(), purchaseFileName);
 
             if (System.IO.File.Exists(tmp_FilePath))
             {
