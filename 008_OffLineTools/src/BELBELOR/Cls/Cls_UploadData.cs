@@ -79,7 +79,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
                 item.Template_Scope = project_PurchaseItem_Id;
                 item.Issue_Date = model.TemplateDate;
                 item.Issue_Org_Id = model.IssueOrgId;
-                item.Template_Attr_Code = model.TemplateAttrCode == "私有" ? "0" : "1";
+                item.Template_Attr_Code = model.TemplateAttrCode == "0" ? "0" : "1";
 
                 string xmlStr = m_XmlUploadHelper.GetUploadXmlString(item, model.MethodID);
                 downloadId = JavaWebService.SetData(xmlStr);

@@ -64,6 +64,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
         public CtrlPurchaseFile(bool isDisplayQuota)
         {
             InitializeComponent();
+            tvDir.PathSeparator = Path.DirectorySeparatorChar.ToString();
             RegisterEvent();
             IniClass();
             this.isDisplayQuota = isDisplayQuota;
@@ -192,7 +193,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                 {
                     // Dir_Url is relative to outputPath, and every file is stored with a ".doc"
                     // suffix.
-                    string strPath = string.Format("{0}\\{1}.doc", outputPath, path);
+                    string strPath = Path.Combine(outputPath, path + ".doc");
                     wc_Chind.LoadDocument(strPath, OfficeType.Other);
                     wc_Chind[OfficeType.Other].CopyAll();
                     wc_Chind[OfficeType.Main].Activate();
@@ -385,7 +386,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
         {
             if (tab.TabPages.Count > 1)
                 tab.TabPages.RemoveAt(1);
-            outputPath = AppDomain.CurrentDomain.BaseDirectory;
+            outputPath = SysConfig.GetFileDocument;
             IniTreeNode();
         }
         public void DisplayCtrlPurchaseFile(string outputPath,string fileName,string templateID)
@@ -449,7 +450,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
             if (model.If_Word.Equals("01"))
             {
                 SavaFile(false);
-                string tmpPath = string.Format("{0}{1}{2}", outputPath + "\\", model.Dir_Url, ".doc");
+                string tmpPath = Path.Combine(outputPath, model.Dir_Url + ".doc");
                 // panel接受当前word对象后，设置动画效果，加强用户体验
                 p_Middle.Visible = false;
                 // The panel is hidden while Word attaches to its handle and is shown again once
@@ -511,7 +512,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
 
             // outputPath must end with a separator, because the template name is appended with no
             // separator in between.
-            string tmpPath = string.Format("{0}{1}\\", outputPath, templateName);
+            string tmpPath = Path.Combine(outputPath, templateName) + Path.DirectorySeparatorChar;
             // Any earlier template folder of the same name is deleted with all its contents before
             // the new root is created.
             if (DirectoryInstance.Exists(tmpPath))
@@ -695,7 +696,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
         {
             // A folder's record is written only when the directory is new. On a clash the label
             // edit restarts so the user can pick another name.
-            string tmpPath = string.Format("{0}{1}\\", outputPath, currentPath);
+            string tmpPath = Path.Combine(outputPath, currentPath) + Path.DirectorySeparatorChar;
             if (!DirectoryInstance.Exists(tmpPath))
             {
                 DirectoryInstance.CreateDirectory(tmpPath);
@@ -1237,7 +1238,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                             // The file already open is saved and closed before another is loaded
                             // into the same panel.
                             SavaFile(false);
-                            string mypath = string.Format("{0}\\{1}{2}", outputPath, model.Dir_Url, ".doc");
+                            string mypath = Path.Combine(outputPath, model.Dir_Url + ".doc");
                             // panel接受当前word对象后，设置动画效果，加强用户体验
                             p_Middle.Visible = false;
                             wc_Chind.LoadDocument(mypath, p_Middle.Handle.ToInt32(), new Rectangle(0, 0, p_Middle.Bounds.Width, p_Middle.Bounds.Height), OfficeType.Document);

@@ -171,17 +171,17 @@ namespace Off_Line_Tools.BELBELOR.Frm
             currentPurchaseItem = string.Empty;
 
             string Templatename = isLocalhost ? setting.LocalhostTemplateName : setting.ServerTemplateName;
-            currentFolderPath = string.Format(@"{0}\{1}\", SysConfig.GetTempFilePath(), Templatename);
+            currentFolderPath = System.IO.Path.Combine(SysConfig.GetTempFilePath(), Templatename) + System.IO.Path.DirectorySeparatorChar;
             DirectoryInstance.CreateDirectory(currentFolderPath);
 
 
             // With no path recorded yet, as after creating a new template, the working copy is
             // taken from the shared document folder.
             if (string.IsNullOrEmpty(currentFilePath))
-                currentFilePath = string.Format(@"{0}{1}\", SysConfig.GetFileDocument, setting.PurchaseFileName);
+                currentFilePath = System.IO.Path.Combine(SysConfig.GetFileDocument, setting.PurchaseFileName) + System.IO.Path.DirectorySeparatorChar;
 
             currentTemplateName = SysConfig.WordName;
-            string Path = string.Format(@"{0}{1}\{2}", currentFolderPath, currentTemplateName, setting.PurchaseFileName);
+            string Path = System.IO.Path.Combine(currentFolderPath, currentTemplateName, setting.PurchaseFileName);
             DirectoryInstance.CreateDirectory(Path);
 
             // A template that already sits at the target path is zipped in place. Otherwise its
@@ -205,7 +205,7 @@ namespace Off_Line_Tools.BELBELOR.Frm
             Entity.TemplateID = SelectEntity == null ? string.Empty : SelectEntity.TemplateID;
             Entity.TemplatePath = Path;
             Entity.TemplateName = currentTemplateName;
-            Entity.MethodID = string.Empty;
+            Entity.MethodID = m_UC_RatingQuotaEdit == null ? string.Empty : m_UC_RatingQuotaEdit.MethodID;
             Entity.PurchaseItem = currentPurchaseItem;
             Entity.TemplateDate = SelectEntity == null ? DateTime.Now.ToString("yyyy-MM-dd") : SelectEntity.TemplateDate;
             Entity.TemplateType = isLocalhost ? setting.LocalhostTemplateName : setting.ServerTemplateName;
@@ -230,6 +230,7 @@ namespace Off_Line_Tools.BELBELOR.Frm
             currentFilePath = string.Empty;
             currentPurchaseItem = string.Empty;
             currentTemplateName = string.Empty;
+            RemoveTabPage();
         }
         #endregion"方法"
 
@@ -273,6 +274,8 @@ namespace Off_Line_Tools.BELBELOR.Frm
                     IniField();
                 }
                 ctrlPurchaseFile.LoadCtrlPurchaseFile();
+                RemoveTabPage();
+                AddTabPage();
                 isLocalhost = true;
                 isOpen = true;
                 isPrivate = true;
@@ -297,6 +300,8 @@ namespace Off_Line_Tools.BELBELOR.Frm
                     IniField();
                 }
                 ctrlPurchaseFile.LoadCtrlPurchaseFile();
+                RemoveTabPage();
+                AddTabPage();
                 isLocalhost = true;
                 isOpen = true;
                 isPrivate = false;
@@ -351,7 +356,7 @@ namespace Off_Line_Tools.BELBELOR.Frm
                     string Templatename = isLocalhost ? setting.LocalhostTemplateName : setting.ServerTemplateName;
                     // The edit folder is made of the temp root, the local or server template
                     // folder, and the item name picked in the upload dialog.
-                    currentFolderPath = string.Format(@"{0}\{1}\{2}\", SysConfig.GetTempFilePath(), Templatename, currentPurchaseItem);
+                    currentFolderPath = System.IO.Path.Combine(SysConfig.GetTempFilePath(), Templatename, currentPurchaseItem) + System.IO.Path.DirectorySeparatorChar;
                     currentFilePath = string.Format(@"{0}{1}", currentFolderPath, setting.PurchaseFileName);
                     ShowNodes(tvItems.Nodes);
                     ctrlPurchaseFile.Close();

@@ -1,0 +1,253 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Mono.Data.Sqlite;
+using Off_Line_Tools.BELBELOR.Cls;
+using Off_Line_Tools.BELBELOR.Ctrl;
+using Off_Line_Tools.BELBELOR.Frm;
+using PlatformService;
+using TELDARA.ARGS;
+using TELDARA.OFFICE.MyWord;
+using Xunit;
+using ZENROVIA.CommClass;
+using ZENROVIA.DAL;
+using ZENROVIA.Financial.DBUtility;
+using OfficeType = TELDARA.ENUM.OfficeEnums.OfficeType;
+
+namespace Off_Line_Tools.Tests
+{
+    // Purchase-file drafting (BELBELOR): each job on its screens, on a window thread whose timer answers the
+    // dialogs as a user would; a local database from the shipped schema and the platform stand-in in-process.
+    [Collection("Local database")]
+    public class BelbelorTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "belbelor_" + Guid.NewGuid().ToString("N"));
+        readonly string id = Guid.NewGuid().ToString("N").Substring(0, 8);
+        readonly string db;
+        readonly PlatformServer server;
+
+        public BelbelorTests()
+        {
+            Directory.CreateDirectory(dir);
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new PlatformServer(port, Path.Combine(dir, "platform"));
+            File.WriteAllLines(Path.Combine(dir, "platform", "settings.txt"), new[] { "UserId=U-1", "OrgId=ORG-" + id });
+            SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
+            UserInfo.myUser = new UserInfo { UName = "采购员", UID = "u1", UOrgID = "ORG-" + id, softName = SoftName.BELBELOR };
+            db = Path.Combine(dir, "Procure.mdb");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), db + ".sql");
+            PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
+            PersistenceProperty.ConnectionString = SysConfig.GetAccessSQL = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
+            DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL;
+        }
+
+        public void Dispose()
+        {
+            server.Dispose();
+        }
+
+        void Local(string sql)
+        {
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
+            {
+                c.Open();
+                using (SqliteCommand cmd = new SqliteCommand(sql, c)) cmd.ExecuteNonQuery();
+            }
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+        }
+
+        // Runs start on a window thread; each tick answer() may handle the topmost dialog, else its OK/Yes/确定 is
+        // clicked; ends when no dialog is open and done() is true.
+        static void Ui(Action<Form> start, Func<bool> done, Func<Form, bool> answer = null)
+        {
+            Exception error = null;
+            Thread ui = new Thread(() =>
+            {
+                Form host = new Form();
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (top != null) File.AppendAllText(Path.Combine(Path.GetTempPath(), "belbelor_ui.log"), top.Text + ": " + string.Join("|", top.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(top))) + "\n");
+                    if (top != null && answer != null && answer(top)) return;
+                    Button b = top == null ? null : Buttons(top).FirstOrDefault(x => new[] { "OK", "Yes", "确定" }.Contains(x.Text.Replace("&", "")));
+                    if (b != null) { b.PerformClick(); return; }
+                    try { if (top == null && done()) host.Close(); } catch (Exception ex) { error = ex; host.Close(); }
+                };
+                host.Shown += (s, e) =>
+                {
+                    timer.Start();
+                    try { start(host); } catch (Exception ex) { error = ex; host.Close(); }
+                };
+                Application.Run(host);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(120000), "the screen did not finish");
+            if (error != null) throw new Exception("on the screen: " + error, error);
+        }
+
+        static System.Collections.Generic.IEnumerable<Button> Buttons(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                if (x is Button) yield return (Button)x;
+                foreach (Button y in Buttons(x)) yield return y;
+            }
+        }
+
+        // A right click on the node, then the menu entry (which must be offered).
+        static void Menu(CtrlPurchaseFile ctrl, TreeNode node, string item)
+        {
+            Call(ctrl, "tvDir_NodeMouseClick", ctrl.Tree_View, new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0));
+            Assert.True(Field<PurchaseFileMenu>(ctrl, "m_TemplateMenu").Menu.Items.Cast<ToolStripItem>().First(i => i.Text == item).Available, item);
+            Call(ctrl, "m_TemplateMenu_ItemClicked", null, new TArgs<string>(item));
+        }
+
+        static void Select(WordClass wc, int start, int end)
+        {
+            TELDARA.OFFICE.MyWord.Interface.IDocumentRange range = wc[OfficeType.Document].SelectionRange;
+            range.IniRange(start, end);
+            range.Select();
+        }
+
+        // The name typed for a new or renamed node: Mono's label editor is put away (it ends an edit again when focus
+        // moves while the handler opens the file), and the tree's AfterLabelEdit handler gets the label.
+        static void Label(TreeNode node, string text)
+        {
+            TreeView tv = node.TreeView;
+            typeof(TreeView).GetField("edit_node", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tv, null);
+            foreach (TextBox t in tv.Controls.OfType<TextBox>()) t.Visible = false;
+            Call(FindOwner(tv), "tvDir_AfterLabelEdit", tv, new NodeLabelEditEventArgs(node, text));
+        }
+
+        static Control FindOwner(Control c)
+        {
+            while (!(c is UserControl)) c = c.Parent;
+            return c;
+        }
+
+        [Fact]
+        public void TemplateIsMadeSavedAndUploaded()
+        {
+            string name = "模板" + id, root = AppDomain.CurrentDomain.BaseDirectory;
+            string saved = Path.Combine(SysConfig.GetTempFilePath(), "本地模板", name, "招标文件");
+            string[] bookmarks = null, left = null;
+            Ui(host =>
+            {
+                FrmWordModel frm = new FrmWordModel();
+                frm.Show(host);
+                Call(frm, "tsmPublic_Click", null, EventArgs.Empty);
+                Call(frm, "tsmPrivate_Click", null, EventArgs.Empty);
+                CtrlPurchaseFile ctrl = Field<CtrlPurchaseFile>(frm, "ctrlPurchaseFile");
+                TreeNode top = ctrl.Tree_View.Nodes[0];
+                Menu(ctrl, top, "创建文件夹");
+                Label(top.Nodes[0], "第一章");
+                Assert.True(Directory.Exists(Path.Combine(root, "招标文件", "第一章")));
+                Menu(ctrl, top.Nodes[0], "创建文件");
+                Label(top.Nodes[0].Nodes[0], "草稿");
+                Menu(ctrl, top.Nodes[0], "创建文件");
+                Label(top.Nodes[0].Nodes[1], "开标一览表");
+                Menu(ctrl, top.Nodes[0].Nodes[0], "重命名");
+                Label(top.Nodes[0].Nodes[0], "须知");
+                Assert.True(File.Exists(Path.Combine(root, "招标文件", "第一章", "须知.doc")));
+                Menu(ctrl, top, "创建文件夹");
+                Label(top.Nodes[1], "作废");
+                Menu(ctrl, top.Nodes[1], "删除");
+                Assert.False(Directory.Exists(Path.Combine(root, "招标文件", "作废")));
+
+                // bookmarks in the open file: a table column over a cell's text, then two fields
+                ctrl.SavaFile(true);
+                File.WriteAllText(Path.Combine(root, "招标文件", "第一章", "开标一览表.doc"), "P\t10\tNormal\t开标一览表\nT\t1\t1\t2\nC\t报价\nC\t总价\n");
+                Call(ctrl, "tvDir_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(top.Nodes[0].Nodes[1], MouseButtons.Left, 2, 0, 0));
+                WordClass wc = ctrl.Wc_Chind;
+                Select(wc, 10, 12);
+                Field<ListBox>(frm, "lbItems").SelectedItem = "评审指标表";
+                Field<ListBox>(frm, "lbField").SelectedIndex = 0;
+                Call(frm, "tsbtnTableBookmark_Click", null, EventArgs.Empty);
+                Select(wc, 0, 0);
+                Field<ListBox>(frm, "lbItems").SelectedItem = "开标一览表";
+                Field<ListBox>(frm, "lbField").SelectedIndex = 0;
+                Call(frm, "tsbtnBookmark_Click", null, EventArgs.Empty);
+                Field<ListBox>(frm, "lbItems").SelectedItem = "项目信息";
+                Field<ListBox>(frm, "lbField").SelectedItem = "项目名称";
+                Call(frm, "tsbtnBookmark_Click", null, EventArgs.Empty);
+                bookmarks = wc[OfficeType.Document].DocumentBookMarks.GetBookmarkNames();
+                using (FrmDeleteMark del = new FrmDeleteMark(wc))
+                {
+                    CheckedListBox list = (CheckedListBox)del.Controls[0];
+                    list.SetItemChecked(list.Items.IndexOf("表格_评审指标表_表格标签_总价"), true);
+                    del.Show(host);
+                    Buttons(del).First().PerformClick();
+                }
+                left = wc[OfficeType.Document].DocumentBookMarks.GetBookmarkNames();
+                Call(frm, "tsbtnSave_Click", null, EventArgs.Empty);
+                frm.Close();
+            }, () => true, top =>
+            {
+                if (!(top is FrmInputTemplateName)) return false;
+                top.Controls.OfType<TextBox>().First().Text = name;
+                return false;
+            });
+            Assert.Equal(new[] { "开标一览表_表格标签", "表格_评审指标表_表格标签_总价", "项目信息_项目名称" }, bookmarks.OrderBy(b => b, StringComparer.Ordinal));
+            Assert.Equal(new[] { "开标一览表_表格标签", "项目信息_项目名称" }, left.OrderBy(b => b, StringComparer.Ordinal));
+            Assert.True(File.Exists(saved + ".zip"));
+            MappingEntity model = new Xml_Mapping().SelectModel(saved);
+            Assert.Equal(name, model.TemplateName);
+            Assert.Equal("0", model.TemplateAttrCode);
+
+            // the template manager: upload the local template, then take it back from the server list
+            string uploaded = null, posted = null;
+            string[] local = null;
+            Ui(host =>
+            {
+                FrmUploadAllFile frm = new FrmUploadAllFile();
+                frm.Show(host);
+                CtrlLocalhostTemplate localList = Field<CtrlLocalhostTemplate>(frm, "ctrlLocalhostTemplate1");
+                Pick(localList, name);
+                Buttons(localList).First(b => b.Text == "上传服务器").PerformClick();
+                uploaded = Path.GetFileNameWithoutExtension(Directory.GetFiles(Path.Combine(dir, "platform", "files"), "*.zip").Single());
+                posted = File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "platform", "posted")).Single());
+                Local(string.Format("insert into T_1_Template(UUID,TEMPLATE_ID,TEMPLATE_NM,ISSUE_ORG_ID,ISSUE_DATE,TEMPLATE_ATTR_CODE) values('{0}','{0}','{1}','ORG-{2}','2026-12-14','0')", uploaded, name, id));
+                CtrlServerTemplate serverList = Field<CtrlServerTemplate>(frm, "ctrlServerTemplate1");
+                serverList.RefreshServerTemplateList();
+                Field<TabControl>(frm, "tabTemplate").SelectedIndex = 1;
+                Pick(serverList, name);
+                Buttons(serverList).First(b => b.Text == "下载编辑").PerformClick();
+                local = ((System.Collections.Generic.IList<MappingEntity>)localList.Controls.OfType<DataGridView>().First().DataSource).Select(m => m.TemplateType + ":" + m.TemplateName).ToArray();
+                frm.Close();
+            }, () => true);
+            Assert.False(File.Exists(saved + ".zip"));
+            Assert.Contains("<TEMPLATE_ATTR_CODE>0</TEMPLATE_ATTR_CODE>", posted);
+            Assert.Contains("服务器模板:" + name, local);
+            Assert.True(File.Exists(Path.Combine(SysConfig.GetTempFilePath(), "服务器模板", name, "招标文件", "BidDir.xml")));
+        }
+
+        // Selects the grid row whose cells show the text.
+        static void Pick(Control list, string text)
+        {
+            DataGridView grid = list.Controls.OfType<DataGridView>().First();
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.Value, text)));
+            grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+        }
+    }
+}
