@@ -398,7 +398,7 @@ from T_3_Purchase_Task A left join T_3_Purchase_Apply B on A.Apply_Id=b.Apply_Id
 			try
 			{
 				DataSet dSet = null;
-                string strCmd = "SELECT * FROM T_3_Req WHERE Proj_Id=@Proj_Id AND ApplyID=@ApplyID";
+                string strCmd = "SELECT * FROM T_3_Req WHERE Proj_Id=@Proj_Id AND Apply_ID=@ApplyID";
 				IList<OleDbParameter> paramList = new List<OleDbParameter>();
                 paramList.Add(new OleDbParameter("@Proj_Id", OleDbType.VarChar) { Value = pProjID });
 				paramList.Add(new OleDbParameter("@ApplyID", OleDbType.VarChar) { Value = pApplyID }); 

@@ -29,7 +29,7 @@ namespace Off_Line_Tools.Tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "ralsano_" + Guid.NewGuid().ToString("N"));
         readonly string uid = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
         static readonly List<string> Said = new List<string>();
-        static readonly string[] Answers = { "Yes", "OK", "确定", "继续", "删除" };
+        static readonly string[] Answers = { "Yes", "OK", "确定", "继续", "删除", "保存" };
 
         public RalsanoDorrizaTests()
         {
@@ -46,7 +46,7 @@ namespace Off_Line_Tools.Tests
                 Local(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql")));
             }
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
-            PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
+            PersistenceProperty.ConnectionString = ZENROVIA.DAL.DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
             UserInfo.myUser = new UserInfo { UName = "供应商甲", UID = uid, UOrgID = "O1" };
             ComControlClass.pProjectID = "P1";
             ComControlClass.pPackGroup_Id = "G1";
@@ -79,8 +79,9 @@ namespace Off_Line_Tools.Tests
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        // Runs start on a window thread, answers the topmost dialog (once each, closing it if it stays), ends when no dialog is open and done() holds.
-        static void Ui(Action<Form> start, Func<bool> done = null)
+        // Runs start on a window thread, answers the topmost dialog (once each: answer() fills it in, then OK/Yes/...
+        // unless answer() did it; closed if it stays), ends when no dialog is open and done() holds.
+        static void Ui(Action<Form> start, Func<bool> done = null, Func<Form, bool> answer = null)
         {
             Exception error = null;
             Thread ui = new Thread(() =>
@@ -103,7 +104,7 @@ namespace Off_Line_Tools.Tests
                         Said.Add(top.Text + ": " + (text == null ? string.Join(" ", All<Label>(top).Select(l => l.Text)) : text.GetValue(top)));
                         foreach (CheckedListBox l in All<CheckedListBox>(top))
                             for (int i = 0; i < l.Items.Count; i++) l.SetItemChecked(i, true);
-                        top.BeginInvoke((MethodInvoker)b.PerformClick);
+                        if (answer == null || !answer(top)) top.BeginInvoke((MethodInvoker)b.PerformClick);
                     }
                     if (top == null && started && (done == null || done())) host.Close();
                 };
@@ -392,6 +393,57 @@ namespace Off_Line_Tools.Tests
             }
             finally { File.Delete(file); }
             Assert.Equal(file, shown);
+        }
+
+        [Fact]
+        public void PurchaseRequirementsAreEditedSplitMergedDeletedAndSaved()
+        {
+            Local("insert into T_3_Req(UUID,PURCHASE_REQ_ID,PROJ_ID,APPLY_ID,ITEM_NM,GOODS_NM,GOODS_MODEL,PURCHASE_NUMBER,PURCHASE_UNIT,PURCHASE_PRICE,PURCHASE_BUDGE,EXPERT_REPLY_LIST) values" +
+                "('U1','PR1','P1','AP1','打印设备','打印机','A4',4,'台',1000,4000,''),('U2','PR2','P1','AP1','纸张','复印纸','A4',10,'箱',20,200,''),('U3','PR3','P1','AP1','纸张','复印纸','A4',5,'箱',20,100,''),('U4','PR4','P1','AP1','耗材','墨盒','黑',2,'个',50,100,'');" +
+                "insert into T_1_Purchase_Item(UUID,PURCHASE_ITEM_NO,PURCHASE_ITEM_NM,PARENT_PURCHASE_ITEM_NO) values('I1','A02','打印设备',''),('I2','A0201','激光打印机','A02');");
+            Ui(host =>
+            {
+                Off_Line_Tools.DORRIZA.Ctrl.CtrlT_3_Req ctrl = new Off_Line_Tools.DORRIZA.Ctrl.CtrlT_3_Req("P1", "AP1") { Dock = DockStyle.Fill };
+                host.Controls.Add(ctrl);
+                DataGridView grid = Field<DataGridView>(ctrl, "gvReq");
+                Func<string, DataGridViewRow> row = uuid => grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ClUUID"].Value.ToString() == uuid);
+                Call(ctrl, "btnRefresh_Click", null, EventArgs.Empty);
+                Call(ctrl, "gvReq_CellMouseDoubleClick", null, new DataGridViewCellMouseEventArgs(grid.ColumnCount - 3, row("U1").Index, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+                Call(ctrl, "btnSave_Click", null, EventArgs.Empty);
+                grid.ClearSelection();
+                row("U1").Selected = true;
+                Call(ctrl, "btnSplit_Click", null, EventArgs.Empty);
+                grid.ClearSelection();
+                row("U2").Selected = true;
+                row("U3").Selected = true;
+                Call(ctrl, "btnMerger_Click", null, EventArgs.Empty);
+                grid.ClearSelection();
+                row("U4").Selected = true;
+                Call(ctrl, "btnDel_Click", null, EventArgs.Empty);
+                Call(ctrl, "btnNext_Click", null, EventArgs.Empty);
+            }, null, f =>
+            {
+                if (f is Off_Line_Tools.DORRIZA.Frm.FrmGoodsModelEdit) All<TextBox>(f).Single().Text = "A3彩色";
+                if (f is Off_Line_Tools.DORRIZA.Frm.FrmSelectPurchase_Item) Nodes(All<TreeView>(f).Single().Nodes).First(n => n.Text == "激光打印机").Checked = true;
+                if (!(f is Off_Line_Tools.DORRIZA.Frm.FrmSplitMergeDemand)) return false;
+                DataGridView split = Field<DataGridView>(f, "gvSplit");
+                Call(f, "toolStripButton1_Click", null, EventArgs.Empty);
+                Call(f, "toolStripButton1_Click", null, EventArgs.Empty);
+                for (int i = 0; i < 2; i++)
+                {
+                    split.Rows[i].Cells["ColuPurchase_Number"].Value = (i * 2 + 1).ToString();
+                    split.Rows[i].Cells["ColumPurchase_Budge"].Value = ((i * 2 + 1) * 1000).ToString();
+                }
+                f.BeginInvoke((MethodInvoker)(() =>
+                {
+                    Call(f, "gvSplit_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 1));
+                    Call(f, "btnSave_Click", null, EventArgs.Empty);
+                }));
+                return true;
+            });
+            List<ZENROVIA.Model.T_3_Req> reqs = new ZENROVIA.BLL.BLL_T_3_Req().GetModelList("Proj_Id = 'P1'");
+            Assert.Equal(new[] { "复印纸:15:300" }, reqs.Where(r => r.Goods_Nm != "打印机").Select(r => r.Goods_Nm + ":" + r.Purchase_Number + ":" + r.Purchase_Budge.Value.ToString("0")));
+            Assert.Equal(new[] { "打印设备:1:A3彩色", "激光打印机:3:A3彩色" }, reqs.Where(r => r.Goods_Nm == "打印机").Select(r => r.Item_Nm + ":" + r.Purchase_Number + ":" + r.Goods_Model).OrderBy(x => x, StringComparer.Ordinal));
         }
     }
 }

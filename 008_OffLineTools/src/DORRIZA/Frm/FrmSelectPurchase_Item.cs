@@ -76,7 +76,7 @@ namespace Off_Line_Tools.DORRIZA.Frm
         /// </summary>
         private void LoadChind(TreeNode node,string parentID)
         {
-            DataView dv = dt.AsDataView();
+            DataView dv = new DataView(dt);
             // The parent id is placed inside quotes in the filter, so an id containing a single
             // quote would break the filter expression.
             dv.RowFilter = string.Format(" Parent_Purchase_Item_No = '{0}'", parentID);
