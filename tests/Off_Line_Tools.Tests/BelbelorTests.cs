@@ -11,6 +11,7 @@ using Mono.Data.Sqlite;
 using Off_Line_Tools.BELBELOR.Cls;
 using Off_Line_Tools.BELBELOR.Ctrl;
 using Off_Line_Tools.BELBELOR.Frm;
+
 using PlatformService;
 using TELDARA.ARGS;
 using TELDARA.OFFICE.MyWord;
@@ -44,7 +45,7 @@ namespace Off_Line_Tools.Tests
             SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
             UserInfo.myUser = new UserInfo { UName = "采购员", UID = "u1", UOrgID = "ORG-" + id, softName = SoftName.BELBELOR };
             db = Path.Combine(dir, "Procure.mdb");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), db + ".sql");
+            Local(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql")));
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
             PersistenceProperty.ConnectionString = SysConfig.GetAccessSQL = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
             DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL;
@@ -240,6 +241,82 @@ namespace Off_Line_Tools.Tests
             Assert.Contains("<TEMPLATE_ATTR_CODE>0</TEMPLATE_ATTR_CODE>", posted);
             Assert.Contains("服务器模板:" + name, local);
             Assert.True(File.Exists(Path.Combine(SysConfig.GetTempFilePath(), "服务器模板", name, "招标文件", "BidDir.xml")));
+        }
+
+        // A template folder made through the program's classes: a bid-format file with the project-name field
+        // and a framework file, zipped beside it.
+        string MakeTemplate()
+        {
+            string tpl = Path.Combine(dir, "tpl", "招标文件");
+            Directory.CreateDirectory(tpl);
+            XmlBidDir xml = new XmlBidDir(tpl);
+            xml.AddBidDir(new BidDir { UUID = "D0", ID = "D0", ParentID = "", If_Word = "02", Dir_Attr = "01", Node_Attr = "03", If_Bidtender_file = "0", Dir_Url = "招标文件", Remark = "招标文件" });
+            xml.AddBidDir(new BidDir { UUID = "D1", ID = "D1", ParentID = "D0", If_Word = "01", Dir_Attr = "01", Node_Attr = "03", If_Bidtender_file = "1", Dir_Url = Path.Combine("招标文件", "投标格式"), Remark = "投标格式" });
+            xml.AddBidDir(new BidDir { UUID = "D2", ID = "D2", ParentID = "D0", If_Word = "01", Dir_Attr = "01", Node_Attr = "03", If_Bidtender_file = "2", Dir_Url = Path.Combine("招标文件", "框架协议"), Remark = "框架协议" });
+            xml.MyDispose();
+            File.WriteAllText(Path.Combine(tpl, "投标格式.doc"), "P\t10\tNormal\t  投标格式\nB\t0\t2\t项目信息_项目名称\n");
+            File.WriteAllText(Path.Combine(tpl, "框架协议.doc"), "P\t10\tNormal\t框架协议\n");
+            new TELDARA.IO.Zip.SimpleZipClass(tpl, tpl + ".zip").Zip();
+            return tpl;
+        }
+
+        const string Project =
+            "insert into T_4_Proj_Info(UUID,PROJ_ID,SCHE_ID,INTRA_PROJ_CODE,PROJ_NM,PROJ_STATE,PURCHASE_KIND_CODE) values('{0}','{0}','S{0}','C{0}','办公设备采购','8','cgfs001');" +
+            "insert into T_4_Impl_Sche(UUID,SCHE_ID,SCHE_NM) values('S{0}','S{0}','实施方案');" +
+            "insert into T_3_Proj_Info(UUID,Proj_Id,Project_Nm,Req_Attach) values('{0}','{0}','办公设备采购','REQ{0}.doc');" +
+            "insert into T_3_PackGroup_Info(UUID,PACKGROUP_ID,PROJ_ID,PACKGROUP_NM) values('G{0}','G{0}','{0}','第一包');" +
+            "insert into T_4_Proj_Items(UUID,PROJ_ITEMS_ID,PROJ_ID,PACKGROUP_NO,PACKGROUP_NM,PACKNO) values('G{0}','G{0}','{0}','01','第一包',1);" +
+            "insert into T_4_Attach_Files(UUID,ATTACH_ID,BUSINESS_ID) values('A{0}','A{0}','S{0}');";
+
+        string ProjectState()
+        {
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
+            {
+                c.Open();
+                return new SqliteCommand("select PROJ_STATE from T_4_Proj_Info where PROJ_ID='" + id + "'", c).ExecuteScalar().ToString();
+            }
+        }
+
+        [Fact]
+        public void PurchaseDocumentIsFilledFinishedAndGetsTheRequirement()
+        {
+            Local(string.Format(Project, id) + string.Format("insert into T_4_Rating_Quota(UUID,QUOTA_ID,PROJ_ID,PACKGROUP_ID,QUOTA_NM,QUOTA_KIND) values('{0}','{0}','{0}','G{0}','价格','02');", id));
+            Directory.CreateDirectory(Path.Combine(dir, "platform", "files"));
+            File.WriteAllText(Path.Combine(dir, "platform", "files", "REQ" + id + ".doc"), "P\t10\tNormal\t采购需求：打印机两台\n");
+            string tpl = MakeTemplate();
+            ComControlClass.pProjectID = id;
+            string project = Path.Combine(SysConfig.GetProjFilePath(), "C" + id, "办公设备采购");
+            string filled = null;
+            bool finishing = false;
+            FrmPurchaseFile frm = null;
+            Ui(host =>
+            {
+                CtrlAcceptReq3 ctrl = new CtrlAcceptReq3(id);
+                host.Controls.Add(ctrl);
+                frm = ctrl.OpenPurchaseFile(new MappingEntity { TemplatePath = tpl, TemplateID = "TPL" + id, TemplateName = "测试模板" });
+                frm.Show(host);
+                CtrlPurchaseFile pf = Field<CtrlPurchaseFile>(frm, "ctrlPurchaseFile");
+                Call(pf, "tvDir_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(pf.Tree_View.Nodes[0].Nodes[0], MouseButtons.Left, 2, 0, 0));
+                TELDARA.OFFICE.MyWord.Interface.IDocumentRange all = pf.Wc_Chind[OfficeType.Document].SelectionRange;
+                all.IniRange(0, 100);
+                filled = all.Text;
+                Call(frm, "btnCloseWord_Click", null, EventArgs.Empty);
+                Call(frm, "btnGetPurchase_Click", null, EventArgs.Empty);
+            }, () =>
+            {
+                if (!finishing && File.Exists(Path.Combine(project, "招标文件", "采购需求", id + ".doc")))
+                {
+                    finishing = true;
+                    Call(frm, "btnSave_Close_Click", null, EventArgs.Empty);
+                }
+                return finishing && frm.IsDisposed;
+            });
+            Assert.StartsWith("项目名称：办公设备采购", filled);
+            Assert.Equal("16", ProjectState());
+            string merged = File.ReadAllText(Path.Combine(project, "C" + id + "办公设备采购招标文件.doc"));
+            Assert.Contains("采购需求：打印机两台", merged);
+            Assert.Contains("框架协议", merged);
+            Assert.True(File.Exists(Path.Combine(SysConfig.GetFileDocument, "gs5g02", "采购员", "A" + id + ".zip")));
         }
 
         // Selects the grid row whose cells show the text.

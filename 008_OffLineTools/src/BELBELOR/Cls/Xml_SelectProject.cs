@@ -13,7 +13,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
         static string outputPath = System.AppDomain.CurrentDomain.BaseDirectory;
         string tableName = "SelectProject";
         public Xml_SelectProject()
-            : base(Path.Combine(outputPath, "XmlData\\SelectProject.xml"), "TABLELIST")
+            : base(Path.Combine(outputPath, "XmlData", "SelectProject.xml"), "TABLELIST")
         {
         }
         #region Method

@@ -13,7 +13,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
         static string outputPath = System.AppDomain.CurrentDomain.BaseDirectory;
         string tableName = "SelectPurchaseFile";
         public Xml_SelectPurchaseFile()
-            : base(Path.Combine(outputPath, "XmlData\\SelectPurchaseFile.xml"), "TABLELIST")
+            : base(Path.Combine(outputPath, "XmlData", "SelectPurchaseFile.xml"), "TABLELIST")
         {
         }
         #region Method

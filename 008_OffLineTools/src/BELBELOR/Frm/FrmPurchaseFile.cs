@@ -166,11 +166,11 @@ namespace Off_Line_Tools.BELBELOR.Frm
                     PurchaseFileName = projFilename;
                     // 获取压缩文件夹、文件的生成路径
 
-                    deletePath = string.Format(@"{0}\{1}", ZENROVIA.CommClass.SysConfig.GetProjFilePath(), tProjInfoModel.Intra_Proj_Code);
+                    deletePath = Path.Combine(ZENROVIA.CommClass.SysConfig.GetProjFilePath(), tProjInfoModel.Intra_Proj_Code);
                     outputPath = Path.Combine(deletePath, tProjInfoModel.Proj_Nm);          // 项目路径
 
                     // 项目文件根目录\项目编号\项目名称\                           
-                    projFolderPath = outputPath + @"\";
+                    projFolderPath = outputPath + Path.DirectorySeparatorChar;
                     TELDARA.IO.FileDirectory.DirectoryInstance.CreateDirectory(projFolderPath);
 
                     /*****************创建文件路径结束******************/
@@ -371,9 +371,7 @@ namespace Off_Line_Tools.BELBELOR.Frm
 
                 if (tProjInfoModel != null)
                 {
-                    // projFolderPath already ends with "\", so this path has a doubled separator,
-                    // e.g. "…\A01\X\\A01X采购文件.doc". Windows accepts that.
-                    string textFilename = string.Format(@"{0}\{1}", projFolderPath, PurchaseFileName);
+                    string textFilename = Path.Combine(projFolderPath, PurchaseFileName);
 
 
                     ZENROVIALog.Info("进入汇总采购文件的方法");
@@ -384,7 +382,7 @@ namespace Off_Line_Tools.BELBELOR.Frm
                     SelectPurchaseFile selectPurchaseFile = new SelectPurchaseFile();
                     selectPurchaseFile.ProjectID = this.projID;
                     selectPurchaseFile.UserName = ZENROVIA.CommClass.UserInfo.myUser.UName;
-                    string filePath = string.Format(@"{0}\{1}", ZENROVIA.CommClass.SysConfig.GetProjFilePath(), PurchaseFileName);
+                    string filePath = Path.Combine(ZENROVIA.CommClass.SysConfig.GetProjFilePath(), PurchaseFileName);
 
                     ZENROVIALog.Info("根据项目ID、用户名查询采购文件XML信息");
                     // Looks up the record by project ID and user name. At most the first match is
@@ -413,11 +411,11 @@ namespace Off_Line_Tools.BELBELOR.Frm
                     File.Copy(textFilename, filePath, true);
 
                     //将项目文件夹压缩成采购文件压缩包
-                    string sourceDir = string.Format(@"{0}\", projFolderPath);  // 临时压缩包文件夹 projFolderPath 这是文件的所在地
+                    string sourceDir = string.Format("{0}{1}", projFolderPath, Path.DirectorySeparatorChar);  // 临时压缩包文件夹 projFolderPath 这是文件的所在地
                     // The zip name is code + name + setting name + ".zip". It matches the .doc
                     // name apart from the extension.
-                    string sourceFile = string.Format(@"{0}\{1}{2}{3}.zip", sourceDir, tProjInfoModel.Intra_Proj_Code,
-                        tProjInfoModel.Proj_Nm, m_BidDirSetting.PurchaseFileName); //生成的压缩文件的名字以及路径
+                    string sourceFile = Path.Combine(sourceDir, string.Format("{0}{1}{2}.zip", tProjInfoModel.Intra_Proj_Code,
+                        tProjInfoModel.Proj_Nm, m_BidDirSetting.PurchaseFileName)); //生成的压缩文件的名字以及路径
 
 
                     TELDARA.IO.Zip.SimpleZipClass zipClass = new TELDARA.IO.Zip.SimpleZipClass(sourceDir, sourceFile);
@@ -429,7 +427,7 @@ namespace Off_Line_Tools.BELBELOR.Frm
                     // text. A null Sche_Id becomes an empty string.
                     DataSet ds = BLL.GetList(" Business_Id='" + (tProjInfoModel.Sche_Id ?? string.Empty).Replace("'", "''") + "'");
 
-                    string userPath = string.Format(@"{0}{1}\{2}\", SysConfig.GetFileDocument, "gs5g02", UserInfo.myUser.UName);
+                    string userPath = Path.Combine(SysConfig.GetFileDocument, "gs5g02", UserInfo.myUser.UName) + Path.DirectorySeparatorChar;
                     if (!Directory.Exists(userPath))
                     {
                         Directory.CreateDirectory(userPath);
@@ -439,7 +437,7 @@ namespace Off_Line_Tools.BELBELOR.Frm
                     // folder.
                     if (ds != null && ds.Tables.Count > 0 && ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0 && !string.IsNullOrEmpty(ds.Tables[0].Rows[0]["Attach_Id"].ToString()))
                     {
-                        File.Copy(sourceFile, string.Format(@"{0}{1}\{2}\{3}.zip", SysConfig.GetFileDocument, "gs5g02", UserInfo.myUser.UName, ds.Tables[0].Rows[0]["Attach_Id"].ToString()), true);
+                        File.Copy(sourceFile, Path.Combine(userPath, ds.Tables[0].Rows[0]["Attach_Id"].ToString() + ".zip"), true);
                     }
 
                     #region                     //更新项目指标表-项目状态-有采购文件
@@ -733,14 +731,14 @@ namespace Off_Line_Tools.BELBELOR.Frm
                 ZENROVIA.BLL.BLL_T_3_Proj_Info bllProj = new ZENROVIA.BLL.BLL_T_3_Proj_Info();
                 ZENROVIA.Model.T_3_Proj_Info modelProj = bllProj.GetProjByProjectID(projID);
                 // The server file is saved next to the template file, under its Req_Attach name.
-                string path = fullFileName.Substring(0, fullFileName.LastIndexOf('\\')) + "\\" + modelProj.Req_Attach;
+                string path = Path.Combine(Path.GetDirectoryName(fullFileName), modelProj.Req_Attach);
 
                 CommonDownLoad.DownLoadFileFromServer(modelProj.Req_Attach, path);
 
                 ZENROVIALog.Info("下载采购需求的文件路径为：" + path);
                 // Staged in the project name folder as "<projID>.doc" and moved into the
                 // requirement folder only if a root directory exists. Otherwise it stays here.
-                string tmpAcceptReqPath = string.Format(@"{0}\{1}{2}", outputPath, projID, ".doc"); //输出路径
+                string tmpAcceptReqPath = Path.Combine(outputPath, projID + ".doc"); //输出路径
                 File.Copy(path, tmpAcceptReqPath, true);
 
                 IDictionaryManager<string, string> condition = new SortedListManager<string, string>();
@@ -753,9 +751,9 @@ namespace Off_Line_Tools.BELBELOR.Frm
                 // the parent of the new requirement directory.
                 if (listDir.Count > 0)
                 {
-                    string projReqPath = string.Format(@"{0}\{1}", projPath, m_BidDirSetting.PurchaseReqName);
+                    string projReqPath = Path.Combine(projPath, m_BidDirSetting.PurchaseReqName);
                     TELDARA.IO.FileDirectory.DirectoryInstance.CreateDirectory(projReqPath);
-                    File.Move(tmpAcceptReqPath, projReqPath + @"\" + projID + ".doc");
+                    File.Move(tmpAcceptReqPath, Path.Combine(projReqPath, projID + ".doc"));
 
 
                     IDictionaryManager<string, string> condition1 = new SortedListManager<string, string>();
@@ -780,7 +778,7 @@ namespace Off_Line_Tools.BELBELOR.Frm
                         modelDir.Node_Attr = "03";
                         modelDir.ParentID = listDir[0].ID; //表示父节点  采购文档（projDir）   ID一样 采购文档（子目录）
                         // The URL is relative to the template folder, e.g. "<root remark>\采购需求".
-                        modelDir.Dir_Url = listDir[0].Remark + "\\" + modelDir.Remark;  //采购文档 \采购需求
+                        modelDir.Dir_Url = Path.Combine(listDir[0].Remark, modelDir.Remark);  //采购文档 \采购需求
 
                         bidDir.AddBidDir(modelDir);
 
@@ -795,7 +793,7 @@ namespace Off_Line_Tools.BELBELOR.Frm
                         // 采购文件总览 hangs under the requirement directory just added, and its URL
                         // ends in the project ID.
                         modelDir1.ParentID = modelDir.ID; //表示父节点  采购需求
-                        modelDir1.Dir_Url = string.Format(@"{0}\{1}\{2}", listDir[0].Remark, modelDir.Remark, projID);  //采购文档 \采购需求 \项目ID
+                        modelDir1.Dir_Url = Path.Combine(listDir[0].Remark, modelDir.Remark, projID);  //采购文档 \采购需求 \项目ID
 
                         bidDir.AddBidDir(modelDir1);
                     }
