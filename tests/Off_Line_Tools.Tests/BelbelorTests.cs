@@ -117,11 +117,16 @@ namespace Off_Line_Tools.Tests
         }
 
         // A right click on the node, then the menu entry (which must be offered).
-        static void Menu(CtrlPurchaseFile ctrl, TreeNode node, string item)
+        static void Menu(UserControl ctrl, TreeNode node, string item)
         {
-            Call(ctrl, "tvDir_NodeMouseClick", ctrl.Tree_View, new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0));
-            Assert.True(Field<PurchaseFileMenu>(ctrl, "m_TemplateMenu").Menu.Items.Cast<ToolStripItem>().First(i => i.Text == item).Available, item);
+            Call(ctrl, "tvDir_NodeMouseClick", node.TreeView, new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0));
+            Assert.True(Offered(ctrl, item), item);
             Call(ctrl, "m_TemplateMenu_ItemClicked", null, new TArgs<string>(item));
+        }
+
+        static bool Offered(UserControl ctrl, string item)
+        {
+            return Field<TELDARA.FORMS.ContextMenuStrip.ContextMenuStripClass>(ctrl, "m_TemplateMenu").Menu.Items.Cast<ToolStripItem>().First(i => i.Text == item).Available;
         }
 
         static void Select(WordClass wc, int start, int end)
@@ -317,6 +322,44 @@ namespace Off_Line_Tools.Tests
             Assert.Contains("采购需求：打印机两台", merged);
             Assert.Contains("框架协议", merged);
             Assert.True(File.Exists(Path.Combine(SysConfig.GetFileDocument, "gs5g02", "采购员", "A" + id + ".zip")));
+        }
+
+        [Fact]
+        public void PurchaseRequirementTreeFromItsTemplateAndMerged()
+        {
+            string template = Path.Combine(dir, "req", "采购需求模板"), output = Path.Combine(dir, "req", "C1") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(Path.Combine(template, "附件"));
+            File.WriteAllText(Path.Combine(template, "采购文件总览.doc"), "P\t10\tNormal\t总览\n");
+            File.WriteAllText(Path.Combine(template, "技术要求.doc"), "P\t10\tNormal\t打印机两台\n");
+            File.WriteAllText(Path.Combine(template, "附件", "清单.doc"), "P\t10\tNormal\t清单\n");
+            string[] attrs = null;
+            bool rootDelete = true, openDelete = true;
+            Ui(host =>
+            {
+                CtrlPurchaseReq ctrl = new CtrlPurchaseReq(false);
+                host.Controls.Add(ctrl);
+                ctrl.LoadCtrlPurchaseFile(output);
+                TreeView tv = Field<TreeView>(ctrl, "tvDir");
+                TreeNode top = tv.Nodes[0];
+                Menu(ctrl, top, "创建文件夹");
+                rootDelete = Offered(ctrl, "删除");
+                Label(top.Nodes[3], "第二部分");
+                Menu(ctrl, top.Nodes[3], "创建文件");
+                Label(top.Nodes[3].Nodes[0], "售后服务");
+                Call(ctrl, "tvDir_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(top.Nodes[3].Nodes[0], MouseButtons.Right, 1, 0, 0));
+                openDelete = Offered(ctrl, "删除");
+                Menu(ctrl, top.Nodes[2], "删除");
+                Menu(ctrl, top.Nodes[1], "设置只读");
+                attrs = top.Nodes.Cast<TreeNode>().Select(n => n.Text + ":" + ((BidDir)n.Tag).Dir_Attr).ToArray();
+                ctrl.CreateTenderFile(Path.Combine(dir, "req", "采购需求.doc"));
+            }, () => true);
+            Assert.False(rootDelete);
+            Assert.False(openDelete);
+            Assert.Equal(new[] { "采购文件总览:02", "技术要求:02", "第二部分:01" }, attrs);
+            Assert.False(Directory.Exists(Path.Combine(output, "采购需求", "附件")));
+            Assert.True(File.Exists(Path.Combine(output, "采购需求", "第二部分", "售后服务.doc")));
+            string merged = File.ReadAllText(Path.Combine(dir, "req", "采购需求.doc"));
+            Assert.True(merged.IndexOf("总览") < merged.IndexOf("打印机两台"));
         }
 
         // Selects the grid row whose cells show the text.

@@ -803,7 +803,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                     }
                     string path = string.Format("{0}{1}", outputPath, model.Dir_Url);
                     DirectoryInstance.Delete(path, true);
-                    tvDir.Nodes.Remove(currentNode);
+                    currentNode.Remove();
 
                     IDictionaryManager<string, string> container = new SortedListManager<string, string>();
                     container["Dir_ID"] = model.ID;
@@ -818,7 +818,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
             Cls.BidDir model = fileNode.Tag as Cls.BidDir;
             string path = string.Format("{0}{1}{2}", outputPath, model.Dir_Url, ".doc");
             File.Delete(path);
-            tvDir.Nodes.Remove(fileNode);
+            fileNode.Remove();
 
             IDictionaryManager<string, string> container = new SortedListManager<string, string>();
             container["Dir_ID"] = model.ID;

@@ -139,6 +139,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
         public CtrlPurchaseReq(bool isDisplayQuota)
         {
             InitializeComponent();
+            tvDir.PathSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
 
             RegisterEvent();
 
@@ -165,19 +166,19 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
             //模板地址
             int lastIndex = -1;
             string targetPath = string.Empty;
-            // outputPath is expected to end with a backslash, so the first search finds that
+            // outputPath is expected to end with a separator, so the first search finds that
             // trailing separator and the second finds the one before the last folder name. For
             // example "D:\out\job\" gives "D:\out", and the template path becomes
-            // "D:\out\采购需求模板\". If outputPath has no backslash at all, the first search returns -1
+            // "D:\out\采购需求模板\". If outputPath has no separator at all, the first search returns -1
             // and Substring throws.
-            lastIndex = outputPath.LastIndexOf("\\");
-            lastIndex = outputPath.Substring(0, lastIndex).LastIndexOf("\\");
+            lastIndex = outputPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+            lastIndex = outputPath.Substring(0, lastIndex).LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             // The template folder is a sibling of the last folder in outputPath, so a path with
             // only one separator level has no parent and nothing is loaded.
             if (lastIndex > -1)
             {
                 targetPath = outputPath.Substring(0, lastIndex);
-                targetPath = targetPath + "\\" + reqTemplateName + "\\";
+                targetPath = System.IO.Path.Combine(targetPath, reqTemplateName) + System.IO.Path.DirectorySeparatorChar;
 
                 //复制模板包
                 DirectoryInstance.Copy(targetPath, outputPath + setting.PurchaseReqName, false);
@@ -415,7 +416,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
             string dirName = setting.PurchaseReqName;
             // Any existing output folder with this name is deleted together with its contents, so
             // a reload starts empty.
-            string folderPath = string.Format("{0}{1}\\", outputPath, dirName);
+            string folderPath = System.IO.Path.Combine(outputPath, dirName) + System.IO.Path.DirectorySeparatorChar;
             if (DirectoryInstance.Exists(folderPath))
                 DirectoryInstance.Delete(folderPath, true);
 
@@ -566,7 +567,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
         private void CreateFolder(TreeNode folderNode)
         {
             // currentPath has already been set to the new node's FullPath by tvDir_AfterLabelEdit.
-            string tempPath = string.Format("{0}{1}\\", outputPath, currentPath);
+            string tempPath = System.IO.Path.Combine(outputPath, currentPath) + System.IO.Path.DirectorySeparatorChar;
             if (!DirectoryInstance.Exists(tempPath))
             {
                 DirectoryInstance.CreateDirectory(tempPath);
@@ -672,7 +673,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                 string tempPath = string.Format("{0}{1}", outputPath, dir.Dir_Url);
                 DirectoryInstance.Delete(tempPath, true);
 
-                tvDir.Nodes.Remove(currentNode);
+                currentNode.Remove();
 
                 IDictionaryManager<string, string> conditions = new SortedListManager<string, string>();
                 conditions["Dir_ID"] = dir.ID;
@@ -690,7 +691,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
             string tempPath = string.Format("{0}{1}{2}", outputPath, dir.Dir_Url, ".doc");
             System.IO.File.Delete(tempPath);
 
-            tvDir.Nodes.Remove(fileNode);
+            fileNode.Remove();
 
             IDictionaryManager<string, string> conditions = new SortedListManager<string, string>();
             conditions["Dir_ID"] = dir.ID;
