@@ -362,6 +362,40 @@ namespace Off_Line_Tools.Tests
             Assert.True(merged.IndexOf("总览") < merged.IndexOf("打印机两台"));
         }
 
+        [Fact]
+        public void FinishedProjectIsViewedAndSubmitted()
+        {
+            Local(string.Format(Project, id).Replace("'办公设备采购','8'", "'办公设备采购','16'"));
+            string project = Path.Combine(SysConfig.GetProjFilePath(), "C" + id, "办公设备采购");
+            Directory.CreateDirectory(project);
+            File.WriteAllText(Path.Combine(project, "C" + id + "办公设备采购招标文件.doc"), "P\t10\tNormal\t招标文件正文\n");
+            File.WriteAllText(Path.Combine(project, "C" + id + "办公设备采购招标文件.zip"), "zip");
+            string[] listed = null;
+            bool viewed = false;
+            Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl.CtrlUpload ctrl = null;
+            Ui(host =>
+            {
+                ctrl = new Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl.CtrlUpload { Dock = DockStyle.Fill };
+                host.Controls.Add(ctrl);
+                DataGridView grid = Field<DataGridView>(ctrl, "gvProjInfo");
+                listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["c_ProjectName"].Value + ":" + r.Cells["c_State"].Value).ToArray();
+                grid.CurrentCell = grid.Rows[0].Cells["查看"];
+                Call(ctrl, "gvProjInfo_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["查看"].Index, 0));
+                Call(ctrl, "gvProjInfo_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["c_Select"].Index, 0));
+                Call(ctrl, "btnSubmitData_Click", null, EventArgs.Empty);
+            }, () => ProjectState() == "32" && Field<DataGridView>(ctrl, "gvProjInfo").Rows.Count == 0, top =>
+            {
+                if (!(top is Off_Line_Tools.BELBELOR.Frm.SpecialFrm.FrmPurFiles)) return false;
+                viewed = Field<WordClass>(top, "wc")[OfficeType.OfficeWord].IsLock;
+                top.Close();
+                return true;
+            });
+            Assert.Equal(new[] { "办公设备采购:未提交" }, listed);
+            Assert.True(viewed);
+            Assert.Equal(2, Directory.GetFiles(Path.Combine(dir, "platform", "files")).Length);
+            Assert.Contains("S" + id, File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "platform", "posted")).Single()));
+        }
+
         // Selects the grid row whose cells show the text.
         static void Pick(Control list, string text)
         {

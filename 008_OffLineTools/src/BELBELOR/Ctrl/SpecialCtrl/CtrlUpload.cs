@@ -208,7 +208,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl
             else return;
 
             //招标文件的路径
-            _FileFullPath = string.Format("{0}\\{1}", filePath, proName);
+            _FileFullPath = Path.Combine(filePath, proName);
             using (var fPurchaseFile = new FrmPurFiles(_FileFullPath))
             {
                 fPurchaseFile.ShowDialog();
@@ -246,7 +246,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl
                 {
                     // Viewer path is <project file root>\\<internal code>\\<project name>, with
                     // the file named internal code + name + "招标文件.doc".
-                    string fPath = string.Format("{0}\\{1}\\{2}", SysConfig.GetProjFilePath(), intra_Proj_Code, projectName);
+                    string fPath = Path.Combine(SysConfig.GetProjFilePath(), intra_Proj_Code, projectName);
                     string fName = intra_Proj_Code + projectName + "招标文件.doc";
                     LoadPurchaseFile(fPath, fName);
                 }
@@ -1368,7 +1368,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl
         {
             // Built from the fields set by the last row read in the grid handler, e.g.
             // <root>\\A01\\Road.
-            return SysConfig.GetProjFilePath() + "\\" + intra_Proj_Code + "\\" + projectName;
+            return Path.Combine(SysConfig.GetProjFilePath(), intra_Proj_Code, projectName);
         }
         /// <summary>
         /// 上传压缩包  
