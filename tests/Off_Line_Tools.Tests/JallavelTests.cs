@@ -19,6 +19,24 @@ using Xunit;
 
 namespace Off_Line_Tools.Tests
 {
+    // Mono hands every WinForms completion (BackgroundWorker, Post) to the process's first window thread, and runs
+    // windows of several threads poorly. So the screens run on one window thread that lives as long as the tests,
+    // started when this assembly loads.
+    static class WindowThread
+    {
+        internal static Control Invoker;
+
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Start()
+        {
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread t = new Thread(() => { Invoker = new Control(); Invoker.CreateControl(); ready.Set(); Application.Run(new ApplicationContext()); }) { IsBackground = true };
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            ready.WaitOne(10000);
+        }
+    }
+
     // Bid opening and evaluation (JALLAVEL): the screens run on a window thread; a timer answers their dialogs
     // as a user would (Yes/OK/Save, the sign-in button). The online database is the MariaDB of .ci/mariadb.sh.
     public class JallavelTests : IDisposable
@@ -26,6 +44,7 @@ namespace Off_Line_Tools.Tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "jallavel_" + Guid.NewGuid().ToString("N"));
         readonly string db;
         static readonly string[] Answers = { "Yes", "OK", "Save", "签到" };
+        static readonly List<string> Said = new List<string>(); // the messages the screens showed
 
         public JallavelTests()
         {
@@ -99,33 +118,40 @@ namespace Off_Line_Tools.Tests
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        // Runs start on a window thread, answers the topmost dialog (once each), ends when no dialog is open and done() is true.
+        // Runs start on the window thread, answers the topmost dialog (once each), ends when no dialog is open and done() is true.
         static void Ui(Action<Form> start, Func<bool> done)
         {
             Exception error = null;
-            Thread ui = new Thread(() =>
+            Said.Clear();
+            ManualResetEvent finished = new ManualResetEvent(false);
+            WindowThread.Invoker.BeginInvoke((MethodInvoker)(() =>
             {
                 Form host = new Form();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 Form answered = null;
+                Action end = () => { timer.Stop(); host.Close(); finished.Set(); };
                 timer.Tick += (s, e) =>
                 {
                     Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal);
                     Button b = top == null ? null : Buttons(top).FirstOrDefault(x => Answers.Contains(x.Text.Replace("&", "")));
-                    if (b != null && top != answered) { answered = top; top.BeginInvoke((MethodInvoker)b.PerformClick); }
+                    if (b != null && top != answered)
+                    {
+                        answered = top;
+                        FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (text != null) Said.Add((string)text.GetValue(top));
+                        top.BeginInvoke((MethodInvoker)b.PerformClick);
+                    }
                     if (top != null) return;
-                    try { if (done()) host.Close(); } catch (Exception ex) { error = ex; host.Close(); }
+                    try { if (done()) end(); } catch (Exception ex) { error = ex; end(); }
                 };
                 host.Shown += (s, e) =>
                 {
                     timer.Start();
-                    try { start(host); } catch (Exception ex) { error = ex; host.Close(); }
+                    try { start(host); } catch (Exception ex) { error = ex; end(); }
                 };
-                Application.Run(host);
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(ui.Join(120000), "the screen did not finish");
+                host.Show();
+            }));
+            Assert.True(finished.WaitOne(120000), "the screen did not finish");
             if (error != null) throw new Exception("on the screen: " + error, error);
         }
 
@@ -330,7 +356,8 @@ namespace Off_Line_Tools.Tests
                 Host(host, ctrl);
                 Field<SaveFileDialog>(ctrl, "saveFileDialog1").FileName = zip;
                 Call(ctrl, "button1_Click", null, EventArgs.Empty);
-            }, () => File.Exists(zip));
+            }, () => File.Exists(zip) || Said.Any(m => m.StartsWith("数据导出失败")));
+            Assert.Equal("数据导出完成!", Said.Last());
             using (Ionic.Zip.ZipFile file = Ionic.Zip.ZipFile.Read(zip, new Ionic.Zip.ReadOptions { Encoding = Encoding.Default }))
             {
                 Assert.Equal(new[] { "符合情审核汇总表.xls", "符合情审核表.xls" }, file.Entries.Select(e => e.FileName).OrderBy(n => n, StringComparer.Ordinal));
@@ -377,3 +404,8 @@ namespace Off_Line_Tools.Tests
     }
 }
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
+}
