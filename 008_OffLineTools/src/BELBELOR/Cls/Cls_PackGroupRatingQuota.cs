@@ -361,7 +361,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
         private void DownloadRatingQuota()
         {
             // The template ships under the application's DownLoadFile folder.
-            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DownLoadFile\评审指标导入模板.xls");
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DownLoadFile", "评审指标导入模板.xls");
             if (!File.Exists(path)) { MessageBox.Show("该模板不存在。"); return; }
 
             SaveFileDialog sfd = new SaveFileDialog();
