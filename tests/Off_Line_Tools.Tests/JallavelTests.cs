@@ -118,7 +118,7 @@ namespace Off_Line_Tools.Tests
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        // Runs start on the window thread, answers the topmost dialog (once each), ends when no dialog is open and done() is true.
+        // Runs start on the window thread, answers the topmost dialog of that thread (once each), ends when no dialog is open and done() is true.
         static void Ui(Action<Form> start, Func<bool> done)
         {
             Exception error = null;
@@ -132,7 +132,7 @@ namespace Off_Line_Tools.Tests
                 Action end = () => { timer.Stop(); host.Close(); finished.Set(); };
                 timer.Tick += (s, e) =>
                 {
-                    Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal);
+                    Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal && !f.InvokeRequired);
                     Button b = top == null ? null : Buttons(top).FirstOrDefault(x => Answers.Contains(x.Text.Replace("&", "")));
                     if (b != null && top != answered)
                     {
