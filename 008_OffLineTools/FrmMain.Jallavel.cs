@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Off_Line_Tools.JALLAVEL.Ctrl;
 using Off_Line_Tools.JALLAVEL.Ctrl.BidOpenOnline;
+using Off_Line_Tools.JALLAVEL.Frm;
+using Off_Line_Tools.JALLAVEL.Frm.BidOpenOnline;
 using ZENROVIA.CommClass;
 using ZENROVIA.Net;
 using ZENROVIA.Net.Server;
@@ -45,12 +47,25 @@ namespace Off_Line_Tools
                 ctrl.SetProjInfo(ComControlClass.pProjectID, ComControlClass.pPackGroup_Id);
                 ShowControl(ctrl);
             });
-            AddItem(role, "上传评审结果", () =>
+            AddItem(role, "上传评审结果", () => ShowUploadData(ComControlClass.pProjectID));
+            AddItem(role, "选择上传项目", () =>
             {
-                CtrlGS5_04_UploadData ctrl = new CtrlGS5_04_UploadData(ComControlClass.pProjectID);
-                ctrl.Initial(ComControlClass.pProjectID);
-                ShowControl(ctrl);
+                FrmSelectUploadProj frm = new FrmSelectUploadProj();
+                frm.GetSelectProj += (s, e) => { if (e.Arg1 != null) foreach (string projId in e.Arg1.Values) ShowUploadData(projId); };
+                frm.ShowDialog(this);
             });
+            AddItem(role, "供应商投标明细", () =>
+            {
+                string supId = Microsoft.VisualBasic.Interaction.InputBox("供应商编号", "供应商投标明细");
+                if (supId != "") new FrmTenderDetails(ComControlClass.pProjectID, supId).Show(this);
+            });
+        }
+
+        private void ShowUploadData(string projId)
+        {
+            CtrlGS5_04_UploadData ctrl = new CtrlGS5_04_UploadData(projId);
+            ctrl.Initial(projId);
+            ShowControl(ctrl);
         }
 
         /// <summary>
