@@ -49,10 +49,23 @@ namespace Off_Line_Tools.Tests
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
             PersistenceProperty.ConnectionString = SysConfig.GetAccessSQL = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
             DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL;
+            quotaDb = QuotaConnection(SysConfig.GetAccessSQL); // the rating-quota DAL is one object for the process
+        }
+
+        readonly string quotaDb;
+
+        static string QuotaConnection(string connection)
+        {
+            System.Data.IDbConnection c = ((AbstractDataAccess)DAL_T_4_Rating_Quota.instance.DataAccess).DbConnection;
+            string old = c.ConnectionString;
+            if (c.State != System.Data.ConnectionState.Closed) c.Close();
+            c.ConnectionString = connection;
+            return old;
         }
 
         public void Dispose()
         {
+            QuotaConnection(quotaDb);
             server.Dispose();
         }
 
@@ -81,23 +94,23 @@ namespace Off_Line_Tools.Tests
         static void Ui(Action<Form> start, Func<bool> done, Func<Form, bool> answer = null)
         {
             Exception error = null;
+            Form[] before = new ArrayList(Application.OpenForms).Cast<Form>().ToArray();
             Thread ui = new Thread(() =>
             {
                 Form host = new Form();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
-                    Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal);
-                    if (top != null) File.AppendAllText(Path.Combine(Path.GetTempPath(), "belbelor_ui.log"), top.Text + ": " + string.Join("|", top.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(top))) + "\n");
+                    Form top = new ArrayList(Application.OpenForms).Cast<Form>().Except(before).LastOrDefault(f => f.Modal);
                     if (top != null && answer != null && answer(top)) return;
                     Button b = top == null ? null : Buttons(top).FirstOrDefault(x => new[] { "OK", "Yes", "确定" }.Contains(x.Text.Replace("&", "")));
                     if (b != null) { b.PerformClick(); return; }
-                    try { if (top == null && done()) host.Close(); } catch (Exception ex) { error = ex; host.Close(); }
+                    try { if (top == null && done()) Finish(host, before); } catch (Exception ex) { error = ex; Finish(host, before); }
                 };
                 host.Shown += (s, e) =>
                 {
                     timer.Start();
-                    try { start(host); } catch (Exception ex) { error = ex; host.Close(); }
+                    try { start(host); } catch (Exception ex) { error = ex; Finish(host, before); }
                 };
                 Application.Run(host);
             });
@@ -105,6 +118,13 @@ namespace Off_Line_Tools.Tests
             ui.Start();
             Assert.True(ui.Join(120000), "the screen did not finish");
             if (error != null) throw new Exception("on the screen: " + error, error);
+        }
+
+        // The screen's own windows are closed with it, so none is left for the next test.
+        static void Finish(Form host, Form[] before)
+        {
+            foreach (Form f in new ArrayList(Application.OpenForms).Cast<Form>().Except(before).Where(f => f != host).Reverse().ToList()) f.Close();
+            host.Close();
         }
 
         static System.Collections.Generic.IEnumerable<Button> Buttons(Control c)
@@ -394,6 +414,103 @@ namespace Off_Line_Tools.Tests
             Assert.True(viewed);
             Assert.Equal(2, Directory.GetFiles(Path.Combine(dir, "platform", "files")).Length);
             Assert.Contains("S" + id, File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "platform", "posted")).Single()));
+        }
+
+        // The rating-criteria tree's menu on a node: a right click, then the entry.
+        static void QuotaMenu(Cls_PackGroupRatingQuota cls, TreeNode node, string item)
+        {
+            Call(cls, "tv_PackGroupRatingQuota_NodeMouseClick", node.TreeView, new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0));
+            ContextMenuStrip cms = node.TreeView.ContextMenuStrip;
+            Call(cls, "cms_ItemClicked", cms, new ToolStripItemClickedEventArgs(cms.Items.Cast<ToolStripItem>().First(i => i.Text == item)));
+        }
+
+        // The open criterion form: name typed, then saved.
+        static void SaveQuota(string name)
+        {
+            FrmRatingQuotaInfo frm = new ArrayList(Application.OpenForms).OfType<FrmRatingQuotaInfo>().Last();
+            Field<TextBox>(frm, "txt_Quota_Nm").Text = name;
+            ComboBox kind = Field<ComboBox>(frm, "cbb_Quota_Kind");
+            if (kind.SelectedIndex < 0) kind.SelectedIndex = 0;
+            Field<Button>(frm, "btnCmd").PerformClick();
+        }
+
+        static TreeNode Find(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (n.Text == text) return n;
+                TreeNode c = Find(n.Nodes, text);
+                if (c != null) return c;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void RatingCriteriaOfAPackageGroup()
+        {
+            Local(string.Format(Project, id));
+            ComControlClass.pProjectID = id;
+            string xls = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "RatingQuota.xls"), saved = Path.Combine(dir, "导入模板.xls");
+            System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
+            string[] added = null, edited = null, imported = null;
+            bool viewed = false, deleted = false;
+            System.Collections.Generic.Dictionary<Form, DateTime> seen = new System.Collections.Generic.Dictionary<Form, DateTime>();
+            Ui(host =>
+            {
+                CtrlPackGroupRatingQuota ctrl = new CtrlPackGroupRatingQuota(true) { Dock = DockStyle.Fill };
+                host.Controls.Add(ctrl);
+                ctrl.LoadPackGroupRatingQuota("TPL" + id);
+                Cls_PackGroupRatingQuota cls = Field<Cls_PackGroupRatingQuota>(ctrl, "m_Cls_PackGroupRatingQuota");
+                TreeView tv = Field<TreeView>(ctrl, "tv_PackGroupRatingQuota");
+                QuotaMenu(cls, tv.Nodes[0], "新增");
+                SaveQuota("营业执照");
+                QuotaMenu(cls, tv.Nodes[0], "新增");
+                SaveQuota("营业执照");
+                new ArrayList(Application.OpenForms).OfType<FrmRatingQuotaInfo>().Last().Close();
+                added = ZENROVIA.BLL.BLL_T_4_Rating_Quota.instance.SelectRatingQuotaNames(id, "G" + id).ToArray();
+                QuotaMenu(cls, Find(tv.Nodes, "营业执照"), "修改");
+                SaveQuota("资格证明");
+                edited = ZENROVIA.BLL.BLL_T_4_Rating_Quota.instance.SelectRatingQuotaNames(id, "G" + id).ToArray();
+                Call(cls, "tv_PackGroupRatingQuota_NodeMouseDoubleClick", tv, new TreeNodeMouseClickEventArgs(Find(tv.Nodes, "资格证明"), MouseButtons.Left, 2, 0, 0));
+                FrmRatingQuotaInfo view = new ArrayList(Application.OpenForms).OfType<FrmRatingQuotaInfo>().Last();
+                viewed = Field<TextBox>(view, "txt_Quota_Nm").Text == "资格证明" && !Field<Button>(view, "btnCmd").Visible;
+                view.Close();
+                QuotaMenu(cls, Find(tv.Nodes, "资格证明"), "删除");
+                deleted = ZENROVIA.BLL.BLL_T_4_Rating_Quota.instance.SelectRatingQuotaNames(id, "G" + id).Count == 0;
+                QuotaMenu(cls, tv.Nodes[0], "导入评审指标");
+                imported = ZENROVIA.BLL.BLL_T_4_Rating_Quota.instance.SelectRatingQuotaNames(id, "G" + id).ToArray();
+                QuotaMenu(cls, tv.Nodes[0], "下载评审指标模板");
+            }, () => true, top =>
+            {
+                if (top.GetType().Name == "DialogForm")
+                {
+                    // the file dialog lists its folder on a thread of its own: answered once it has been up a second
+                    if (!seen.ContainsKey(top)) seen[top] = DateTime.Now;
+                    if (DateTime.Now - seen[top] < TimeSpan.FromSeconds(1)) return true;
+                    All(top).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = top.Text.Contains("保存") ? saved : xls;
+                    All(top).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                    return true;
+                }
+                string text = string.Join("|", top.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(top)));
+                if (messages.Count == 0 || messages.Last() != text) messages.Add(text);
+                return false;
+            });
+            Assert.Equal(new[] { "营业执照" }, added);
+            Assert.Contains(messages, m => m.Contains("指标名称重复"));
+            Assert.Equal(new[] { "资格证明" }, edited);
+            Assert.True(viewed);
+            Assert.True(deleted);
+            Assert.Contains("投标报价", imported);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DownLoadFile", "评审指标导入模板.xls")), File.ReadAllBytes(saved));
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                yield return x;
+                foreach (Control y in All(x)) yield return y;
+            }
         }
 
         // Selects the grid row whose cells show the text.
