@@ -49,24 +49,30 @@ namespace Off_Line_Tools.Tests
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
             PersistenceProperty.ConnectionString = SysConfig.GetAccessSQL = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db;
             DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL;
-            quotaDb = QuotaConnection(SysConfig.GetAccessSQL); // the rating-quota DAL is one object for the process
+            singletonDbs = Singletons(SysConfig.GetAccessSQL);
         }
 
-        readonly string quotaDb;
+        readonly string[] singletonDbs;
 
-        static string QuotaConnection(string connection)
+        // The DALs made once for the process keep their connection: pointed at this test's database, then back.
+        static string[] Singletons(params string[] connections)
         {
-            System.Data.IDbConnection c = ((AbstractDataAccess)DAL_T_4_Rating_Quota.instance.DataAccess).DbConnection;
-            string old = c.ConnectionString;
-            if (c.State != System.Data.ConnectionState.Closed) c.Close();
-            c.ConnectionString = connection;
-            return old;
+            DalBase[] dals = { DAL_T_4_Rating_Quota.instance, DAL_T_3_Rating_Quota.instance, DAL_T_3_BidEva_Sche.instance };
+            return dals.Select((d, i) =>
+            {
+                System.Data.IDbConnection c = ((AbstractDataAccess)d.DataAccess).DbConnection;
+                string old = c.ConnectionString;
+                if (c.State != System.Data.ConnectionState.Closed) c.Close();
+                c.ConnectionString = connections[Math.Min(i, connections.Length - 1)];
+                return old;
+            }).ToArray();
         }
 
         public void Dispose()
         {
-            QuotaConnection(quotaDb);
+            Singletons(singletonDbs);
             server.Dispose();
+            Directory.Delete(dir, true);
         }
 
         void Local(string sql)
