@@ -9,6 +9,9 @@ using System.Threading;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using Mono.Data.Sqlite;
+using PlatformService;
+using System.Net;
+using System.Net.Sockets;
 using Off_Line_Tools.RALSANO.Ctrl;
 using Off_Line_Tools.RALSANO.Frm;
 using TELDARA.ARGS;
@@ -90,21 +93,22 @@ namespace Off_Line_Tools.Tests
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 HashSet<Form> answered = new HashSet<Form>();
                 int idle = 0;
+                Form last = null;
                 bool started = false;
                 timer.Tick += (s, e) =>
                 {
-                    Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal);
+                    Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.IsHandleCreated && !f.IsDisposed);
                     Button b = top == null ? null : All<Button>(top).FirstOrDefault(x => Answers.Contains(x.Text.Replace("&", "")));
-                    if (top != null && answered.Contains(top) && ++idle > 20) top.Close();
-                    if (b != null && !answered.Contains(top))
+                    if (top != last) { last = top; idle = 0; }
+                    if (top != null && answered.Contains(top) && ++idle == 20) top.BeginInvoke((MethodInvoker)top.Close);
+                    if (top != null && !answered.Contains(top))
                     {
-                        idle = 0;
                         answered.Add(top);
                         FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         Said.Add(top.Text + ": " + (text == null ? string.Join(" ", All<Label>(top).Select(l => l.Text)) : text.GetValue(top)));
                         foreach (CheckedListBox l in All<CheckedListBox>(top))
                             for (int i = 0; i < l.Items.Count; i++) l.SetItemChecked(i, true);
-                        if (answer == null || !answer(top)) top.BeginInvoke((MethodInvoker)b.PerformClick);
+                        if ((answer == null || !answer(top)) && b != null) top.BeginInvoke((MethodInvoker)b.PerformClick);
                     }
                     if (top == null && started && (done == null || done())) host.Close();
                 };
@@ -118,7 +122,7 @@ namespace Off_Line_Tools.Tests
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            Assert.True(ui.Join(120000), "the screen did not finish");
+            Assert.True(ui.Join(60000), "the screen did not finish (dialogs: " + string.Join(" | ", Said) + ")");
             if (error != null) throw new Exception("on the screen (dialogs: " + string.Join(" | ", Said) + "): " + error, error);
         }
 
@@ -420,7 +424,9 @@ namespace Off_Line_Tools.Tests
                 grid.ClearSelection();
                 row("U4").Selected = true;
                 Call(ctrl, "btnDel_Click", null, EventArgs.Empty);
+                Call(ctrl, "btnRefresh_Click", null, EventArgs.Empty); // under Mono a bound grid drops other rows than the removed ones
                 Call(ctrl, "btnNext_Click", null, EventArgs.Empty);
+                Assert.Equal("采购需求: ", Said.Last());
             }, null, f =>
             {
                 if (f is Off_Line_Tools.DORRIZA.Frm.FrmGoodsModelEdit) All<TextBox>(f).Single().Text = "A3彩色";
@@ -444,6 +450,48 @@ namespace Off_Line_Tools.Tests
             List<ZENROVIA.Model.T_3_Req> reqs = new ZENROVIA.BLL.BLL_T_3_Req().GetModelList("Proj_Id = 'P1'");
             Assert.Equal(new[] { "复印纸:15:300" }, reqs.Where(r => r.Goods_Nm != "打印机").Select(r => r.Goods_Nm + ":" + r.Purchase_Number + ":" + r.Purchase_Budge.Value.ToString("0")));
             Assert.Equal(new[] { "打印设备:1:A3彩色", "激光打印机:3:A3彩色" }, reqs.Where(r => r.Goods_Nm == "打印机").Select(r => r.Item_Nm + ":" + r.Purchase_Number + ":" + r.Goods_Model).OrderBy(x => x, StringComparer.Ordinal));
+        }
+
+        // The platform stand-in on a free port, with the program pointed at it.
+        static PlatformServer Platform(string folder)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
+            return new PlatformServer(port, folder);
+        }
+
+        [Fact]
+        public void ProjectsAreSubmittedToThePlatformOrAsTenderFilesBySftp()
+        {
+            Local("insert into T_3_Proj_Info(UUID,PROJ_ID,PROJ_CODE,PROJECT_NM,PURCHASE_KIND_CODE,REQ_ATTACH) values('PU1','P1','C-001','办公设备采购','cgfs001','');" +
+                "insert into TableLog(UUID,TABLE_NAME,TABLE_UUID,STATE) values('L1','T_3_Proj_Info','PU1',15);");
+            string[] tab = null;
+            using (Platform(dir))
+            {
+                foreach (SoftName role in new[] { SoftName.DORRIZA, SoftName.RALSANO })
+                {
+                    UserInfo.myUser.softName = role;
+                    Local("update TableLog set STATE = 15");
+                    Ui(host =>
+                    {
+                        Off_Line_Tools.DORRIZA.Ctrl.CtrlUpload ctrl = new Off_Line_Tools.DORRIZA.Ctrl.CtrlUpload { Dock = DockStyle.Fill };
+                        host.Controls.Add(ctrl);
+                        DataGridView grid = Field<DataGridView>(ctrl, "gvProjInfo");
+                        Call(ctrl, "gvProjInfo_CellContentClick", null, new DataGridViewCellEventArgs(Field<DataGridViewColumn>(ctrl, "c_Select").Index, 0));
+                        Call(ctrl, "btnSubmitData_Click", null, EventArgs.Empty);
+                    }, () => role == SoftName.RALSANO || Said.Contains("提示: 提交成功."), f =>
+                    {
+                        TabControl tabs = All<TabControl>(f).FirstOrDefault();
+                        if (f is Off_Line_Tools.DORRIZA.Frm.FrmSelectTenderFile_sFtp) tab = (string[])tabs.TabPages[0].Tag;
+                        return false;
+                    });
+                }
+            }
+            Assert.Contains("<PROJ_ID>P1</PROJ_ID>", File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "posted")).Single()), StringComparison.OrdinalIgnoreCase);
+            Assert.Equal(new[] { "PU1", "P1", "办公设备采购", "C-001" }, tab);
         }
     }
 }

@@ -198,7 +198,7 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                                     if (!SelectID.Keys.Contains(projectUUID))
                                     {
                                         SelectID.Add(projectUUID, projectID);
-                                        string[] projectObj = { projectUUID, projectID, projectName };
+                                        string[] projectObj = { projectUUID, projectID, projectName, ProjectCode(projectID) };
                                         ProjectNameList.Add(projectObj);
                                     }
                                 }
@@ -218,7 +218,7 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                             if (!SelectID.Keys.Contains(projectUUID))
                             {
                                 SelectID.Add(projectUUID, projectID);
-                                string[] projectObj = { projectUUID, projectID, projectName };
+                                string[] projectObj = { projectUUID, projectID, projectName, ProjectCode(projectID) };
                                 ProjectNameList.Add(projectObj);
                             }
                         }
@@ -250,6 +250,10 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                     {
                         FrmSelectTenderFile_Ftp frm = new FrmSelectTenderFile_Ftp(ProjectNameList);
                         frm.ShowDialog();
+                    }
+                    else if (SysConfig.GetSystemParamByName("FileUpAndDownloadType").Equals("SFTP"))
+                    {
+                        using (FrmSelectTenderFile_sFtp frm = new FrmSelectTenderFile_sFtp(ProjectNameList)) frm.ShowDialog();
                     }
                     else
                     {                        
@@ -379,6 +383,15 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
             }
         }
 
+        /// <summary>
+        /// 项目编号（项目列表的第4项）
+        /// </summary>
+        private static string ProjectCode(string projectID)
+        {
+            T_3_Proj_Info proj = new BLL_T_3_Proj_Info().GetProjByProjectID(projectID);
+            return proj == null ? string.Empty : proj.Proj_code;
+        }
+
         private void SubmitData()
         {
             try
@@ -506,7 +519,7 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                             curDocName = string.Format(@"{0}\{1}", DocumentName, programCode);
                         }
                         string colName = arrColName[1];
-                        string filePath = System.AppDomain.CurrentDomain.BaseDirectory + curDocName + "\\" + dr[colName].ToString();
+                        string filePath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, curDocName, dr[colName].ToString()).Replace('\\', Path.DirectorySeparatorChar);
 
                         // This is overwritten for every row, so after the loop it holds only the
                         // last file's path.
