@@ -493,5 +493,26 @@ namespace Off_Line_Tools.Tests
             Assert.Contains("<PROJ_ID>P1</PROJ_ID>", File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "posted")).Single()), StringComparison.OrdinalIgnoreCase);
             Assert.Equal(new[] { "PU1", "P1", "办公设备采购", "C-001" }, tab);
         }
+
+        [Fact]
+        public void TenderFilesAreExportedToAFolder()
+        {
+            Local(Project + Bids);
+            string merged = Output("G1.doc");
+            Directory.CreateDirectory(Path.GetDirectoryName(merged));
+            File.WriteAllText(merged, "合并后的投标文件");
+            string target = Path.Combine(dir, "导出");
+            Directory.CreateDirectory(target);
+            Ui(host =>
+            {
+                CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp("export", new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
+                host.Controls.Add(ctrl);
+                DataGridView grid = Field<DataGridView>(ctrl, "gvPackgroup");
+                grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["c_PackgroupID"].Value.ToString() == "G1").Cells[0].Value = true;
+                Field<FolderBrowserDialog>(ctrl, "folderBrowserDialog1").SelectedPath = target;
+                Call(ctrl, "button2_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal("合并后的投标文件", File.ReadAllText(Path.Combine(target, "C-001_（01）第一包_甲公司_投标文件.doc")));
+        }
     }
 }

@@ -298,16 +298,16 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                    AppDomain.CurrentDomain.BaseDirectory,
                           "G03",
                    UserInfo.myUser.UID.Trim(),
-                      projectID);
+                      projectID).Replace('\\', Path.DirectorySeparatorChar);
 
                 string qualification_path = string.Format("{0}\\{1}\\{2}\\",
                     currentTenderRootPath,
                     t_projectNm,
-                    new BidDirSetting().QualificationFileName);
+                    new BidDirSetting().QualificationFileName).Replace('\\', Path.DirectorySeparatorChar);
                 fram_path = string.Format("{0}\\{1}\\{2}\\",
                     currentTenderRootPath,
                     t_projectNm,
-                    new BidDirSetting().FrameworkFileName);
+                    new BidDirSetting().FrameworkFileName).Replace('\\', Path.DirectorySeparatorChar);
 
                 quaFileName = SysConfig.GetSystemParamByName("QuaFileName");
                 frmFileName = SysConfig.GetSystemParamByName("FraFileName");
@@ -480,12 +480,12 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                   AppDomain.CurrentDomain.BaseDirectory,
                         "G03",
                   UserInfo.myUser.UID,
-                   projectID);
+                   projectID).Replace('\\', Path.DirectorySeparatorChar);
 
             string qualification_path = string.Format("{0}\\{1}\\{2}\\",
                    currentTenderRootPath,
                    t_projectNm,
-                   new BidDirSetting().QualificationFileName);
+                   new BidDirSetting().QualificationFileName).Replace('\\', Path.DirectorySeparatorChar);
 
             string packgroupID = gvPackgroup.Rows[e.RowIndex].Cells[c_PackgroupID.Index].Value.ToString();
 
@@ -576,7 +576,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
 
             dstPath = string.Format("{0}\\{1}",
                        filePath,
-                       fileName);
+                       fileName).Replace('\\', Path.DirectorySeparatorChar);
             using (FrmViewBidTenderFile frm = new FrmViewBidTenderFile(dstPath))
                 frm.ShowDialog();
         }
@@ -625,7 +625,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 AppDomain.CurrentDomain.BaseDirectory,
                  "G03",
                  UserInfo.myUser.UID,
-                  projectID);
+                  projectID).Replace('\\', Path.DirectorySeparatorChar);
 
             SubmitData(temp_dir);
         }
@@ -759,7 +759,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                       "G03",
                     UserInfo.myUser.UID.Trim(),
                     projectID,
-                    "tbhz.txt"), contentMsg_p);
+                    "tbhz.txt").Replace('\\', Path.DirectorySeparatorChar), contentMsg_p);
                 }
                 catch (Exception ex)
                 {
@@ -829,7 +829,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                       AppDomain.CurrentDomain.BaseDirectory,
                           "G03",
                       UserInfo.myUser.UID.Trim(),
-                      projectID);
+                      projectID).Replace('\\', Path.DirectorySeparatorChar);
 
                 string framework_path = string.Format("{0}\\{1}\\{2}\\{3}\\{4}\\{5}",
                      AppDomain.CurrentDomain.BaseDirectory,
@@ -837,7 +837,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                      UserInfo.myUser.UID.Trim(),
                      projectID,
                         proj_info.Proj_Nm,
-                     "框架协议文件");
+                     "框架协议文件").Replace('\\', Path.DirectorySeparatorChar);
 
                 CopyFileMethod(framework_path, temp_dirBase, pact_info.Pact_Id);
                 publicFileName = pact_info.Pact_Id;
@@ -1080,13 +1080,13 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                                                  "G03",
                                                     UserInfo.myUser.UID,
                                                     projectID,
-                                                    projecId);
+                                                    projecId).Replace('\\', Path.DirectorySeparatorChar);
 
                         save_file_name = ptInfo.Intra_Proj_Code + "_（" + itemNo + "）" + packGroupName + "_" + sign_info.Supply_Nm + "_投标文件.doc";
                     }
                     else
                     {
-                        file_name = fram_path + "\\" + packGroupName + ".doc";
+                        file_name = Path.Combine(fram_path, packGroupName + ".doc");
                         save_file_name = packGroupName + ".doc";
                     }
                     save_path = folderBrowserDialog1.SelectedPath;
@@ -1095,7 +1095,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                         Directory.CreateDirectory(save_path);
                     }
 
-                    File.Copy(file_name, save_path + "\\" + save_file_name, true);
+                    File.Copy(file_name, Path.Combine(save_path, save_file_name), true);
                 }
                 MessageBox.Show("导出成功！", "投标文件导出", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -1386,7 +1386,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                      AppDomain.CurrentDomain.BaseDirectory,
                          "G03",
                     UserInfo.myUser.UID.Trim(),
-                    projectID);
+                    projectID).Replace('\\', Path.DirectorySeparatorChar);
 
             foreach (string strGpid in packageGroupIDs)
             {
@@ -1396,7 +1396,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 {
                     strFile = strFile.Substring(0, strFile.LastIndexOf('.')) + En_engy;
 
-                    if (!File.Exists(string.Format("{0}\\{1}", temp_dir, strFile)))
+                    if (!File.Exists(Path.Combine(temp_dir, strFile)))
                     {
                         MessageBox.Show("未能找到加密文件！");
                         return;
@@ -1438,7 +1438,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                      AppDomain.CurrentDomain.BaseDirectory,
                          "G03",
                        UserInfo.myUser.UID.Trim(),
-                        projectID);
+                        projectID).Replace('\\', Path.DirectorySeparatorChar);
             if (!sft.UploadFiles(temp_dir, dic_file))
             {
                 MessageBox.Show("SFTP文件提交失败！", "提示");
@@ -1458,7 +1458,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
             string temp_dir = string.Format("{0}\\{1}\\{2}\\{3}\\",
                    AppDomain.CurrentDomain.BaseDirectory,
                           "G03", UserInfo.myUser.UID,
-                          projectID);
+                          projectID).Replace('\\', Path.DirectorySeparatorChar);
 
             SubmitData(temp_dir);
         }
