@@ -32,7 +32,7 @@ namespace Off_Line_Tools.Tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "ralsano_" + Guid.NewGuid().ToString("N"));
         readonly string uid = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
         static readonly List<string> Said = new List<string>();
-        static readonly string[] Answers = { "Yes", "OK", "确定", "继续", "删除", "保存" };
+        static readonly string[] Answers = { "Yes", "OK", "确定", "继续", "删除", "保存", "继续加密" };
 
         public RalsanoDorrizaTests()
         {
@@ -513,6 +513,44 @@ namespace Off_Line_Tools.Tests
                 Call(ctrl, "button2_Click", null, EventArgs.Empty);
             });
             Assert.Equal("合并后的投标文件", File.ReadAllText(Path.Combine(target, "C-001_（01）第一包_甲公司_投标文件.doc")));
+        }
+
+        [Fact]
+        public void DiscountsAreEncryptedWithTheKeyAfterConfirmationAndRevoked()
+        {
+            Local(Project + Bids + "update T_4_BidTender_Discount set BIDTENDER_DISCOUNT = '12.5', EncryptState = '2';");
+            string key = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "jitkey.ini");
+            string keyBefore = File.Exists(key) ? File.ReadAllText(key) : null;
+            Directory.CreateDirectory(Path.GetDirectoryName(key));
+            File.WriteAllLines(key, new[] { "2=CERT-0001", "9=甲公司" });
+            ZENROVIA.Model.T_4_BidTender_Discount encrypted = null;
+            try
+            {
+                Ui(host =>
+                {
+                    CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp("encrypt", new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
+                    host.Controls.Add(ctrl);
+                    DataGridView grid = Field<DataGridView>(ctrl, "gvPackgroup");
+                    grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["c_PackgroupID"].Value.ToString() == "G1").Cells[0].Value = true;
+                    Call(ctrl, "button1_Click", null, EventArgs.Empty);
+                }, () => Said.Any(x => x.Contains("加密成功")));
+                encrypted = new ZENROVIA.BLL.BLL_T_4_BidTender_Discount().GetModel("P1", "G1");
+                Ui(host =>
+                {
+                    CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp("encrypt", new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
+                    host.Controls.Add(ctrl);
+                    DataGridView grid = Field<DataGridView>(ctrl, "gvPackgroup");
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["c_PackgroupID"].Value.ToString() == "G1");
+                    Call(ctrl, "gvPackgroup_CellClick", null, new DataGridViewCellEventArgs(grid.Columns["c_revokeEncry"].Index, row.Index));
+                });
+            }
+            finally
+            {
+                if (keyBefore == null) File.Delete(key); else File.WriteAllText(key, keyBefore);
+            }
+            Assert.Equal(("0", "0"), (encrypted.BidTender_Discount, encrypted.EncryptState));
+            Assert.NotEmpty(encrypted.BidTender_Total_Encrypt);
+            Assert.Equal("12.5", new ZENROVIA.BLL.BLL_T_4_BidTender_Discount().GetModel("P1", "G1").BidTender_Discount);
         }
     }
 }
