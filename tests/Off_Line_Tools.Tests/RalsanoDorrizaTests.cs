@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using Mono.Data.Sqlite;
+using MySql.Data.MySqlClient;
 using PlatformService;
 using System.Net;
 using System.Net.Sockets;
@@ -32,7 +33,7 @@ namespace Off_Line_Tools.Tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "ralsano_" + Guid.NewGuid().ToString("N"));
         readonly string uid = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
         static readonly List<string> Said = new List<string>();
-        static readonly string[] Answers = { "Yes", "OK", "确定", "继续", "删除", "保存", "继续加密" };
+        static readonly string[] Answers = { "Yes", "OK", "确定", "继续", "删除", "保存", "继续加密", "Save", "签到" };
 
         public RalsanoDorrizaTests()
         {
@@ -551,6 +552,55 @@ namespace Off_Line_Tools.Tests
             Assert.Equal(("0", "0"), (encrypted.BidTender_Discount, encrypted.EncryptState));
             Assert.NotEmpty(encrypted.BidTender_Total_Encrypt);
             Assert.Equal("12.5", new ZENROVIA.BLL.BLL_T_4_BidTender_Discount().GetModel("P1", "G1").BidTender_Discount);
+        }
+
+        static void Online(string sql)
+        {
+            using (MySqlConnection c = new MySqlConnection(System.Text.Encoding.Default.GetString(Convert.FromBase64String(SysConfig.GetSystemParamByName("conStrxygh")))))
+            {
+                c.Open();
+                foreach (string t in new[] { "T_4_Proj_Info", "T_4_Proj_Items", "T_4_BidTender_Discount", "T_4_BidTender_Sign", "T_4_Online_Items", "T_4_Supply_Sign" })
+                    new MySqlCommand("delete from " + t, c).ExecuteNonQuery();
+                new MySqlCommand(sql, c).ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void OnlineBidOpeningShowsSuppliersDetailsAndTakesCheckIn()
+        {
+            Online("insert into T_4_Proj_Info(UUID,Proj_Id,Sche_Id,Proj_Nm,Proj_State) values('PI1','P1','SC1','办公设备采购','40');" +
+                "insert into T_4_Proj_Items(UUID,Proj_Items_Id,Proj_Id,PackGroup_No,PackGroup_Nm,PackNo,Is_Ds) values('PK1','G1','P1','01','第一包',1,'0'),('PK2','G2','P1','02','第二包',2,'1');" +
+                "insert into T_4_BidTender_Sign(UUID,Sign_Id,Proj_Id,Supply_Id,Supply_Nm,Proj_Items_Id,BidTender_Brand_Nm) values('U1','SG1','P1','S1','甲公司','G1','惠普'),('U2','SG2','P1','S2','乙公司','G2','');" +
+                "insert into T_4_BidTender_Discount(UUID,Discount_Info_Id,Sign_Id,Proj_Id,Proj_Items_Id,BidTender_Discount,EncryptState,Supply_Id) values('D1','DI1','SG1','P1','G1',95,'2','S1'),('D2','DI2','SG2','P1','G2',90,'2','S2');" +
+                "insert into T_4_Online_Items(UUID,Proj_Id,Proj_Items_Id,Items_Nm,BidTender_Discount,Weight,Supply_Id) values('O1','P1','G2','复印纸',92,60,'S2'),('O2','P1','G2','墨盒',88,40,'S2');");
+            string excel = Path.Combine(dir, "开标.xls");
+            string[] all = null, found = null;
+            int details = 0;
+            Ui(host =>
+            {
+                CtrlOpenCaseOnline ctrl = new CtrlOpenCaseOnline(new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
+                host.Controls.Add(ctrl);
+                DataGridView grid = Field<DataGridView>(ctrl, "dataGridViewSupplys");
+                Func<string[]> rows = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["col_SupplyName"].Value + ":" + r.Cells["col_EncryptState"].Value).ToArray();
+                all = rows();
+                Field<TextBox>(ctrl, "txtSupNm").Text = "甲";
+                Call(ctrl, "btnSearch_Click", null, EventArgs.Empty);
+                found = rows();
+                Field<SaveFileDialog>(ctrl, "saveFileDialog1").FileName = excel;
+                Call(ctrl, "btnexport_Click", null, EventArgs.Empty);
+                Field<ComboBox>(ctrl, "cobxPackages").SelectedIndex = 2;
+                Call(ctrl, "dataGridViewSupplys_CellClick", null, new DataGridViewCellEventArgs(grid.Columns["col_items"].Index, 0));
+                Form detail = new ArrayList(Application.OpenForms).Cast<Form>().OfType<FrmSupDsDetail>().Single();
+                details = All<DataGridView>(detail).Single().Rows.Count;
+                detail.Close();
+                ZENROVIA.Model.T_4_Supply_Sign sign = new ZENROVIA.Model.T_4_Supply_Sign { PROJ_ID = "P1", PACKGROUP_ID = "G1", SUPPLY_ID = "S1", SIGN_DATE = "2026-12-14 09:00:00" };
+                new FrmSuppluInfoOnline(sign, new List<string> { "G1" }).ShowDialog(host);
+            });
+            Assert.Equal(new[] { "乙公司:已解密", "甲公司:已解密" }, all.OrderBy(x => x, StringComparer.Ordinal));
+            Assert.Equal(new[] { "甲公司:已解密" }, found);
+            Assert.True(File.Exists(excel));
+            Assert.Equal(2, details);
+            Assert.True(new ZENROVIA.BLL.Online_BLL.BLL_Online().IsSupplySign(new ZENROVIA.Model.T_4_Supply_Sign { PROJ_ID = "P1", PACKGROUP_ID = "G1", SUPPLY_ID = "S1" }));
         }
     }
 }
