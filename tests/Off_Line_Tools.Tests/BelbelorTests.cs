@@ -55,7 +55,7 @@ namespace Off_Line_Tools.Tests
         readonly string[] singletonDbs;
 
         // The DALs made once for the process keep their connection: pointed at this test's database, then back.
-        static string[] Singletons(params string[] connections)
+        internal static string[] Singletons(params string[] connections)
         {
             DalBase[] dals = { DAL_T_4_Rating_Quota.instance, DAL_T_3_Rating_Quota.instance, DAL_T_3_BidEva_Sche.instance };
             return dals.Select((d, i) =>
@@ -95,16 +95,18 @@ namespace Off_Line_Tools.Tests
                 .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
         }
 
-        // Runs start on a window thread; each tick answer() may handle the topmost dialog, else its OK/Yes/确定 is
+        // Runs start on the tests' window thread; each tick answer() may handle the topmost dialog, else its OK/Yes/确定 is
         // clicked; ends when no dialog is open and done() is true.
         static void Ui(Action<Form> start, Func<bool> done, Func<Form, bool> answer = null)
         {
             Exception error = null;
             Form[] before = new ArrayList(Application.OpenForms).Cast<Form>().ToArray();
-            Thread ui = new Thread(() =>
+            ManualResetEvent finished = new ManualResetEvent(false);
+            WindowThread.Invoker.BeginInvoke((MethodInvoker)(() =>
             {
                 Form host = new Form();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                host.FormClosed += (s, e) => { timer.Stop(); finished.Set(); };
                 timer.Tick += (s, e) =>
                 {
                     Form top = new ArrayList(Application.OpenForms).Cast<Form>().Except(before).LastOrDefault(f => f.Modal);
@@ -118,11 +120,9 @@ namespace Off_Line_Tools.Tests
                     timer.Start();
                     try { start(host); } catch (Exception ex) { error = ex; Finish(host, before); }
                 };
-                Application.Run(host);
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(ui.Join(120000), "the screen did not finish");
+                host.Show();
+            }));
+            Assert.True(finished.WaitOne(120000), "the screen did not finish");
             if (error != null) throw new Exception("on the screen: " + error, error);
         }
 

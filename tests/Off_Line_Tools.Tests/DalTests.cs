@@ -11,8 +11,8 @@ using ZENROVIA.Model;
 namespace Off_Line_Tools.Tests
 {
     // The DAL classes of 004 through their BLL callers, against a local database made from the shipped
-    // schema in a temp folder. One database for the process: the rating-quota DAL is a singleton that
-    // keeps the connection it was made with. Every test uses its own ids.
+    // schema in a temp folder, one for the class: the rating-quota DALs are singletons pointed at it
+    // (they keep the connection they were made with). Every test uses its own ids.
     [Collection("Local database")]
     public class DalTests
     {
@@ -32,6 +32,8 @@ namespace Off_Line_Tools.Tests
         {
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
             PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DbFile;
+            ZENROVIA.DAL.DALCommon.Connection.ConnectionString = ZENROVIA.CommClass.SysConfig.GetAccessSQL = PersistenceProperty.ConnectionString;
+            BelbelorTests.Singletons(PersistenceProperty.ConnectionString);
         }
 
         [Fact]

@@ -83,15 +83,17 @@ namespace Off_Line_Tools.Tests
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        // Runs start on a window thread, answers the topmost dialog (once each: answer() fills it in, then OK/Yes/...
+        // Runs start on the tests' window thread, answers the topmost dialog (once each: answer() fills it in, then OK/Yes/...
         // unless answer() did it; closed if it stays), ends when no dialog is open and done() holds.
         static void Ui(Action<Form> start, Func<bool> done = null, Func<Form, bool> answer = null)
         {
             Exception error = null;
-            Thread ui = new Thread(() =>
+            ManualResetEvent finished = new ManualResetEvent(false);
+            WindowThread.Invoker.BeginInvoke((MethodInvoker)(() =>
             {
                 Form host = new Form();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                host.FormClosed += (s, e) => { timer.Stop(); finished.Set(); };
                 HashSet<Form> answered = new HashSet<Form>();
                 int idle = 0;
                 Form last = null;
@@ -119,11 +121,9 @@ namespace Off_Line_Tools.Tests
                     try { start(host); } catch (Exception ex) { error = ex; }
                     started = true;
                 };
-                Application.Run(host);
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(ui.Join(60000), "the screen did not finish (dialogs: " + string.Join(" | ", Said) + ")");
+                host.Show();
+            }));
+            Assert.True(finished.WaitOne(60000), "the screen did not finish (dialogs: " + string.Join(" | ", Said) + ")");
             if (error != null) throw new Exception("on the screen (dialogs: " + string.Join(" | ", Said) + "): " + error, error);
         }
 
