@@ -180,7 +180,6 @@ namespace Off_Line_Tools.RALSANO.Ctrl
 
             if (sft == null) sft = new OperateBySFtp(url.Ip, url.UserID, url.Password, url.Port);
             sft.OnceComplete += new EventHandler<TELDARA.ARGS.TArgs<string>>(sftp_OnceComplete);
-            sft.AllComplete += new EventHandler(sftp_AllComplete);
             labName.Text = "";
             labSchedule.Text = "";
         }
