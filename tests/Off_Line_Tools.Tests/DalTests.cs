@@ -16,22 +16,14 @@ namespace Off_Line_Tools.Tests
     [Collection("Local database")]
     public class DalTests
     {
-        static readonly string DbFile = MakeDb();
-
-        static string MakeDb()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "dal_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), Path.Combine(folder, "Procure.mdb.sql"));
-            return Path.Combine(folder, "Procure.mdb");
-        }
+        static readonly string Jet = LocalDb.New("dal");
 
         readonly string id = Guid.NewGuid().ToString("N");
 
         public DalTests()
         {
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
-            PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DbFile;
+            PersistenceProperty.ConnectionString = Jet;
             ZENROVIA.DAL.DALCommon.Connection.ConnectionString = ZENROVIA.CommClass.SysConfig.GetAccessSQL = PersistenceProperty.ConnectionString;
             BelbelorTests.Singletons(PersistenceProperty.ConnectionString);
         }

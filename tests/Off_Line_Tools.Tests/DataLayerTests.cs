@@ -18,11 +18,8 @@ namespace Off_Line_Tools.Tests
     {
         static void UseNewDatabase()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "datalayer_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), Path.Combine(folder, "Procure.mdb.sql"));
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
-            PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(folder, "Procure.mdb");
+            PersistenceProperty.ConnectionString = LocalDb.New("datalayer");
         }
 
         [Fact]

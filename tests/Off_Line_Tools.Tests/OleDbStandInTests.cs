@@ -19,15 +19,7 @@ namespace Off_Line_Tools.Tests
     [Collection("Local database")]
     public class OleDbStandInTests
     {
-        static readonly string Jet = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + MakeDb();
-
-        static string MakeDb()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "oledb_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), Path.Combine(folder, "Procure.mdb.sql"));
-            return Path.Combine(folder, "Procure.mdb");
-        }
+        static readonly string Jet = LocalDb.New("oledb");
 
         readonly string id = Guid.NewGuid().ToString("N");
 

@@ -192,11 +192,8 @@ namespace Off_Line_Tools.Tests
     {
         public OutsideSpreadsheetTests()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "outside_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), Path.Combine(folder, "Procure.mdb.sql"));
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
-            PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(folder, "Procure.mdb");
+            PersistenceProperty.ConnectionString = LocalDb.New("outside");
         }
 
         static object Call(object target, string method, object arg)

@@ -39,15 +39,7 @@ namespace Off_Line_Tools.Tests
             PersistenceProperty.ConnectionString = SysConfig.GetAccessSQL = DALCommon.Connection.ConnectionString;
         }
 
-        static readonly string Jet = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + MakeDb();
-
-        static string MakeDb()
-        {
-            string dbFolder = Path.Combine(Path.GetTempPath(), "platformdb_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dbFolder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), Path.Combine(dbFolder, "Procure.mdb.sql"));
-            return Path.Combine(dbFolder, "Procure.mdb");
-        }
+        static readonly string Jet = LocalDb.New("platformdb");
 
         public void Dispose()
         {

@@ -51,11 +51,8 @@ namespace Off_Line_Tools.Tests
         [Fact]
         public void UploadXmlHoldsTheTenderFilesOfTheChosenPackageGroupsOnly()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "shared_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), Path.Combine(dir, "Procure.mdb.sql"));
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
-            PersistenceProperty.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(dir, "Procure.mdb");
+            PersistenceProperty.ConnectionString = LocalDb.New("shared");
             BLL_T_3_BidTender_File bll = new BLL_T_3_BidTender_File();
             bll.InsertBidTender_File("P1", "G1", "F1", "U1", "S1");
             bll.InsertBidTender_File("P1", "G2", "F2", "U1", "S1");

@@ -16,10 +16,7 @@ namespace Off_Line_Tools.Tests
     {
         public StartTests()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "start_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql"), Path.Combine(folder, "Procure.mdb.sql"));
-            string jet = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(folder, "Procure.mdb");
+            string jet = LocalDb.New("start");
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;
             PersistenceProperty.ConnectionString = jet;
             DALCommon.Connection.ConnectionString = SysConfig.GetAccessSQL = jet;
