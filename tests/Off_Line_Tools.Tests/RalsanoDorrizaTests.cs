@@ -517,6 +517,89 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
+        public void TenderFileAndFrameworkAgreementAreViewedInSignMode()
+        {
+            Local(Project);
+            Directory.CreateDirectory(Output("办公设备采购", "框架协议文件"));
+            File.WriteAllText(Output("G1.doc"), "第一包投标文件");
+            File.WriteAllText(Output("办公设备采购", "框架协议文件", "框架协议书.doc"), "框架协议");
+            List<string> viewed = new List<string>();
+            Ui(host =>
+            {
+                CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp("sign", new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
+                host.Controls.Add(ctrl);
+                DataGridView grid = Field<DataGridView>(ctrl, "gvPackgroup");
+                foreach (string id in new[] { "框架协议书", "G1" })
+                    Call(ctrl, "gvPackgroup_CellClick", null, new DataGridViewCellEventArgs(grid.Columns["Column1"].Index, grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["c_PackgroupID"].Value.ToString() == id).Index));
+            }, null, f =>
+            {
+                if (!(f is FrmViewBidTenderFile)) return false;
+                viewed.Add(Field<TELDARA.OFFICE.MyWord.WordClass>(f, "wc").FilePath(TELDARA.ENUM.OfficeEnums.OfficeType.Word));
+                f.BeginInvoke((MethodInvoker)f.Close);
+                return true;
+            });
+            Assert.Equal(new[] { Output("办公设备采购", "框架协议文件", "框架协议书.doc"), Output("G1.doc") }, viewed.Select(Path.GetFullPath));
+        }
+
+        // The check (验证) mode: each line of the confirmation form is verified, then the files go up by SFTP and the
+        // data to the platform, and the receipt is printed to PDF. Package ids are long on the platform (the form reads 6 characters).
+        [Fact]
+        public void TenderFilesAreCheckedThenSubmittedBySftpAndThePlatformWithAReceipt()
+        {
+            Local(Project + Bids + "update T_4_BidTender_Discount set BIDTENDER_DISCOUNT = '0', EncryptState = '0', BidTender_Total_Encrypt = 'ENV', Bidtender_Temp_Encrypt = 'MTIuNQ==';" +
+                "insert into T_3_BidTender_File(UUID,FILE_ID,PROJ_ID,PACKAGEGROUP_ID,SUPPLY_ID) values('BF1','F1','P1','G1','O1');" +
+                string.Concat(new[] { "T_4_Proj_Items", "T_4_BidTender_Sign", "T_4_BidTender_Discount" }.Select(t => "update " + t + " set PROJ_ITEMS_ID = PROJ_ITEMS_ID || '-0001';")) +
+                "update T_3_BidTender_File set PACKAGEGROUP_ID = 'G1-0001';");
+            Directory.CreateDirectory(Output("办公设备采购", "框架协议文件"));
+            File.WriteAllText(Output("G1-0001.doc"), "第一包投标文件");
+            File.WriteAllText(Output("G2-0001.doc"), "第二包投标文件");
+            File.WriteAllText(Output("办公设备采购", "框架协议文件", "框架协议书.doc"), "框架协议");
+            using (TcpClient probe = new TcpClient())
+                Assert.True(probe.ConnectAsync("127.0.0.1", 2222).Wait(3000), "start the file servers: bash .ci/servers.sh");
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"));
+            new TELDARA.SERIALIZATION.UserTokenSerializationDES().Serialize(new TELDARA.NET.WebRequest.WebRequestUserToken("127.0.0.1", 2222, "sftptest", "sftptest"), "SFTP");
+            string pdf = Path.Combine(dir, "C-001_" + uid + "_投标回执.pdf");
+            using (Platform(dir))
+                Ui(host =>
+                {
+                    CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp("check", new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
+                    host.Controls.Add(ctrl);
+                    DataGridView grid = Field<DataGridView>(ctrl, "gvPackgroup");
+                    grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["c_PackgroupID"].Value.ToString() == "G1-0001").Cells[0].Value = true;
+                    Call(ctrl, "btnSubmit_Click", null, EventArgs.Empty);
+                }, () => File.Exists(pdf), f =>
+                {
+                    if (f is FrmSubmmit)
+                        f.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            DataGridView lines = Field<DataGridView>(f, "gvInformationList");
+                            for (int i = 0; i < lines.Rows.Count; i++) Call(f, "gvInformationList_CellClick", null, new DataGridViewCellEventArgs(lines.Columns["c_btnConfirm"].Index, i));
+                            Call(f, "btnConfirm_Click", null, EventArgs.Empty);
+                        }));
+                    if (f is Off_Line_Tools.PubControl.FrmMessage)
+                    {
+                        Field<FolderBrowserDialog>(f, "fbdFolder").SelectedPath = dir;
+                        f.BeginInvoke((MethodInvoker)(() => { Call(f, "btnPrint_Click", null, EventArgs.Empty); f.Close(); }));
+                    }
+                    return f is FrmSubmmit || f is Off_Line_Tools.PubControl.FrmMessage;
+                });
+            string fileId;
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
+            {
+                c.Open();
+                fileId = new SqliteCommand("select FILE_ID from T_4_BidTender_Sign where PROJ_ITEMS_ID = 'G1-0001'", c).ExecuteScalar().ToString();
+            }
+            int total = 0, errors = 0;
+            new Off_Line_Tools.PubControl.OperateBySFtp("127.0.0.1", "sftptest", "sftptest", 2222).DownLoadFiles(new Dictionary<string, string> { { "1", "tmp" + fileId + ".doc" } }, dir, ref total, ref errors);
+            Assert.Equal(new[] { "验证通过！", "验证通过！", "验证通过！" }, Said.Where(x => x.StartsWith("提交验证")).Select(x => x.Substring(6)).ToArray());
+            Assert.Equal("第一包投标文件", File.ReadAllText(Path.Combine(dir, fileId + ".doc")));
+            Assert.Contains("<FILE_ID>F1</FILE_ID>", File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "posted")).Single()), StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("【第一包】", File.ReadAllText(Output("tbhz.txt"), System.Text.Encoding.Default));
+            Assert.True(new FileInfo(pdf).Length > 0);
+            Assert.Equal("32", new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetProjInfoByProjId("P1").Proj_State);
+        }
+
+        [Fact]
         public void DiscountsAreEncryptedWithTheKeyAfterConfirmationAndRevoked()
         {
             Local(Project + Bids + "update T_4_BidTender_Discount set BIDTENDER_DISCOUNT = '12.5', EncryptState = '2';");

@@ -71,7 +71,7 @@ namespace Off_Line_Tools.PubControl
                     string folder = fbdFolder.SelectedPath;
                     T_4_Proj_Info projmodel = bll_T_4_Proj_Info.GetProjByProjectID(Proj_Id);
                     string fileName = projmodel.Intra_Proj_Code + "_" + ZENROVIA.CommClass.UserInfo.myUser.UID + "_投标回执";
-                    string filepath = String.Format("{0}\\{1}{2}", folder, fileName, ".pdf");
+                    string filepath = System.IO.Path.Combine(folder, fileName + ".pdf");
                     PdfManager manger = new PdfManager();
                     manger.Create(filepath);
                     manger.Write("回执内容", 20, EnumList.Alignment.Center);

@@ -1199,6 +1199,13 @@ namespace Off_Line_Tools.RALSANO.Ctrl
 
                 if (packageGroupIDs.Count > 0)
                 {
+                    if (OperaType == "check")
+                    {
+                        FrmSubmmit frm = new FrmSubmmit(GetSubmmitDataList(), t_list, packageGroupIDs);
+                        frm.GetFlag += new EventHandler<TELDARA.ARGS.TArgs<bool>>(GetFlag);
+                        frm.ShowDialog();
+                        if (!t_flag) return;
+                    }
                     SubmitFileForPackagegroup(packageGroupIDs);
                 }
                 else

@@ -180,8 +180,8 @@ namespace Off_Line_Tools.RALSANO.Frm
             DataTable gvdt =gvInformationList.DataSource as DataTable;
             // t_projId and t_projNm come from the last Sublist entry read in LoadDgvData, so every
             // row is checked against that one project's folder.
-            string path = string.Format("{0}\\{1}\\{2}\\{3}\\", System.AppDomain.CurrentDomain.BaseDirectory, "G03", ZENROVIA.CommClass.UserInfo.myUser.UID.Trim(), t_projId);
-            string Path = string.Format("{0}\\{1}\\{2}\\", path, t_projNm, new BidDirSetting().FrameworkFileName);
+            string path = string.Format("{0}\\{1}\\{2}\\{3}\\", System.AppDomain.CurrentDomain.BaseDirectory, "G03", ZENROVIA.CommClass.UserInfo.myUser.UID.Trim(), t_projId).Replace('\\', System.IO.Path.DirectorySeparatorChar);
+            string Path = string.Format("{0}\\{1}\\{2}\\", path, t_projNm, new BidDirSetting().FrameworkFileName).Replace('\\', System.IO.Path.DirectorySeparatorChar);
             string id = gvInformationList.Rows[e.RowIndex].Cells[this.c_packId.Index].Value.ToString();
             string conNm = gvInformationList.Rows[e.RowIndex].Cells["c_contentNm"].Value.ToString();
             DataGridViewColumn dgvC = gvInformationList.Columns[e.ColumnIndex];
