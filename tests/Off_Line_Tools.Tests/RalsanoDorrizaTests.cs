@@ -541,10 +541,9 @@ namespace Off_Line_Tools.Tests
             Assert.Equal(new[] { Output("办公设备采购", "框架协议文件", "框架协议书.doc"), Output("G1.doc") }, viewed.Select(Path.GetFullPath));
         }
 
-        // The check (验证) mode: each line of the confirmation form is verified, then the files go up by SFTP and the
-        // data to the platform, and the receipt is printed to PDF. Package ids are long on the platform (the form reads 6 characters).
-        [Fact]
-        public void TenderFilesAreCheckedThenSubmittedBySftpAndThePlatformWithAReceipt()
+        // Encrypted discounts and the merged tender files of both package groups; package ids as long as the
+        // platform's (the confirmation form reads 6 characters of them).
+        void ReadyToSubmit()
         {
             Local(Project + Bids + "update T_4_BidTender_Discount set BIDTENDER_DISCOUNT = '0', EncryptState = '0', BidTender_Total_Encrypt = 'ENV', Bidtender_Temp_Encrypt = 'MTIuNQ==';" +
                 "insert into T_3_BidTender_File(UUID,FILE_ID,PROJ_ID,PACKAGEGROUP_ID,SUPPLY_ID) values('BF1','F1','P1','G1','O1');" +
@@ -553,29 +552,46 @@ namespace Off_Line_Tools.Tests
             Directory.CreateDirectory(Output("办公设备采购", "框架协议文件"));
             File.WriteAllText(Output("G1-0001.doc"), "第一包投标文件");
             File.WriteAllText(Output("G2-0001.doc"), "第二包投标文件");
+        }
+
+        static void CheckAndSubmit(Form host)
+        {
+            CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp("check", new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
+            host.Controls.Add(ctrl);
+            DataGridView grid = Field<DataGridView>(ctrl, "gvPackgroup");
+            grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["c_PackgroupID"].Value.ToString() == "G1-0001").Cells[0].Value = true;
+            Call(ctrl, "btnSubmit_Click", null, EventArgs.Empty);
+        }
+
+        // The user verifies each line of the confirmation form, then confirms, or goes back when that is refused.
+        static void Verify(Form f)
+        {
+            f.BeginInvoke((MethodInvoker)(() =>
+            {
+                DataGridView lines = Field<DataGridView>(f, "gvInformationList");
+                for (int i = 0; i < lines.Rows.Count; i++) Call(f, "gvInformationList_CellClick", null, new DataGridViewCellEventArgs(lines.Columns["c_btnConfirm"].Index, i));
+                Call(f, "btnConfirm_Click", null, EventArgs.Empty);
+                if (!Field<bool>(f, "flag")) Call(f, "btnBack_Click", null, EventArgs.Empty);
+            }));
+        }
+
+        // The check (验证) mode: each line of the confirmation form is verified, then the files go up by SFTP and the
+        // data to the platform, and the receipt is printed to PDF.
+        [Fact]
+        public void TenderFilesAreCheckedThenSubmittedBySftpAndThePlatformWithAReceipt()
+        {
+            ReadyToSubmit();
             File.WriteAllText(Output("办公设备采购", "框架协议文件", "框架协议书.doc"), "框架协议");
+            Said.Clear();
             using (TcpClient probe = new TcpClient())
                 Assert.True(probe.ConnectAsync("127.0.0.1", 2222).Wait(3000), "start the file servers: bash .ci/servers.sh");
             Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"));
             new TELDARA.SERIALIZATION.UserTokenSerializationDES().Serialize(new TELDARA.NET.WebRequest.WebRequestUserToken("127.0.0.1", 2222, "sftptest", "sftptest"), "SFTP");
             string pdf = Path.Combine(dir, "C-001_" + uid + "_投标回执.pdf");
             using (Platform(dir))
-                Ui(host =>
+                Ui(CheckAndSubmit, () => File.Exists(pdf), f =>
                 {
-                    CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp("check", new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
-                    host.Controls.Add(ctrl);
-                    DataGridView grid = Field<DataGridView>(ctrl, "gvPackgroup");
-                    grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["c_PackgroupID"].Value.ToString() == "G1-0001").Cells[0].Value = true;
-                    Call(ctrl, "btnSubmit_Click", null, EventArgs.Empty);
-                }, () => File.Exists(pdf), f =>
-                {
-                    if (f is FrmSubmmit)
-                        f.BeginInvoke((MethodInvoker)(() =>
-                        {
-                            DataGridView lines = Field<DataGridView>(f, "gvInformationList");
-                            for (int i = 0; i < lines.Rows.Count; i++) Call(f, "gvInformationList_CellClick", null, new DataGridViewCellEventArgs(lines.Columns["c_btnConfirm"].Index, i));
-                            Call(f, "btnConfirm_Click", null, EventArgs.Empty);
-                        }));
+                    if (f is FrmSubmmit) Verify(f);
                     if (f is Off_Line_Tools.PubControl.FrmMessage)
                     {
                         Field<FolderBrowserDialog>(f, "fbdFolder").SelectedPath = dir;
@@ -597,6 +613,21 @@ namespace Off_Line_Tools.Tests
             Assert.Contains("【第一包】", File.ReadAllText(Output("tbhz.txt"), System.Text.Encoding.Default));
             Assert.True(new FileInfo(pdf).Length > 0);
             Assert.Equal("32", new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetProjInfoByProjId("P1").Proj_State);
+        }
+
+        [Fact]
+        public void CheckWithoutTheFrameworkAgreementRefusesAndSubmitsNothing()
+        {
+            ReadyToSubmit();
+            Said.Clear();
+            Ui(CheckAndSubmit, null, f =>
+            {
+                if (f is FrmSubmmit) Verify(f);
+                return f is FrmSubmmit;
+            });
+            Assert.Equal(new[] { "提交验证: 验证通过！", "提交验证: 验证未通过！", "提交验证: 验证通过！", "提交提示: 您有未通过验证的信息，请先通过验证，再进行提交！" }, Said.Skip(1));
+            Assert.False(File.Exists(Output("tbhz.txt")));
+            Assert.Equal("15", new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetProjInfoByProjId("P1").Proj_State);
         }
 
         [Fact]
