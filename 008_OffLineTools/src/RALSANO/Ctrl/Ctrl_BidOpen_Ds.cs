@@ -11,35 +11,17 @@ namespace Off_Line_Tools.RALSANO.Ctrl
     /// <summary>
     /// 开标一览表（电商包组，T_4_Proj_Items.IS_DS = 1）：当前包组的报价项与权重，录入优惠率后写入开标一览表xml与报价项表
     /// </summary>
-    public class Ctrl_BidOpen_Ds : UserControl
+    public class Ctrl_BidOpen_Ds : Ctrl_BidOpenGrid
     {
-        public event EventHandler SuccessSave;
-        private readonly bool isEdit;
-        private readonly DataGridView gvBidOpen = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false, AutoGenerateColumns = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
-
-        public Ctrl_BidOpen_Ds(bool isEdit)
+        public Ctrl_BidOpen_Ds(bool isEdit) : base(isEdit)
         {
-            this.isEdit = isEdit;
             AddColumn("c_rowNo", "RowNo", "序号", false);
             AddColumn("c_PackGroup_Nm", "PackGroup_Nm", "包组名称", false);
             AddColumn("c_PurchaseName", "Items_Nm", "品目名称", false);
             AddColumn("c_DisCount", "Bidtender_Discount", "优惠率(%)", isEdit);
             AddColumn("c_weight", "Weight", "权重", false);
             AddColumn("c_Discount_Info_Id", "Discount_Info_Id", "", false).Visible = false;
-            Controls.Add(gvBidOpen);
-            if (isEdit)
-            {
-                Button btnSave = new Button { Text = "保存开标一览表", Dock = DockStyle.Bottom, Height = 32 };
-                btnSave.Click += (s, e) => { try { Save(); } catch (Exception ex) { MessageBox.Show(ex.Message, "开标一览表"); } };
-                Controls.Add(btnSave);
-            }
-        }
-
-        private DataGridViewColumn AddColumn(string name, string property, string header, bool editable)
-        {
-            DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn { Name = name, DataPropertyName = property, HeaderText = header, ReadOnly = !editable };
-            gvBidOpen.Columns.Add(col);
-            return col;
+            ShowGrid();
         }
 
         /// <summary>
@@ -61,7 +43,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
         /// <summary>
         /// 写入开标一览表xml（替换本包组原有数据）与报价项表，然后通知刷新文档中的表格
         /// </summary>
-        public void Save()
+        public override void Save()
         {
             if (!isEdit) return;
             gvBidOpen.EndEdit();
@@ -79,7 +61,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 model.Discount_info_id = row.Cells["c_Discount_Info_Id"].Value.ToString();
                 bll.UpdateOnlineItems(model);
             }
-            if (SuccessSave != null) SuccessSave(this, EventArgs.Empty);
+            OnSuccessSave();
         }
     }
 }

@@ -12,15 +12,10 @@ namespace Off_Line_Tools.RALSANO.Ctrl
     /// <summary>
     /// 开标一览表：当前包组的报价行（品目、品牌、价格区间），录入优惠率后写入开标一览表xml与报价表
     /// </summary>
-    public class Ctrl_BidOpen_New : UserControl
+    public class Ctrl_BidOpen_New : Ctrl_BidOpenGrid
     {
-        public event EventHandler SuccessSave;
-        private readonly bool isEdit;
-        private readonly DataGridView gvBidOpen = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false, AutoGenerateColumns = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
-
-        public Ctrl_BidOpen_New(bool isEdit)
+        public Ctrl_BidOpen_New(bool isEdit) : base(isEdit)
         {
-            this.isEdit = isEdit;
             AddColumn("c_PackGroup_No", "PackNo", "包号", false);
             AddColumn("c_PackGroup_Nm", "PackGroup_Nm", "包组名称", false);
             AddColumn("c_PurchaseNo", "Item_No", "品目号", false);
@@ -31,20 +26,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
             AddColumn("c_Price_Level_Id", "Price_Level_Id", "", false).Visible = false;
             AddColumn("c_Sign_Id", "Sign_Id", "", false).Visible = false;
             AddColumn("c_Discount_Info_Id", "Discount_Info_Id", "", false).Visible = false;
-            Controls.Add(gvBidOpen);
-            if (isEdit)
-            {
-                Button btnSave = new Button { Text = "保存开标一览表", Dock = DockStyle.Bottom, Height = 32 };
-                btnSave.Click += (s, e) => { try { Save(); } catch (Exception ex) { MessageBox.Show(ex.Message, "开标一览表"); } };
-                Controls.Add(btnSave);
-            }
-        }
-
-        private DataGridViewColumn AddColumn(string name, string property, string header, bool editable)
-        {
-            DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn { Name = name, DataPropertyName = property, HeaderText = header, ReadOnly = !editable };
-            gvBidOpen.Columns.Add(col);
-            return col;
+            ShowGrid();
         }
 
         /// <summary>
@@ -66,7 +48,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
         /// <summary>
         /// 写入开标一览表xml（替换本包组原有数据）与报价表，然后通知刷新文档中的表格
         /// </summary>
-        public void Save()
+        public override void Save()
         {
             if (!isEdit) return;
             gvBidOpen.EndEdit();
@@ -79,7 +61,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 string discount = row.Cells["c_DisCount"].Value == DBNull.Value ? "0" : row.Cells["c_DisCount"].Value.ToString();
                 bll.UpdateBidTenderDiscount(ComControlClass.pProjectID, ComControlClass.pPackGroup_Id, row.Cells["c_Discount_Info_Id"].Value.ToString(), DateTime.Now, discount);
             }
-            if (SuccessSave != null) SuccessSave(this, EventArgs.Empty);
+            OnSuccessSave();
         }
     }
 }
