@@ -87,6 +87,14 @@ namespace ZENROVIA.BLL
                     case "gs5g04":
                         dicval.Add("T_4_Expert_Score_Total", string.Format("SELECT {0} FROM T_4_Expert_Score_Total "
                             , GetTableCommonInfo("T_4_Expert_Score_Total")) + strWhereOne);
+                        // The tables CtrlGS5_04_UploadData names as uploaded (GetEntityTableNameList);
+                        // attachments are those of the files its upload passes sent (Attach_id_list).
+                        foreach (string table in new[] { "T_4_Supply_Sign", "T_4_BidTender_Discount", "T_4_Expert_Score", "T_4_Confirm_BidEva_Rpt", "T_3_Result_Total",
+                            "T_4_BidConfirm_Advise", "T_4_BidTender_Sign", "T_4_BidEva_Rpt", "T_4_Attach_Files", "T_4_Proj_Info" })
+                        {
+                            dicval.Add(table, string.Format("SELECT {0} FROM {1} ", GetTableCommonInfo(table), table)
+                                + (table == "T_4_Attach_Files" ? sb.ToString() : strWhereOne));
+                        }
                         break;
                     #endregion
 

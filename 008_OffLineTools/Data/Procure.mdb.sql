@@ -935,7 +935,8 @@ CREATE TABLE T_4_BidEva_Rpt (
   Template_File TEXT COLLATE NOCASE,
   Rpt_Attr TEXT COLLATE NOCASE,
   Create_Id TEXT COLLATE NOCASE,
-  Create_Time DATETIME
+  Create_Time DATETIME,
+  Bideva_Rpt_Attach TEXT COLLATE NOCASE
 );
 CREATE TABLE T_4_Confirm_BidEva_Rpt (
   Uuid TEXT COLLATE NOCASE,

@@ -132,7 +132,7 @@ namespace Off_Line_Tools.Tests
                 Action end = () => { timer.Stop(); host.Close(); finished.Set(); };
                 timer.Tick += (s, e) =>
                 {
-                    Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal && !f.InvokeRequired);
+                    Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal);
                     Button b = top == null ? null : Buttons(top).FirstOrDefault(x => Answers.Contains(x.Text.Replace("&", "")));
                     if (b != null && top != answered)
                     {
@@ -365,41 +365,91 @@ namespace Off_Line_Tools.Tests
                 Assert.Contains("不通过(1√ 2×)", summary);
             }
         }
-        [Fact]
-        public void ChosenProjectIsSubmittedToThePlatformAndMarked32()
+        // Nine evaluation tables with rows: the project chosen for upload, its bid file and report over SFTP.
+        const string Evaluated = Project + Bidders + Votes +
+            "update T_4_Proj_Items set PACK_STATE = '1';" +
+            "insert into T_4_Attach_Files(UUID,ATTACH_ID,FILE_NAME,FILE_TYPE) values('A1','F1','tmp甲公司投标文件.doc','doc');" +
+            "insert into T_4_Supply_Sign(UUID,SUPPLY_ID,PROJ_ID,SIGN_STATE,PACKGROUP_ID) values('SS1','S1','P1','01','G1');" +
+            "insert into T_4_Expert_Score_Total(UUID,Proj_Id,PackGroup_Id,Assess_Account,Expert_Nm,Assess_Value,Assessment_Supply) values('T1','P1','G1','E1','专家甲','True','S1');" +
+            "insert into T_4_BidConfirm_Advise(UUID,Supply_Id,Proj_Id,Proj_Itmes_Id,Supply_Nm,Advise_State) values('BA1','S1','P1','G1','甲公司','1');" +
+            "insert into T_4_Confirm_BidEva_Rpt(Uuid,Proj_Id,Packgroup_id,Person_id,Confirm_state) values('CR1','P1','G1','E1','1');" +
+            "insert into T_4_BidEva_Rpt(UUID,BidEva_Rpt_Id,Proj_Id,PackGroup_Id,Template_Nm,Template_Type) values('R1','BR1','P1','G1','评标报告','.doc');" +
+            "insert into T_3_Proj_Info(UUID,Proj_Id,Project_Nm,Purchase_Kind_Code) values('PU1','P1','办公设备采购','cgfs001'),('PU2','P2','家具采购','cgfs004');" +
+            "insert into TableLog(UUID,Table_Name,Table_UUID,State) values('L1','T_3_Proj_Info','PU1',20),('L2','T_3_Proj_Info','PU2',20),('L3','T_3_Proj_Info_Update','PU2',32);";
+
+        static readonly string bidFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gs5g04", "gs5s03", "甲公司投标文件.doc");
+        static readonly string report = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "JALLAVEL", "temp", "评标报告.doc");
+
+        ListBox Submit(string folder, Action<IDictionary<string, string>> chosen)
         {
-            Local(Project.Replace("'40'", "'60'") +
-                "insert into T_4_Expert_Score_Total(UUID,Proj_Id,PackGroup_Id,Assess_Account,Expert_Nm,Assess_Value,Assessment_Supply) values('T1','P1','G1','E1','专家甲','True','S1');" +
-                "insert into T_3_Proj_Info(UUID,Proj_Id,Project_Nm,Purchase_Kind_Code) values('PU1','P1','办公设备采购','cgfs001'),('PU2','P2','家具采购','cgfs004');" +
-                "insert into TableLog(UUID,Table_Name,Table_UUID,State) values('L1','T_3_Proj_Info','PU1',20),('L2','T_3_Proj_Info','PU2',20),('L3','T_3_Proj_Info_Update','PU2',32);");
-            string folder = Path.Combine(dir, "platform");
-            string[] listed = null;
-            IDictionary<string, string> chosen = null;
+            Directory.CreateDirectory(Path.GetDirectoryName(bidFile));
+            Directory.CreateDirectory(Path.GetDirectoryName(report));
+            File.WriteAllText(bidFile, "甲公司的投标文件");
+            File.WriteAllText(report, "评标报告");
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"));
+            new TELDARA.SERIALIZATION.UserTokenSerializationDES().Serialize(new TELDARA.NET.WebRequest.WebRequestUserToken("127.0.0.1", 2222, "sftptest", "sftptest"), "SFTP");
             ListBox messages = null;
             using (Platform(folder))
                 Ui(host =>
                 {
                     FrmSelectUploadProj select = new FrmSelectUploadProj();
-                    select.GetSelectProj += (s, e) => chosen = e.Arg1;
+                    select.GetSelectProj += (s, e) => chosen(e.Arg1);
+                    select.GetSelectProj += (s, e) =>
+                    {
+                        CtrlGS5_04_UploadData ctrl = new CtrlGS5_04_UploadData(e.Arg1.Values.Single());
+                        ctrl.Initial(e.Arg1.Values.Single());
+                        Host(host, ctrl);
+                        messages = Field<ListBox>(ctrl, "lbMsg");
+                        Call(ctrl, "btnSendData_Click", null, EventArgs.Empty);
+                    };
                     select.Show(host);
                     DataGridView grid = Field<DataGridView>(select, "gvProjInfo");
-                    listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["c_ProjectID"].Value + ":" + r.Cells["c_State"].Value).ToArray();
                     int row = grid.Rows.Cast<DataGridViewRow>().First(r => "P1".Equals(r.Cells["c_ProjectID"].Value)).Index;
                     Call(select, "gvProjInfo_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["c_Select"].Index, row));
                     Call(select, "btnOk_Click", null, EventArgs.Empty);
-                    CtrlGS5_04_UploadData ctrl = new CtrlGS5_04_UploadData(chosen.Values.Single());
-                    ctrl.Initial(chosen.Values.Single());
-                    Host(host, ctrl);
-                    messages = Field<ListBox>(ctrl, "lbMsg");
-                    Call(ctrl, "button1_Click", null, EventArgs.Empty);
-                }, () => true);
-            Assert.Equal(new[] { "P1:未提交", "P2:已提交" }, listed.OrderBy(x => x, StringComparer.Ordinal));
+                }, () => Said.Any(m => m.StartsWith("提交")));
+            return messages;
+        }
+
+        [Fact]
+        public void ChosenProjectIsSubmittedOverSftpAndToThePlatformAndMarked32()
+        {
+            Local(Evaluated);
+            string folder = Path.Combine(dir, "platform");
+            IDictionary<string, string> chosen = null;
+            ListBox messages = Submit(folder, c => chosen = c);
             Assert.Equal("P1", chosen["PU1"]);
+            Assert.Equal("提交成功.", Said.Last());
+            Assert.Equal(new[] { "正在上传第1个投标文件...100%", "正在上传投标文件...100%", "正在上传评标报告...100%" }, messages.Items.Cast<string>().Take(3));
             Assert.Equal("数据上传成功", messages.Items.Cast<string>().Last());
-            string posted = File.ReadAllText(Directory.GetFiles(Path.Combine(folder, "posted")).Single());
-            Assert.Contains("<T_4_EXPERT_SCORE_TOTALLIST><T_4_EXPERT_SCORE_TOTAL>", posted);
+            string posted = string.Concat(Directory.GetFiles(Path.Combine(folder, "posted")).Select(File.ReadAllText));
+            Assert.Equal(9, Directory.GetFiles(Path.Combine(folder, "posted")).Length);
+            Assert.Contains("<T_4_ATTACH_FILES><UUID>A1</UUID><ATTACH_ID>F1</ATTACH_ID>", posted);
             Assert.Contains("<ASSESSMENT_SUPPLY>S1</ASSESSMENT_SUPPLY>", posted);
+            string fileId = LocalQuery(db, "select FILE_ID from T_4_BidTender_Sign where UUID = 'U1'").Rows[0][0].ToString();
+            Assert.Contains("<FILE_ID>" + fileId + "</FILE_ID>", posted);
+            string reportId = LocalQuery(db, "select Bideva_Rpt_Attach from T_4_BidEva_Rpt").Rows[0][0].ToString();
+            Assert.Contains("<BIDEVA_RPT_ATTACH>" + reportId + "</BIDEVA_RPT_ATTACH>", posted);
+            int total = 0, errors = 0;
+            new Off_Line_Tools.PubControl.OperateBySFtp("127.0.0.1", "sftptest", "sftptest", 2222).DownLoadFiles(new Dictionary<string, string> { { "1", "tmp" + fileId + ".doc" }, { "2", reportId } }, dir, ref total, ref errors);
+            Assert.Equal("甲公司的投标文件", File.ReadAllText(Path.Combine(dir, fileId + ".doc")));
+            Assert.Equal("评标报告", File.ReadAllText(Path.Combine(dir, reportId)));
+            Assert.False(File.Exists(bidFile) || File.Exists(report));
             Assert.Equal("32", LocalQuery(db, "select PROJ_STATE from T_4_Proj_Info where PROJ_ID = 'P1'").Rows[0][0]);
+        }
+
+        [Fact]
+        public void IncompleteEvaluationDataIsNotSubmitted()
+        {
+            Local(Evaluated + "delete from T_4_BidConfirm_Advise;");
+            string folder = Path.Combine(dir, "platform");
+            Submit(folder, c => { });
+            Assert.Equal(new[] { "相关上传数据不完整，请先确保数据完整", "提交失败." }, Said);
+            Assert.NotEqual("F1", LocalQuery(db, "select FILE_ID from T_4_BidTender_Sign where UUID = 'U1'").Rows[0][0]); // the files went
+            Assert.Empty(Directory.GetFiles(Path.Combine(folder, "posted")));
+            Assert.Equal("60", LocalQuery(db, "select PROJ_STATE from T_4_Proj_Info where PROJ_ID = 'P1'").Rows[0][0]);
+            File.Delete(bidFile);
+            File.Delete(report);
         }
     }
 }

@@ -573,7 +573,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                         }
                         UploadProfilePath.Add(serviceFileName);
                     }
-                    string newDocumentName = AppDomain.CurrentDomain.BaseDirectory + documentName;
+                    string newDocumentName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, documentName);
                     // Database updates follow only when UploadFiles reports success. Otherwise
                     // false stops the chain in DoWork.
                     if (sftp.UploadFiles(newDocumentName, sftpFileNames))
