@@ -16,6 +16,7 @@ using PlatformService;
 using TELDARA.ARGS;
 using TELDARA.OFFICE.MyWord;
 using Xunit;
+using static Off_Line_Tools.Tests.Screens;
 using ZENROVIA.CommClass;
 using ZENROVIA.DAL;
 using ZENROVIA.Financial.DBUtility;
@@ -36,13 +37,8 @@ namespace Off_Line_Tools.Tests
         public BelbelorTests()
         {
             Directory.CreateDirectory(dir);
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new PlatformServer(port, Path.Combine(dir, "platform"));
+            server = Platform(Path.Combine(dir, "platform"));
             File.WriteAllLines(Path.Combine(dir, "platform", "settings.txt"), new[] { "UserId=U-1", "OrgId=ORG-" + id });
-            SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
             UserInfo.myUser = new UserInfo { UName = "采购员", UID = "u1", UOrgID = "ORG-" + id, softName = SoftName.BELBELOR };
             db = Path.Combine(dir, "Procure.mdb");
             Local(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Procure.mdb.sql")));
@@ -77,22 +73,7 @@ namespace Off_Line_Tools.Tests
 
         void Local(string sql)
         {
-            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
-            {
-                c.Open();
-                using (SqliteCommand cmd = new SqliteCommand(sql, c)) cmd.ExecuteNonQuery();
-            }
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+            RunSql(db, sql);
         }
 
         // Runs start on the tests' window thread; each tick answer() may handle the topmost dialog, else its OK/Yes/确定 is
@@ -111,7 +92,7 @@ namespace Off_Line_Tools.Tests
                 {
                     Form top = new ArrayList(Application.OpenForms).Cast<Form>().Except(before).LastOrDefault(f => f.Modal);
                     if (top != null && answer != null && answer(top)) return;
-                    Button b = top == null ? null : Buttons(top).FirstOrDefault(x => new[] { "OK", "Yes", "确定" }.Contains(x.Text.Replace("&", "")));
+                    Button b = top == null ? null : All<Button>(top).FirstOrDefault(x => new[] { "OK", "Yes", "确定" }.Contains(x.Text.Replace("&", "")));
                     if (b != null) { b.PerformClick(); return; }
                     try { if (top == null && done()) Finish(host, before); } catch (Exception ex) { error = ex; Finish(host, before); }
                 };
@@ -131,15 +112,6 @@ namespace Off_Line_Tools.Tests
         {
             foreach (Form f in new ArrayList(Application.OpenForms).Cast<Form>().Except(before).Where(f => f != host).Reverse().ToList()) f.Close();
             host.Close();
-        }
-
-        static System.Collections.Generic.IEnumerable<Button> Buttons(Control c)
-        {
-            foreach (Control x in c.Controls)
-            {
-                if (x is Button) yield return (Button)x;
-                foreach (Button y in Buttons(x)) yield return y;
-            }
         }
 
         // A right click on the node, then the menu entry (which must be offered).
@@ -229,7 +201,7 @@ namespace Off_Line_Tools.Tests
                     CheckedListBox list = (CheckedListBox)del.Controls[0];
                     list.SetItemChecked(list.Items.IndexOf("表格_评审指标表_表格标签_总价"), true);
                     del.Show(host);
-                    Buttons(del).First().PerformClick();
+                    All<Button>(del).First().PerformClick();
                 }
                 left = wc[OfficeType.Document].DocumentBookMarks.GetBookmarkNames();
                 Call(frm, "tsbtnSave_Click", null, EventArgs.Empty);
@@ -256,7 +228,7 @@ namespace Off_Line_Tools.Tests
                 frm.Show(host);
                 CtrlLocalhostTemplate localList = Field<CtrlLocalhostTemplate>(frm, "ctrlLocalhostTemplate1");
                 Pick(localList, name);
-                Buttons(localList).First(b => b.Text == "上传服务器").PerformClick();
+                All<Button>(localList).First(b => b.Text == "上传服务器").PerformClick();
                 uploaded = Path.GetFileNameWithoutExtension(Directory.GetFiles(Path.Combine(dir, "platform", "files"), "*.zip").Single());
                 posted = File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "platform", "posted")).Single());
                 Local(string.Format("insert into T_1_Template(UUID,TEMPLATE_ID,TEMPLATE_NM,ISSUE_ORG_ID,ISSUE_DATE,TEMPLATE_ATTR_CODE) values('{0}','{0}','{1}','ORG-{2}','2026-12-14','0')", uploaded, name, id));
@@ -264,7 +236,7 @@ namespace Off_Line_Tools.Tests
                 serverList.RefreshServerTemplateList();
                 Field<TabControl>(frm, "tabTemplate").SelectedIndex = 1;
                 Pick(serverList, name);
-                Buttons(serverList).First(b => b.Text == "下载编辑").PerformClick();
+                All<Button>(serverList).First(b => b.Text == "下载编辑").PerformClick();
                 local = ((System.Collections.Generic.IList<MappingEntity>)localList.Controls.OfType<DataGridView>().First().DataSource).Select(m => m.TemplateType + ":" + m.TemplateName).ToArray();
                 frm.Close();
             }, () => true);

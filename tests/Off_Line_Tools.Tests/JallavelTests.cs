@@ -16,6 +16,7 @@ using Off_Line_Tools.JALLAVEL.Frm.BidOpenOnline;
 using ZENROVIA.CommClass;
 using ZENROVIA.Financial.DBUtility;
 using Xunit;
+using static Off_Line_Tools.Tests.Screens;
 
 namespace Off_Line_Tools.Tests
 {
@@ -68,11 +69,7 @@ namespace Off_Line_Tools.Tests
 
         void Local(string sql)
         {
-            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
-            {
-                c.Open();
-                using (SqliteCommand cmd = new SqliteCommand(sql, c)) cmd.ExecuteNonQuery();
-            }
+            RunSql(db, sql);
         }
 
         static DataTable LocalQuery(string db, string sql)
@@ -108,16 +105,6 @@ namespace Off_Line_Tools.Tests
             return t;
         }
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
         // Runs start on the window thread, answers the topmost dialog of that thread (once each), ends when no dialog is open and done() is true.
         static void Ui(Action<Form> start, Func<bool> done)
         {
@@ -133,7 +120,7 @@ namespace Off_Line_Tools.Tests
                 timer.Tick += (s, e) =>
                 {
                     Form top = new ArrayList(Application.OpenForms).Cast<Form>().LastOrDefault(f => f.Modal);
-                    Button b = top == null ? null : Buttons(top).FirstOrDefault(x => Answers.Contains(x.Text.Replace("&", "")));
+                    Button b = top == null ? null : All<Button>(top).FirstOrDefault(x => Answers.Contains(x.Text.Replace("&", "")));
                     if (b != null && top != answered)
                     {
                         answered = top;
@@ -155,30 +142,10 @@ namespace Off_Line_Tools.Tests
             if (error != null) throw new Exception("on the screen: " + error, error);
         }
 
-        static IEnumerable<Button> Buttons(Control c)
-        {
-            foreach (Control x in c.Controls)
-            {
-                if (x is Button) yield return (Button)x;
-                foreach (Button y in Buttons(x)) yield return y;
-            }
-        }
-
         static void Host(Form host, Control c)
         {
             c.Dock = DockStyle.Fill;
             host.Controls.Add(c);
-        }
-
-        // The platform's web service stand-in on a free port, as JavaWebService reaches it.
-        static IDisposable Platform(string folder)
-        {
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
-            return new PlatformService.PlatformServer(port, folder);
         }
 
         const string Bidders =

@@ -24,13 +24,8 @@ namespace Off_Line_Tools.Tests
 
         public PlatformTests()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new PlatformServer(port, folder);
+            server = Screens.Platform(folder);
             File.WriteAllLines(Path.Combine(folder, "settings.txt"), new[] { "UserId=U-7", "OrgId=ORG-9", "Account.exp1=secret" });
-            SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
             UserInfo.myUser = new UserInfo { UName = "张三", UID = "u1", UOrgID = "o1" };
 
             PersistenceProperty.DatabaseType = DatabaseType.OleDBSupported;

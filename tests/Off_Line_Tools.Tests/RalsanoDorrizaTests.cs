@@ -19,6 +19,7 @@ using TELDARA.ARGS;
 using ZENROVIA.CommClass;
 using ZENROVIA.Financial.DBUtility;
 using Xunit;
+using static Off_Line_Tools.Tests.Screens;
 
 namespace Off_Line_Tools.Tests
 {
@@ -66,21 +67,7 @@ namespace Off_Line_Tools.Tests
 
         void Local(string sql)
         {
-            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
-            {
-                c.Open();
-                using (SqliteCommand cmd = new SqliteCommand(sql, c)) cmd.ExecuteNonQuery();
-            }
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+            RunSql(db, sql);
         }
 
         // Runs start on the tests' window thread, answers the topmost dialog (once each: answer() fills it in, then OK/Yes/...
@@ -125,15 +112,6 @@ namespace Off_Line_Tools.Tests
             }));
             Assert.True(finished.WaitOne(60000), "the screen did not finish (dialogs: " + string.Join(" | ", Said) + ")");
             if (error != null) throw new Exception("on the screen (dialogs: " + string.Join(" | ", Said) + "): " + error, error);
-        }
-
-        static IEnumerable<T> All<T>(Control c) where T : Control
-        {
-            foreach (Control x in c.Controls)
-            {
-                if (x is T) yield return (T)x;
-                foreach (T y in All<T>(x)) yield return y;
-            }
         }
 
         static TreeNode Node(TreeView tv, string fullPath)
@@ -451,17 +429,6 @@ namespace Off_Line_Tools.Tests
             List<ZENROVIA.Model.T_3_Req> reqs = new ZENROVIA.BLL.BLL_T_3_Req().GetModelList("Proj_Id = 'P1'");
             Assert.Equal(new[] { "复印纸:15:300" }, reqs.Where(r => r.Goods_Nm != "打印机").Select(r => r.Goods_Nm + ":" + r.Purchase_Number + ":" + r.Purchase_Budge.Value.ToString("0")));
             Assert.Equal(new[] { "打印设备:1:A3彩色", "激光打印机:3:A3彩色" }, reqs.Where(r => r.Goods_Nm == "打印机").Select(r => r.Item_Nm + ":" + r.Purchase_Number + ":" + r.Goods_Model).OrderBy(x => x, StringComparer.Ordinal));
-        }
-
-        // The platform stand-in on a free port, with the program pointed at it.
-        static PlatformServer Platform(string folder)
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
-            return new PlatformServer(port, folder);
         }
 
         [Fact]
