@@ -140,7 +140,7 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                         if (!this.SelectID.Keys.Contains(projectUUID))
                         {
                             this.SelectID.Add(projectUUID, projectID);
-                            this.ProjectNameList.Add(new string[] { projectUUID, projectID, projectName, ProjectCode(projectID) });
+                            this.ProjectNameList.Add(new string[] { projectUUID, projectID, projectName, CtrlUpload.ProjectCode(projectID) });
                         }
                     }
                 }
@@ -159,19 +159,10 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                     if (!this.SelectID.Keys.Contains(projectUUID))
                     {
                         this.SelectID.Add(projectUUID, projectID);
-                        this.ProjectNameList.Add(new string[] { projectUUID, projectID, projectName, ProjectCode(projectID) });
+                        this.ProjectNameList.Add(new string[] { projectUUID, projectID, projectName, CtrlUpload.ProjectCode(projectID) });
                     }
                 }
             }
-        }
-
-        /// <summary>
-        /// 项目编号（项目列表的第4项）
-        /// </summary>
-        private static string ProjectCode(string projectID)
-        {
-            T_3_Proj_Info proj = new BLL_T_3_Proj_Info().GetProjByProjectID(projectID);
-            return proj == null ? string.Empty : proj.Proj_code;
         }
 
         private void btnSubmitData_Click(object sender, EventArgs e)

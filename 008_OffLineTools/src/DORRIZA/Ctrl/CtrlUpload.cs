@@ -386,7 +386,7 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
         /// <summary>
         /// 项目编号（项目列表的第4项）
         /// </summary>
-        private static string ProjectCode(string projectID)
+        internal static string ProjectCode(string projectID)
         {
             T_3_Proj_Info proj = new BLL_T_3_Proj_Info().GetProjByProjectID(projectID);
             return proj == null ? string.Empty : proj.Proj_code;
