@@ -360,9 +360,9 @@ namespace Off_Line_Tools.Tests
                 Ui(host =>
                 {
                     FrmSelectUploadProj select = new FrmSelectUploadProj();
-                    select.GetSelectProj += (s, e) => chosen(e.Arg1);
                     select.GetSelectProj += (s, e) =>
                     {
+                        chosen(e.Arg1);
                         CtrlGS5_04_UploadData ctrl = new CtrlGS5_04_UploadData(e.Arg1.Values.Single());
                         ctrl.Initial(e.Arg1.Values.Single());
                         Host(host, ctrl);
