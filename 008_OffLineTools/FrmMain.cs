@@ -35,7 +35,13 @@ namespace Off_Line_Tools
             MainMenuStrip = menu;
 
             ToolStripMenuItem data = AddMenu("数据");
-            AddItem(data, "下载/导入数据", () => ShowControl(new ZENROVIA.CommClass.GetBaseTable()));
+            AddItem(data, "下载/导入数据", () =>
+            {
+                GetBaseTable download = new GetBaseTable();
+                // 下载、导入之后项目框即列出本地数据库中的项目
+                foreach (Control button in download.Controls.Find("panel1", true)[0].Controls) button.Click += (s, e) => LoadProjects();
+                ShowControl(download);
+            });
             AddItem(data, "项目信息", () => new ProjectInfo(ComControlClass.pProjectID).ShowDialog(this));
             ToolStripMenuItem role = AddMenu("业务");
             if (UserInfo.myUser.softName == SoftName.BELBELOR) AddBelbelorScreens(role);

@@ -51,5 +51,27 @@ namespace Off_Line_Tools.Tests
                 SysConfig.SofeTypeIndex = softType;
             }
         }
+
+        [Fact]
+        public void ProjectsDownloadedInTheMainWindowAreListedAtOnce()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "start_" + Guid.NewGuid().ToString("N"));
+            UserInfo.myUser = new UserInfo { UName = "采购员", UID = "u1", softName = SoftName.DORRIZA };
+            using (Screens.Platform(folder))
+            using (FrmMain main = new FrmMain())
+            {
+                File.WriteAllText(Path.Combine(folder, "GetData.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><TABLELIST><T_4_PROJ_INFOLIST>" +
+                    "<T_4_PROJ_INFO><UUID>PI1</UUID><PROJ_ID>P1</PROJ_ID><PROJ_NM>办公设备采购</PROJ_NM></T_4_PROJ_INFO></T_4_PROJ_INFOLIST></TABLELIST>");
+                ComboBox projects = Screens.All<ComboBox>(main).First();
+                main.LoadProjects();
+                Assert.Empty(projects.Items);
+
+                ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[0].PerformClick();
+                Screens.Call(Screens.All<Button>(main).First(b => b.Name == "btnDownData"), "OnClick", EventArgs.Empty);
+
+                Assert.Equal(new[] { "办公设备采购" }, projects.Items.Cast<ZENROVIA.Model.T_4_Proj_Info>().Select(p => p.Proj_Nm));
+            }
+            Directory.Delete(folder, true);
+        }
     }
 }
