@@ -25,19 +25,22 @@ namespace Off_Line_Tools
                 ctrl.LoadPackGroupRatingQuota(string.Empty);
             });
             AddItem(role, "编辑采购文件", () => ShowControl(new CtrlAcceptReq3(ComControlClass.pProjectID)));
-            AddItem(role, "采购需求", () =>
-            {
-                ctrlPurchaseReq = new CtrlPurchaseReq(false);
-                ShowControl(ctrlPurchaseReq);
-                ctrlPurchaseReq.LoadCtrlPurchaseFile(PurchaseReqFolder());
-            });
+            AddItem(role, "采购需求", OpenPurchaseReq);
             AddItem(role, "汇总采购需求", () =>
             {
+                if (ctrlPurchaseReq == null) OpenPurchaseReq();
                 string savePath = PurchaseReqFolder() + new BidDirSetting().PurchaseReqName + ".doc";
                 ctrlPurchaseReq.CreateTenderFile(savePath);
                 MessageBox.Show(savePath, "汇总采购需求");
             });
             AddItem(role, "项目上传", () => ShowControl(new Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl.CtrlUpload()));
+        }
+
+        private void OpenPurchaseReq()
+        {
+            ctrlPurchaseReq = new CtrlPurchaseReq(false);
+            ShowControl(ctrlPurchaseReq);
+            ctrlPurchaseReq.LoadCtrlPurchaseFile(PurchaseReqFolder());
         }
 
         /// <summary>
