@@ -567,10 +567,10 @@ namespace Off_Line_Tools.BELBELOR.Frm
         {
             try
             {
-                TreeNode tn = ctrlPurchaseFile.Tree_View.Nodes[0];
-                // Only the first root of the document tree is checked; if the bid-opening summary
-                // has no table bookmark, the flag is reset so the next save starts clean.
-                if (!CheckNodes(tn))
+                // With no template open SaveTemplate gives its own message. Only the first root of
+                // the document tree is checked; if the bid-opening summary has no table bookmark,
+                // the flag is reset so the next save starts clean.
+                if (isOpen && !CheckNodes(ctrlPurchaseFile.Tree_View.Nodes[0]))
                 {
                     // The save is aborted here before any files are moved or zipped.
                     IsTrue = true;
