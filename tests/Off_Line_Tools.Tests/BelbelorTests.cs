@@ -399,7 +399,30 @@ namespace Off_Line_Tools.Tests
         {
             Call(cls, "tv_PackGroupRatingQuota_NodeMouseClick", node.TreeView, new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0));
             ContextMenuStrip cms = node.TreeView.ContextMenuStrip;
-            Call(cls, "cms_ItemClicked", cms, new ToolStripItemClickedEventArgs(cms.Items.Cast<ToolStripItem>().First(i => i.Text == item)));
+            ToolStripItem entry = cms.Items.Cast<ToolStripItem>().First(i => i.Text == item);
+            Assert.True(entry.Available, item);
+            Call(cls, "cms_ItemClicked", cms, new ToolStripItemClickedEventArgs(entry));
+        }
+
+        // Answers the open and save file dialogs with these files; the other dialogs' texts are kept in messages.
+        static Func<Form, bool> FileDialogs(string open, string save, System.Collections.Generic.List<string> messages)
+        {
+            System.Collections.Generic.Dictionary<Form, DateTime> seen = new System.Collections.Generic.Dictionary<Form, DateTime>();
+            return top =>
+            {
+                if (top.GetType().Name == "DialogForm")
+                {
+                    // the file dialog lists its folder on a thread of its own: answered once it has been up a second
+                    if (!seen.ContainsKey(top)) seen[top] = DateTime.Now;
+                    if (DateTime.Now - seen[top] < TimeSpan.FromSeconds(1)) return true;
+                    All(top).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = top.Text.Contains("保存") ? save : open;
+                    All(top).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                    return true;
+                }
+                string text = string.Join("|", top.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(top)));
+                if (messages.Count == 0 || messages.Last() != text) messages.Add(text);
+                return false;
+            };
         }
 
         // The open criterion form: name typed, then saved.
@@ -428,16 +451,16 @@ namespace Off_Line_Tools.Tests
         {
             Local(string.Format(Project, id));
             ComControlClass.pProjectID = id;
-            string xls = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "RatingQuota.xls"), saved = Path.Combine(dir, "导入模板.xls");
+            string saved = Path.Combine(dir, "导入模板.xls");
             System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
-            string[] added = null, edited = null, imported = null;
+            string[] added = null, edited = null;
             bool viewed = false, deleted = false;
-            System.Collections.Generic.Dictionary<Form, DateTime> seen = new System.Collections.Generic.Dictionary<Form, DateTime>();
             Ui(host =>
             {
+                // as 业务 › 评审指标 opens it: no template
                 CtrlPackGroupRatingQuota ctrl = new CtrlPackGroupRatingQuota(true) { Dock = DockStyle.Fill };
                 host.Controls.Add(ctrl);
-                ctrl.LoadPackGroupRatingQuota("TPL" + id);
+                ctrl.LoadPackGroupRatingQuota(string.Empty);
                 Cls_PackGroupRatingQuota cls = Field<Cls_PackGroupRatingQuota>(ctrl, "m_Cls_PackGroupRatingQuota");
                 TreeView tv = Field<TreeView>(ctrl, "tv_PackGroupRatingQuota");
                 QuotaMenu(cls, tv.Nodes[0], "新增");
@@ -456,30 +479,44 @@ namespace Off_Line_Tools.Tests
                 QuotaMenu(cls, Find(tv.Nodes, "资格证明"), "删除");
                 deleted = ZENROVIA.BLL.BLL_T_4_Rating_Quota.instance.SelectRatingQuotaNames(id, "G" + id).Count == 0;
                 QuotaMenu(cls, tv.Nodes[0], "导入评审指标");
-                imported = ZENROVIA.BLL.BLL_T_4_Rating_Quota.instance.SelectRatingQuotaNames(id, "G" + id).ToArray();
                 QuotaMenu(cls, tv.Nodes[0], "下载评审指标模板");
-            }, () => true, top =>
-            {
-                if (top.GetType().Name == "DialogForm")
-                {
-                    // the file dialog lists its folder on a thread of its own: answered once it has been up a second
-                    if (!seen.ContainsKey(top)) seen[top] = DateTime.Now;
-                    if (DateTime.Now - seen[top] < TimeSpan.FromSeconds(1)) return true;
-                    All(top).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = top.Text.Contains("保存") ? saved : xls;
-                    All(top).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-                    return true;
-                }
-                string text = string.Join("|", top.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(top)));
-                if (messages.Count == 0 || messages.Last() != text) messages.Add(text);
-                return false;
-            });
+            }, () => true, FileDialogs(null, saved, messages));
             Assert.Equal(new[] { "营业执照" }, added);
             Assert.Contains(messages, m => m.Contains("指标名称重复"));
             Assert.Equal(new[] { "资格证明" }, edited);
             Assert.True(viewed);
             Assert.True(deleted);
-            Assert.Contains("投标报价", imported);
+            Assert.Contains(messages, m => m.Contains("未能获取模板信息，不能导入"));
             Assert.Equal(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DownLoadFile", "评审指标导入模板.xls")), File.ReadAllBytes(saved));
+        }
+
+        [Fact]
+        public void PackageGroupCriteriaAreImportedInThePurchaseDocument()
+        {
+            Local(string.Format(Project, id));
+            string tpl = MakeTemplate();
+            ComControlClass.pProjectID = id;
+            System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
+            TreeNode imported = null;
+            Ui(host =>
+            {
+                CtrlAcceptReq3 ctrl = new CtrlAcceptReq3(id);
+                host.Controls.Add(ctrl);
+                FrmPurchaseFile frm = ctrl.OpenPurchaseFile(new MappingEntity { TemplatePath = tpl, TemplateID = "TPL" + id, TemplateName = "测试模板" });
+                frm.Show(host);
+                CtrlPackGroupRatingQuota quota = Field<CtrlPackGroupRatingQuota>(Field<CtrlPurchaseFile>(frm, "ctrlPurchaseFile"), "ctrlPackGroupRatingQuota");
+                TreeView tv = Field<TreeView>(quota, "tv_PackGroupRatingQuota");
+                QuotaMenu(Field<Cls_PackGroupRatingQuota>(quota, "m_Cls_PackGroupRatingQuota"), tv.Nodes[0], "导入评审指标");
+                imported = Find(tv.Nodes[0].Nodes, "企业资质");
+                frm.Close(); // its question whether to close the unfinished document is answered here, not when the screen ends
+            }, () => true, FileDialogs(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "RatingQuota.xls"), null, messages));
+            Assert.Contains(messages, m => m.Contains("指标导入成功"));
+            Assert.NotNull(imported);
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
+            {
+                c.Open();
+                Assert.Equal("TPL" + id, new SqliteCommand("select distinct TEMPLATE_ID from T_4_Rating_Quota where PACKGROUP_ID='G" + id + "' and QUOTA_NM='企业资质'", c).ExecuteScalar());
+            }
         }
 
         static System.Collections.Generic.IEnumerable<Control> All(Control c)

@@ -105,7 +105,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
 
         /// <summary>
         /// The indices follow the item order in CreateContextMenuStrip: 0 add, 1 edit, 2 delete, 3
-        /// import, 4 template download. Import and download are hidden at every level here.
+        /// import, 4 template download. Import and download are offered on a package-group node.
         /// </summary>
         private void ContextMenuStripStatus(int level)
         {
@@ -115,8 +115,8 @@ namespace Off_Line_Tools.BELBELOR.Cls
                     this.cms.Items[0].Visible = true;
                     this.cms.Items[1].Visible = false;
                     this.cms.Items[2].Visible = false;
-                    this.cms.Items[3].Visible = false;
-                    this.cms.Items[4].Visible = false;
+                    this.cms.Items[3].Visible = true;
+                    this.cms.Items[4].Visible = true;
                     break;
                 case 2:
                     this.cms.Items[0].Visible = true;
