@@ -493,7 +493,7 @@ namespace Off_Line_Tools.Tests
         [Fact]
         public void PackageGroupCriteriaAreImportedInThePurchaseDocument()
         {
-            Local(string.Format(Project, id));
+            Local(string.Format(Project, id) + string.Format("insert into T_4_Proj_Items(UUID,PROJ_ITEMS_ID,PROJ_ID,PACKGROUP_NO,PACKGROUP_NM,PACKNO) values('H{0}','H{0}','{0}','02','第二包',2);", id));
             string tpl = MakeTemplate();
             ComControlClass.pProjectID = id;
             System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();

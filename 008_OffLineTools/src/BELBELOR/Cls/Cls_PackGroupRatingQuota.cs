@@ -300,11 +300,11 @@ namespace Off_Line_Tools.BELBELOR.Cls
                         {
                             foreach (TreeNode m in tv_PackGroupRatingQuota.Nodes)
                             {
-                                if (m.Nodes.Count > 0) k++;
+                                if (m.Nodes.Count > 0 && ((DataRow)m.Tag)[Proj_Items_Id].ToString() == packGroup_ID) k++;
                             }
-                            // Import counts as successful only when every group node ended up with
-                            // at least one child after reloading.
-                            if (tv_PackGroupRatingQuota.Nodes.Count == k)
+                            // Import counts as successful when the imported group's node has at least
+                            // one child after reloading.
+                            if (k == 1)
                             {
                                 // The menu is attached again here because a right click can remove
                                 // it when isModelLevel2 is false.
