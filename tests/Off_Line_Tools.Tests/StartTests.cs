@@ -63,13 +63,15 @@ namespace Off_Line_Tools.Tests
                 File.WriteAllText(Path.Combine(folder, "GetData.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><TABLELIST><T_4_PROJ_INFOLIST>" +
                     "<T_4_PROJ_INFO><UUID>PI1</UUID><PROJ_ID>P1</PROJ_ID><PROJ_NM>办公设备采购</PROJ_NM></T_4_PROJ_INFO></T_4_PROJ_INFOLIST></TABLELIST>");
                 ComboBox projects = Screens.All<ComboBox>(main).First();
+                new ZENROVIA.BLL.BLL_T_4_Proj_Info().Add(new ZENROVIA.Model.T_4_Proj_Info { UUID = "PI0", Proj_Id = "P0", Proj_Nm = "旧项目" });
                 main.LoadProjects();
-                Assert.Empty(projects.Items);
+                Assert.Single(projects.Items);
 
                 ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[0].PerformClick();
                 Screens.Call(Screens.All<Button>(main).First(b => b.Name == "btnDownData"), "OnClick", EventArgs.Empty);
 
-                Assert.Equal(new[] { "办公设备采购" }, projects.Items.Cast<ZENROVIA.Model.T_4_Proj_Info>().Select(p => p.Proj_Nm));
+                Assert.Equal(new[] { "旧项目", "办公设备采购" }, projects.Items.Cast<ZENROVIA.Model.T_4_Proj_Info>().Select(p => p.Proj_Nm));
+                Assert.Equal("P0", ComControlClass.pProjectID); // the project shown is the one the screens are handed
             }
             Directory.Delete(folder, true);
         }
