@@ -87,10 +87,12 @@ namespace ZENROVIA.BLL
                     case "gs5g04":
                         dicval.Add("T_4_Expert_Score_Total", string.Format("SELECT {0} FROM T_4_Expert_Score_Total "
                             , GetTableCommonInfo("T_4_Expert_Score_Total")) + strWhereOne);
-                        // The tables CtrlGS5_04_UploadData names as uploaded (GetEntityTableNameList);
-                        // attachments are those of the files its upload passes sent (Attach_id_list).
-                        foreach (string table in new[] { "T_4_Supply_Sign", "T_4_BidTender_Discount", "T_4_Expert_Score", "T_4_Confirm_BidEva_Rpt", "T_3_Result_Total",
-                            "T_4_BidConfirm_Advise", "T_4_BidTender_Sign", "T_4_BidEva_Rpt", "T_4_Attach_Files", "T_4_Proj_Info" })
+                        // With the total above, the nine tables UploadData requires: those CtrlGS5_04_UploadData
+                        // names (GetEntityTableNameList) but T_3_Result_Total, which this program never writes, and
+                        // T_4_Proj_Info, which the upload marks 32 itself (only the project entry, gs5g01, exports
+                        // its project); attachments are those of the files its upload passes sent (Attach_id_list).
+                        foreach (string table in new[] { "T_4_Supply_Sign", "T_4_BidTender_Discount", "T_4_Expert_Score", "T_4_Confirm_BidEva_Rpt",
+                            "T_4_BidConfirm_Advise", "T_4_BidTender_Sign", "T_4_BidEva_Rpt", "T_4_Attach_Files" })
                         {
                             dicval.Add(table, string.Format("SELECT {0} FROM {1} ", GetTableCommonInfo(table), table)
                                 + (table == "T_4_Attach_Files" ? sb.ToString() : strWhereOne));

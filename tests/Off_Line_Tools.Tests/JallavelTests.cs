@@ -332,9 +332,10 @@ namespace Off_Line_Tools.Tests
                 Assert.Contains("不通过(1√ 2×)", summary);
             }
         }
-        // Nine evaluation tables with rows: the project chosen for upload, its bid file and report over SFTP.
+        // Nine evaluation tables with rows, discounts of the bid opening too: the project chosen for upload, its bid file and report over SFTP.
         const string Evaluated = Project + Bidders + Votes +
             "update T_4_Proj_Items set PACK_STATE = '1';" +
+            "insert into T_4_BidTender_Discount(UUID,DISCOUNT_INFO_ID,SIGN_ID,PROJ_ID,PROJ_ITEMS_ID,BIDTENDER_DISCOUNT,EncryptState) values('D1','DI1','SG1','P1','G1','95','2');" +
             "insert into T_4_Attach_Files(UUID,ATTACH_ID,FILE_NAME,FILE_TYPE) values('A1','F1','tmp甲公司投标文件.doc','doc');" +
             "insert into T_4_Supply_Sign(UUID,SUPPLY_ID,PROJ_ID,SIGN_STATE,PACKGROUP_ID) values('SS1','S1','P1','01','G1');" +
             "insert into T_4_Expert_Score_Total(UUID,Proj_Id,PackGroup_Id,Assess_Account,Expert_Nm,Assess_Value,Assessment_Supply) values('T1','P1','G1','E1','专家甲','True','S1');" +
@@ -393,6 +394,7 @@ namespace Off_Line_Tools.Tests
             Assert.Equal(9, Directory.GetFiles(Path.Combine(folder, "posted")).Length);
             Assert.Contains("<T_4_ATTACH_FILES><UUID>A1</UUID><ATTACH_ID>F1</ATTACH_ID>", posted);
             Assert.Contains("<ASSESSMENT_SUPPLY>S1</ASSESSMENT_SUPPLY>", posted);
+            Assert.Contains("<T_4_BIDTENDER_DISCOUNT><UUID>D1</UUID>", posted);
             string fileId = LocalQuery(db, "select FILE_ID from T_4_BidTender_Sign where UUID = 'U1'").Rows[0][0].ToString();
             Assert.Contains("<FILE_ID>" + fileId + "</FILE_ID>", posted);
             string reportId = LocalQuery(db, "select Bideva_Rpt_Attach from T_4_BidEva_Rpt").Rows[0][0].ToString();
