@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
+using System.Text.RegularExpressions;
 using ZENROVIA.CommClass;
 using ZENROVIA.Financial.DBUtility;
 using ZENROVIA.Model;
@@ -90,9 +91,21 @@ namespace ZENROVIA.DAL
             return GetPackGroupInfoByID(_packGroupId, _projId, null, null);
         }
 
+        /// <summary>
+        /// 项目的包组，包组条件为调用方所给的 in 列表，如 ('id1','id2')（同 DAL_Online.GetPackByCondition），其值作参数
+        /// </summary>
         public DataSet GetPackByCondition(string _projId, string _packGroupId)
         {
-            return GetPackGroupInfoByID(_projId, _packGroupId);
+            StringBuilder strSql = new StringBuilder("select * from T_4_Proj_Items where Proj_Id = @Proj_Id");
+            QueryParameterCollection parms = DalModel.Parms("@Proj_Id", _projId);
+            List<string> ids = new List<string>();
+            foreach (Match id in Regex.Matches(_packGroupId ?? string.Empty, "'((?:[^']|'')*)'"))
+            {
+                ids.Add("@Proj_Items_Id" + ids.Count);
+                parms.Add(ids[ids.Count - 1], id.Groups[1].Value.Replace("''", "'"));
+            }
+            if (ids.Count > 0) strSql.Append(" and Proj_Items_Id in (" + string.Join(",", ids) + ")");
+            return DataAccess.ExecuteDataset(strSql.Append(" order by PackNo").ToString(), parms);
         }
 
         public int UpdatePackState(string projectID, string packID, string fieldName, string value)

@@ -39,7 +39,7 @@ namespace Off_Line_Tools.Tests
             }));
             DataTable packs = bll.GetPackGroupInfoByID(id, string.Empty).Tables[0];
             Assert.Equal(new[] { "第一包", "第二包" }, packs.Rows.Cast<DataRow>().Select(r => r["PackGroup_Nm"].ToString()));
-            Assert.Equal("1", bll.GetPackByCondition(id, id + "b").Tables[0].Rows[0]["IS_DS"].ToString());
+            Assert.Equal("1", bll.GetPackByCondition(id, "('" + id + "b')").Tables[0].Rows[0]["IS_DS"].ToString());
 
             Assert.True(BLL_T_4_Proj_Items.SetPackGroupAbandonedTender(id, id + "a", "无有效投标"));
             T_4_Proj_Items model = bll.GetModel(id, id + "a");

@@ -165,12 +165,15 @@ namespace Off_Line_Tools.Tests
             "('V5','E3','P1','G1','资格证明','true','S2','Q1','01',''),('V6','E1','P1','G1','报价文件','true','S2','Q2','01','');" +
             "insert into T_4_Expert_Sign(UUID,Expert_Id,Proj_Id,PackGroup_Id,Arrive_Status) values('ES1','E1','P1','G1','5');";
 
+        // The package chosen shows its own suppliers; the per-item package (IS_DS 1) opens a supplier's item details.
         [Fact]
         public void DecryptionStateByPackageGroupWithItemDetails()
         {
             Local(Project + Bidders +
-                "insert into T_4_BidTender_Discount(UUID,DISCOUNT_INFO_ID,SIGN_ID,PROJ_ID,PROJ_ITEMS_ID,BIDTENDER_DISCOUNT,EncryptState) values('D1','DI1','SG1','P1','G1','95','2'),('D2','DI2','SG2','P1','G1','',null);" +
-                "insert into T_4_Online_Items(UUID,PROJ_ID,PROJ_ITEMS_ID,ITEMS_NM,BIDTENDER_DISCOUNT,SUPPLY_ID) values('O1','P1','G1','打印机','95','S1'),('O2','P1','G1','复印机','90','S1');");
+                "insert into T_4_Proj_Items(UUID,PROJ_ITEMS_ID,PROJ_ID,PACKGROUP_NO,PACKGROUP_NM,IS_DS,PACKNO) values('PK2','G2','P1','02','第二包','1',2);" +
+                "insert into T_4_BidTender_Sign(UUID,SIGN_ID,PROJ_ID,SUPPLY_ID,SUPPLY_NM,PROJ_ITEMS_ID) values('U3','SG3','P1','S1','甲公司','G2');" +
+                "insert into T_4_BidTender_Discount(UUID,DISCOUNT_INFO_ID,SIGN_ID,PROJ_ID,PROJ_ITEMS_ID,BIDTENDER_DISCOUNT,EncryptState) values('D1','DI1','SG1','P1','G1','95','2'),('D2','DI2','SG2','P1','G1','',null),('D3','DI3','SG3','P1','G2','',null);" +
+                "insert into T_4_Online_Items(UUID,PROJ_ID,PROJ_ITEMS_ID,ITEMS_NM,BIDTENDER_DISCOUNT,SUPPLY_ID) values('O1','P1','G2','打印机','95','S1'),('O2','P1','G2','复印机','90','S1');");
             string excel = Path.Combine(dir, "解密状态.xls");
             string[] states = null;
             int items = 0;
@@ -179,15 +182,19 @@ namespace Off_Line_Tools.Tests
                 CtrlUnencryptState ctrl = new CtrlUnencryptState();
                 Host(host, ctrl);
                 DataGridView grid = Field<DataGridView>(ctrl, "dataGridViewSupplys");
-                states = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["col_SupplyName"].Value + ":" + ((DataRowView)r.DataBoundItem)["EncryptState"]).ToArray();
+                Field<ComboBox>(ctrl, "cobxPackages").SelectedIndex = 1;
+                states = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["col_SupplyName"].Value + ":" + r.Cells["col_EncryptState"].Value).ToArray();
+                Call(ctrl, "dataGridViewSupplys_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["col_items"].Index, 0));
+                FrmDsDetail detail = new ArrayList(Application.OpenForms).OfType<FrmDsDetail>().Single();
+                items = Field<DataGridView>(detail, "dgvItems").Rows.Count;
+                detail.Close();
                 Field<SaveFileDialog>(ctrl, "saveFileDialog1").FileName = excel;
                 Call(ctrl, "btnexport_Click", null, EventArgs.Empty);
-                FrmDsDetail detail = new FrmDsDetail("P1", "G1", "S1", "第一包", "甲公司");
-                items = Field<DataGridView>(detail, "dgvItems").Rows.Count;
             }, () => true);
-            Assert.Equal(new[] { "乙公司:未解密", "甲公司:已解密" }, states.OrderBy(s => s, StringComparer.Ordinal));
-            Assert.True(File.Exists(excel));
+            Assert.Equal(new[] { "甲公司:未解密" }, states);
             Assert.Equal(2, items);
+            Assert.True(File.Exists(excel));
+            Assert.Equal(new[] { "导出成功！" }, Said);
         }
         [Fact]
         public void TenderDetailsOfASupplierFromTheOnlineDatabase()
