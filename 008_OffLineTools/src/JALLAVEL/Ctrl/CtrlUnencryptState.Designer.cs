@@ -243,7 +243,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
             this.dataGridViewSupplys.Name = "dataGridViewSupplys";
             this.dataGridViewSupplys.ReadOnly = true;
             this.dataGridViewSupplys.RowHeadersVisible = false;
-            this.dataGridViewSupplys.RowTemplate.Height = 23;
+            this.dataGridViewSupplys.RowTemplate.Height = 32;
             this.dataGridViewSupplys.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewSupplys.Size = new System.Drawing.Size(1368, 624);
             this.dataGridViewSupplys.TabIndex = 0;
