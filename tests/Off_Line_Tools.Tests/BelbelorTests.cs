@@ -114,19 +114,6 @@ namespace Off_Line_Tools.Tests
             host.Close();
         }
 
-        // A right click on the node, then the menu entry (which must be offered).
-        static void Menu(UserControl ctrl, TreeNode node, string item)
-        {
-            Call(ctrl, "tvDir_NodeMouseClick", node.TreeView, new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0));
-            Assert.True(Offered(ctrl, item), item);
-            Call(ctrl, "m_TemplateMenu_ItemClicked", null, new TArgs<string>(item));
-        }
-
-        static bool Offered(UserControl ctrl, string item)
-        {
-            return Field<TELDARA.FORMS.ContextMenuStrip.ContextMenuStripClass>(ctrl, "m_TemplateMenu").Menu.Items.Cast<ToolStripItem>().First(i => i.Text == item).Available;
-        }
-
         static void Select(WordClass wc, int start, int end)
         {
             TELDARA.OFFICE.MyWord.Interface.IDocumentRange range = wc[OfficeType.Document].SelectionRange;

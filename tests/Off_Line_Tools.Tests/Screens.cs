@@ -6,12 +6,15 @@ using System.Reflection;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using PlatformService;
+using TELDARA.ARGS;
+using TELDARA.FORMS.ContextMenuStrip;
+using Xunit;
 using ZENROVIA.CommClass;
 
 namespace Off_Line_Tools.Tests
 {
-    // What the screen tests share: a screen's private fields and handlers, its controls, SQL on a local database
-    // file, and the platform stand-in.
+    // What the screen tests share: a screen's private fields and handlers, its controls and tree menu, SQL on a
+    // local database file, and the platform stand-in.
     static class Screens
     {
         internal static T Field<T>(object o, string name)
@@ -32,6 +35,20 @@ namespace Off_Line_Tools.Tests
                 if (x is T) yield return (T)x;
                 foreach (T y in All<T>(x)) yield return y;
             }
+        }
+
+        // A right click on the node of the screen's tree, then the entry of its menu (the field menu names; the
+        // BELBELOR screens' m_TemplateMenu unless named), which must be offered.
+        internal static void Menu(UserControl ctrl, TreeNode node, string item, string menu = "m_TemplateMenu")
+        {
+            Call(ctrl, "tvDir_NodeMouseClick", node.TreeView, new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0));
+            Assert.True(Offered(ctrl, item, menu), item);
+            Call(ctrl, menu + "_ItemClicked", null, new TArgs<string>(item));
+        }
+
+        internal static bool Offered(UserControl ctrl, string item, string menu = "m_TemplateMenu")
+        {
+            return Field<ContextMenuStripClass>(ctrl, menu).Menu.Items.Cast<ToolStripItem>().First(i => i.Text == item).Available;
         }
 
         internal static void RunSql(string db, string sql)
