@@ -1157,7 +1157,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 TELDARA.IO.FileDirectory.DirectoryInstance.Delete(path, true);
 
                 this.xml_NewFileShow.DeleteNewFileShow(FileterFilePath(currentNode.FullPath));
-                this.tvDir.Nodes.Remove(currentNode);
+                currentNode.Remove();
                 TELDARA.COLLECTIONS.KeyValue.Interface.IDictionaryManager<string, string> mgr = new TELDARA.COLLECTIONS.KeyValue.SortedListManager<string, string>();
                 mgr["Dir_ID"] = bd.ID;
                 m_XmlBidDir.DeleteBidDir(mgr);
@@ -1171,7 +1171,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
 
             // 删除节点
             this.xml_NewFileShow.DeleteNewFileShow(FileterFilePath(fileNode.FullPath));
-            tvDir.Nodes.Remove(fileNode);
+            fileNode.Remove();
             TELDARA.COLLECTIONS.KeyValue.Interface.IDictionaryManager<string, string> mgr = new TELDARA.COLLECTIONS.KeyValue.SortedListManager<string, string>();
             mgr["Dir_ID"] = bd.ID;
             m_XmlBidDir.DeleteBidDir(mgr);
