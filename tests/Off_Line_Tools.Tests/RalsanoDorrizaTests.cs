@@ -231,6 +231,40 @@ namespace Off_Line_Tools.Tests
             Assert.Contains("<Dir_Remark>资格证明文件</Dir_Remark>", File.ReadAllText(Output("办公设备采购", "第一包", "投标文件", "BidDir.xml")));
         }
 
+        // Files and folders the user made stay theirs after 重命名: 删除 is offered and takes them, and a folder's
+        // own files, off the disk and out of the tree.
+        [Fact]
+        public void RenamedFileAndFilledFolderAreDeletedByTheirMaker()
+        {
+            Local(Project);
+            PurchasePackage();
+            const string menu = "m_PurchaseFileMenu";
+            string[] left = null;
+            Ui(host =>
+            {
+                FrmShowWord frm = new FrmShowWord(true);
+                frm.Show(host);
+                CtrlTenderFile ctrl = Field<CtrlTenderFile>(frm, "ctrlTenderFile");
+                TreeView tv = Field<TreeView>(ctrl, "tvDir");
+                TreeNode formats = Node(tv, "办公设备采购\\第一包\\投标文件（编辑）\\投标文件格式");
+                Menu(ctrl, formats, "创建文件", menu);
+                Type(tv, Child(formats, "文件1"), "资格证明");
+                Open(ctrl, Child(formats, "投标函"));
+                Menu(ctrl, Child(formats, "资格证明"), "重命名", menu);
+                Type(tv, Child(formats, "资格证明"), "资格证明文件");
+                Menu(ctrl, Child(formats, "资格证明文件"), "删除", menu);
+                Menu(ctrl, formats, "创建文件夹", menu);
+                Type(tv, Child(formats, "目录1"), "附件");
+                Menu(ctrl, Child(formats, "附件"), "创建文件", menu);
+                Type(tv, Child(Child(formats, "附件"), "文件1"), "清单");
+                Menu(ctrl, Child(formats, "附件"), "删除", menu);
+                left = formats.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                frm.Close();
+            });
+            Assert.Equal(new[] { "投标函", "开标一览表" }, left);
+            Assert.Equal(new[] { "开标一览表.doc", "投标函.doc" }, Directory.GetFileSystemEntries(Output("办公设备采购", "第一包", "投标文件", "投标文件格式")).Select(Path.GetFileName).OrderBy(x => x, StringComparer.Ordinal));
+        }
+
         const string Bids =
             "insert into T_4_BidTender_Sign(UUID,SIGN_ID,PROJ_ID,SUPPLY_ID,SUPPLY_NM,PROJ_ITEMS_ID,BIDTENDER_BRAND_NM) values('SU1','SG1','P1','O1','甲公司','G1','惠普');" +
             "insert into T_1_Purchase_Item(UUID,PURCHASE_ITEM_NO,PURCHASE_ITEM_NM) values('IT1','A0201','打印机');" +

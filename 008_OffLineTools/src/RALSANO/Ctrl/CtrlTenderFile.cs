@@ -1113,8 +1113,13 @@ namespace Off_Line_Tools.RALSANO.Ctrl
             }
         }
 
-        private void UpdateNode()
+        private void UpdateNode(string oldPath)
         {
+            if (this.xml_NewFileShow.SelectNewFileShow(oldPath))
+            {
+                this.xml_NewFileShow.DeleteNewFileShow(oldPath);
+                this.xml_NewFileShow.AddNewFileShow(this.currentPath);
+            }
             BidDir bd = currentNode.Tag as BidDir;
             if (bd != null)
             {
@@ -1379,7 +1384,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                         if (!oldPath.Equals(this.currentPath))
                         {
                             TELDARA.IO.FileDirectory.DirectoryInstance.Move((this.outputPath + oldPath).Replace('\\', Path.DirectorySeparatorChar), (this.outputPath + currentPath).Replace('\\', Path.DirectorySeparatorChar));
-                            this.UpdateNode();
+                            this.UpdateNode(oldPath);
                         }
                     }
                     else
@@ -1392,7 +1397,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                         if (!oldPath.Equals(this.currentPath))
                         {
                             TELDARA.IO.FileDirectory.DirectoryInstance.Move((this.outputPath + oldPath + ".doc").Replace('\\', Path.DirectorySeparatorChar), (this.outputPath + currentPath + ".doc").Replace('\\', Path.DirectorySeparatorChar));
-                            this.UpdateNode();
+                            this.UpdateNode(oldPath);
                         }
                     }
                     else
