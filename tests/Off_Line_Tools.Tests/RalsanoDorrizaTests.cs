@@ -555,13 +555,25 @@ namespace Off_Line_Tools.Tests
             File.WriteAllText(Output("G2-0001.doc"), "第二包投标文件");
         }
 
-        static void CheckAndSubmit(Form host)
+        // The user chooses the first package group on the screen of the mode (check: 验证投标文件, submit: 提交投标文件)
+        // and presses 提交.
+        static CtrlSelectTenderFile_sFtp Submit(Form host, string mode)
         {
-            CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp("check", new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
+            CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp(mode, new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
             host.Controls.Add(ctrl);
             DataGridView grid = Field<DataGridView>(ctrl, "gvPackgroup");
             grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["c_PackgroupID"].Value.ToString() == "G1-0001").Cells[0].Value = true;
             Call(ctrl, "btnSubmit_Click", null, EventArgs.Empty);
+            return ctrl;
+        }
+
+        // The program's SFTP login for the file server of .ci/servers.sh.
+        static void SftpLogin()
+        {
+            using (TcpClient probe = new TcpClient())
+                Assert.True(probe.ConnectAsync("127.0.0.1", 2222).Wait(3000), "start the file servers: bash .ci/servers.sh");
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"));
+            new TELDARA.SERIALIZATION.UserTokenSerializationDES().Serialize(new TELDARA.NET.WebRequest.WebRequestUserToken("127.0.0.1", 2222, "sftptest", "sftptest"), "SFTP");
         }
 
         // The user verifies each line of the confirmation form, then confirms, or goes back when that is refused.
@@ -584,13 +596,10 @@ namespace Off_Line_Tools.Tests
             ReadyToSubmit();
             File.WriteAllText(Output("办公设备采购", "框架协议文件", "框架协议书.doc"), "框架协议");
             Said.Clear();
-            using (TcpClient probe = new TcpClient())
-                Assert.True(probe.ConnectAsync("127.0.0.1", 2222).Wait(3000), "start the file servers: bash .ci/servers.sh");
-            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"));
-            new TELDARA.SERIALIZATION.UserTokenSerializationDES().Serialize(new TELDARA.NET.WebRequest.WebRequestUserToken("127.0.0.1", 2222, "sftptest", "sftptest"), "SFTP");
+            SftpLogin();
             string pdf = Path.Combine(dir, "C-001_" + uid + "_投标回执.pdf");
             using (Platform(dir))
-                Ui(CheckAndSubmit, () => File.Exists(pdf), f =>
+                Ui(host => Submit(host, "check"), () => File.Exists(pdf), f =>
                 {
                     if (f is FrmSubmmit) Verify(f);
                     if (f is Off_Line_Tools.PubControl.FrmMessage)
@@ -621,7 +630,7 @@ namespace Off_Line_Tools.Tests
         {
             ReadyToSubmit();
             Said.Clear();
-            Ui(CheckAndSubmit, null, f =>
+            Ui(host => Submit(host, "check"), null, f =>
             {
                 if (f is FrmSubmmit) Verify(f);
                 return f is FrmSubmmit;
