@@ -641,6 +641,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
         {
             this.Invoke(new ThreadStart(() =>
             {
+                pb.Value = 0;
                 pb.Maximum = max;
             }
            ));
