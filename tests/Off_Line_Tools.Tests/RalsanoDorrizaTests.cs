@@ -640,6 +640,35 @@ namespace Off_Line_Tools.Tests
             Assert.Equal("15", new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetProjInfoByProjId("P1").Proj_State);
         }
 
+        // 提交投标文件 without the framework agreement: the package's file is sent, the agreement can't be, so nothing is
+        // posted and the project keeps its state; with the agreement in place, 提交 again on the screen submits.
+        [Fact]
+        public void FailedUploadPostsNothingAndTheNextSubmitSendsEveryFile()
+        {
+            ReadyToSubmit();
+            SftpLogin();
+            Said.Clear();
+            CtrlSelectTenderFile_sFtp ctrl = null;
+            string stateAfterFailure = null;
+            int postedAfterFailure = -1, idle = 0;
+            using (Platform(dir))
+                Ui(host => ctrl = Submit(host, "submit"), () =>
+                {
+                    // 3 s after the failure's message, when the upload worker has long completed
+                    if (stateAfterFailure == null && Said.Contains("提示: SFTP文件提交失败！") && ++idle == 30)
+                    {
+                        stateAfterFailure = new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetProjInfoByProjId("P1").Proj_State;
+                        postedAfterFailure = Directory.GetFiles(Path.Combine(dir, "posted")).Length;
+                        File.WriteAllText(Output("办公设备采购", "框架协议文件", "框架协议书.doc"), "框架协议");
+                        Call(ctrl, "btnSubmit_Click", null, EventArgs.Empty);
+                    }
+                    return File.Exists(Output("tbhz.txt"));
+                });
+            Assert.Equal(("15", 0), (stateAfterFailure, postedAfterFailure));
+            Assert.Single(Directory.GetFiles(Path.Combine(dir, "posted")));
+            Assert.Equal("32", new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetProjInfoByProjId("P1").Proj_State);
+        }
+
         [Fact]
         public void DiscountsAreEncryptedWithTheKeyAfterConfirmationAndRevoked()
         {

@@ -1450,6 +1450,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
             {
                 MessageBox.Show("SFTP文件提交失败！", "提示");
                 _layer.HideOpaqueLayer();
+                e.Cancel = true;
             }
         }
         #endregion
@@ -1462,6 +1463,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
         /// <param name="e"></param>
         protected void WorkUploadFiles_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Cancelled) return;
             string temp_dir = string.Format("{0}\\{1}\\{2}\\{3}\\",
                    AppDomain.CurrentDomain.BaseDirectory,
                           "G03", UserInfo.myUser.UID,
