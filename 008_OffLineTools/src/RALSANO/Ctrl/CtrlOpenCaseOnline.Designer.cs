@@ -277,7 +277,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
             this.dataGridViewSupplys.Name = "dataGridViewSupplys";
             this.dataGridViewSupplys.ReadOnly = true;
             this.dataGridViewSupplys.RowHeadersVisible = false;
-            this.dataGridViewSupplys.RowTemplate.Height = 23;
+            this.dataGridViewSupplys.RowTemplate.Height = 32;
             this.dataGridViewSupplys.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewSupplys.Size = new System.Drawing.Size(1013, 0);
             this.dataGridViewSupplys.TabIndex = 0;
