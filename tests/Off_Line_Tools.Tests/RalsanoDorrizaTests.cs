@@ -231,6 +231,40 @@ namespace Off_Line_Tools.Tests
             Assert.Contains("<Dir_Remark>资格证明文件</Dir_Remark>", File.ReadAllText(Output("办公设备采购", "第一包", "投标文件", "BidDir.xml")));
         }
 
+        // Files and folders the user made stay theirs after 重命名: 删除 is offered and takes them, and a folder's
+        // own files, off the disk and out of the tree.
+        [Fact]
+        public void RenamedFileAndFilledFolderAreDeletedByTheirMaker()
+        {
+            Local(Project);
+            PurchasePackage();
+            const string menu = "m_PurchaseFileMenu";
+            string[] left = null;
+            Ui(host =>
+            {
+                FrmShowWord frm = new FrmShowWord(true);
+                frm.Show(host);
+                CtrlTenderFile ctrl = Field<CtrlTenderFile>(frm, "ctrlTenderFile");
+                TreeView tv = Field<TreeView>(ctrl, "tvDir");
+                TreeNode formats = Node(tv, "办公设备采购\\第一包\\投标文件（编辑）\\投标文件格式");
+                Menu(ctrl, formats, "创建文件", menu);
+                Type(tv, Child(formats, "文件1"), "资格证明");
+                Open(ctrl, Child(formats, "投标函"));
+                Menu(ctrl, Child(formats, "资格证明"), "重命名", menu);
+                Type(tv, Child(formats, "资格证明"), "资格证明文件");
+                Menu(ctrl, Child(formats, "资格证明文件"), "删除", menu);
+                Menu(ctrl, formats, "创建文件夹", menu);
+                Type(tv, Child(formats, "目录1"), "附件");
+                Menu(ctrl, Child(formats, "附件"), "创建文件", menu);
+                Type(tv, Child(Child(formats, "附件"), "文件1"), "清单");
+                Menu(ctrl, Child(formats, "附件"), "删除", menu);
+                left = formats.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                frm.Close();
+            });
+            Assert.Equal(new[] { "投标函", "开标一览表" }, left);
+            Assert.Equal(new[] { "开标一览表.doc", "投标函.doc" }, Directory.GetFileSystemEntries(Output("办公设备采购", "第一包", "投标文件", "投标文件格式")).Select(Path.GetFileName).OrderBy(x => x, StringComparer.Ordinal));
+        }
+
         const string Bids =
             "insert into T_4_BidTender_Sign(UUID,SIGN_ID,PROJ_ID,SUPPLY_ID,SUPPLY_NM,PROJ_ITEMS_ID,BIDTENDER_BRAND_NM) values('SU1','SG1','P1','O1','甲公司','G1','惠普');" +
             "insert into T_1_Purchase_Item(UUID,PURCHASE_ITEM_NO,PURCHASE_ITEM_NM) values('IT1','A0201','打印机');" +
@@ -521,13 +555,25 @@ namespace Off_Line_Tools.Tests
             File.WriteAllText(Output("G2-0001.doc"), "第二包投标文件");
         }
 
-        static void CheckAndSubmit(Form host)
+        // The user chooses the first package group on the screen of the mode (check: 验证投标文件, submit: 提交投标文件)
+        // and presses 提交.
+        static CtrlSelectTenderFile_sFtp Submit(Form host, string mode)
         {
-            CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp("check", new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
+            CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp(mode, new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
             host.Controls.Add(ctrl);
             DataGridView grid = Field<DataGridView>(ctrl, "gvPackgroup");
             grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["c_PackgroupID"].Value.ToString() == "G1-0001").Cells[0].Value = true;
             Call(ctrl, "btnSubmit_Click", null, EventArgs.Empty);
+            return ctrl;
+        }
+
+        // The program's SFTP login for the file server of .ci/servers.sh.
+        static void SftpLogin()
+        {
+            using (TcpClient probe = new TcpClient())
+                Assert.True(probe.ConnectAsync("127.0.0.1", 2222).Wait(3000), "start the file servers: bash .ci/servers.sh");
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"));
+            new TELDARA.SERIALIZATION.UserTokenSerializationDES().Serialize(new TELDARA.NET.WebRequest.WebRequestUserToken("127.0.0.1", 2222, "sftptest", "sftptest"), "SFTP");
         }
 
         // The user verifies each line of the confirmation form, then confirms, or goes back when that is refused.
@@ -550,13 +596,10 @@ namespace Off_Line_Tools.Tests
             ReadyToSubmit();
             File.WriteAllText(Output("办公设备采购", "框架协议文件", "框架协议书.doc"), "框架协议");
             Said.Clear();
-            using (TcpClient probe = new TcpClient())
-                Assert.True(probe.ConnectAsync("127.0.0.1", 2222).Wait(3000), "start the file servers: bash .ci/servers.sh");
-            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"));
-            new TELDARA.SERIALIZATION.UserTokenSerializationDES().Serialize(new TELDARA.NET.WebRequest.WebRequestUserToken("127.0.0.1", 2222, "sftptest", "sftptest"), "SFTP");
+            SftpLogin();
             string pdf = Path.Combine(dir, "C-001_" + uid + "_投标回执.pdf");
             using (Platform(dir))
-                Ui(CheckAndSubmit, () => File.Exists(pdf), f =>
+                Ui(host => Submit(host, "check"), () => File.Exists(pdf), f =>
                 {
                     if (f is FrmSubmmit) Verify(f);
                     if (f is Off_Line_Tools.PubControl.FrmMessage)
@@ -587,7 +630,7 @@ namespace Off_Line_Tools.Tests
         {
             ReadyToSubmit();
             Said.Clear();
-            Ui(CheckAndSubmit, null, f =>
+            Ui(host => Submit(host, "check"), null, f =>
             {
                 if (f is FrmSubmmit) Verify(f);
                 return f is FrmSubmmit;
@@ -595,6 +638,35 @@ namespace Off_Line_Tools.Tests
             Assert.Equal(new[] { "提交验证: 验证通过！", "提交验证: 验证未通过！", "提交验证: 验证通过！", "提交提示: 您有未通过验证的信息，请先通过验证，再进行提交！" }, Said.Skip(1));
             Assert.False(File.Exists(Output("tbhz.txt")));
             Assert.Equal("15", new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetProjInfoByProjId("P1").Proj_State);
+        }
+
+        // 提交投标文件 without the framework agreement: the package's file is sent, the agreement can't be, so nothing is
+        // posted and the project keeps its state; with the agreement in place, 提交 again on the screen submits.
+        [Fact]
+        public void FailedUploadPostsNothingAndTheNextSubmitSendsEveryFile()
+        {
+            ReadyToSubmit();
+            SftpLogin();
+            Said.Clear();
+            CtrlSelectTenderFile_sFtp ctrl = null;
+            string stateAfterFailure = null;
+            int postedAfterFailure = -1, idle = 0;
+            using (Platform(dir))
+                Ui(host => ctrl = Submit(host, "submit"), () =>
+                {
+                    // 3 s after the failure's message, when the upload worker has long completed
+                    if (stateAfterFailure == null && Said.Contains("提示: SFTP文件提交失败！") && ++idle == 30)
+                    {
+                        stateAfterFailure = new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetProjInfoByProjId("P1").Proj_State;
+                        postedAfterFailure = Directory.GetFiles(Path.Combine(dir, "posted")).Length;
+                        File.WriteAllText(Output("办公设备采购", "框架协议文件", "框架协议书.doc"), "框架协议");
+                        Call(ctrl, "btnSubmit_Click", null, EventArgs.Empty);
+                    }
+                    return File.Exists(Output("tbhz.txt"));
+                });
+            Assert.Equal(("15", 0), (stateAfterFailure, postedAfterFailure));
+            Assert.Single(Directory.GetFiles(Path.Combine(dir, "posted")));
+            Assert.Equal("32", new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetProjInfoByProjId("P1").Proj_State);
         }
 
         [Fact]

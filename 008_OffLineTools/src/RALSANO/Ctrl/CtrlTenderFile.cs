@@ -1113,8 +1113,13 @@ namespace Off_Line_Tools.RALSANO.Ctrl
             }
         }
 
-        private void UpdateNode()
+        private void UpdateNode(string oldPath)
         {
+            if (this.xml_NewFileShow.SelectNewFileShow(oldPath))
+            {
+                this.xml_NewFileShow.DeleteNewFileShow(oldPath);
+                this.xml_NewFileShow.AddNewFileShow(this.currentPath);
+            }
             BidDir bd = currentNode.Tag as BidDir;
             if (bd != null)
             {
@@ -1157,7 +1162,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 TELDARA.IO.FileDirectory.DirectoryInstance.Delete(path, true);
 
                 this.xml_NewFileShow.DeleteNewFileShow(FileterFilePath(currentNode.FullPath));
-                this.tvDir.Nodes.Remove(currentNode);
+                currentNode.Remove();
                 TELDARA.COLLECTIONS.KeyValue.Interface.IDictionaryManager<string, string> mgr = new TELDARA.COLLECTIONS.KeyValue.SortedListManager<string, string>();
                 mgr["Dir_ID"] = bd.ID;
                 m_XmlBidDir.DeleteBidDir(mgr);
@@ -1171,7 +1176,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
 
             // 删除节点
             this.xml_NewFileShow.DeleteNewFileShow(FileterFilePath(fileNode.FullPath));
-            tvDir.Nodes.Remove(fileNode);
+            fileNode.Remove();
             TELDARA.COLLECTIONS.KeyValue.Interface.IDictionaryManager<string, string> mgr = new TELDARA.COLLECTIONS.KeyValue.SortedListManager<string, string>();
             mgr["Dir_ID"] = bd.ID;
             m_XmlBidDir.DeleteBidDir(mgr);
@@ -1379,7 +1384,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                         if (!oldPath.Equals(this.currentPath))
                         {
                             TELDARA.IO.FileDirectory.DirectoryInstance.Move((this.outputPath + oldPath).Replace('\\', Path.DirectorySeparatorChar), (this.outputPath + currentPath).Replace('\\', Path.DirectorySeparatorChar));
-                            this.UpdateNode();
+                            this.UpdateNode(oldPath);
                         }
                     }
                     else
@@ -1392,7 +1397,7 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                         if (!oldPath.Equals(this.currentPath))
                         {
                             TELDARA.IO.FileDirectory.DirectoryInstance.Move((this.outputPath + oldPath + ".doc").Replace('\\', Path.DirectorySeparatorChar), (this.outputPath + currentPath + ".doc").Replace('\\', Path.DirectorySeparatorChar));
-                            this.UpdateNode();
+                            this.UpdateNode(oldPath);
                         }
                     }
                     else
