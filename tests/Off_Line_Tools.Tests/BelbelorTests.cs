@@ -402,8 +402,8 @@ namespace Off_Line_Tools.Tests
                     // the file dialog lists its folder on a thread of its own: answered once it has been up a second
                     if (!seen.ContainsKey(top)) seen[top] = DateTime.Now;
                     if (DateTime.Now - seen[top] < TimeSpan.FromSeconds(1)) return true;
-                    All(top).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = top.Text.Contains("保存") ? save : open;
-                    All(top).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                    All<ComboBox>(top).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = top.Text.Contains("保存") ? save : open;
+                    All<Button>(top).First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
                     return true;
                 }
                 string text = string.Join("|", top.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(top)));
@@ -503,15 +503,6 @@ namespace Off_Line_Tools.Tests
             {
                 c.Open();
                 Assert.Equal("TPL" + id, new SqliteCommand("select distinct TEMPLATE_ID from T_4_Rating_Quota where PACKGROUP_ID='G" + id + "' and QUOTA_NM='企业资质'", c).ExecuteScalar());
-            }
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> All(Control c)
-        {
-            foreach (Control x in c.Controls)
-            {
-                yield return x;
-                foreach (Control y in All(x)) yield return y;
             }
         }
 
