@@ -21,9 +21,11 @@ namespace System.Data.OleDb
         public static readonly Guid Columns = new Guid("c8b52214-5cf3-11ce-ade5-00aa0044773d");
     }
 
+    [Serializable]
     public sealed class OleDbException : DbException
     {
         internal OleDbException(string message, Exception inner) : base(message, inner) { HResult = unchecked((int)0x80004005); }
+        private OleDbException(Runtime.Serialization.SerializationInfo info, Runtime.Serialization.StreamingContext context) : base(info, context) { }
     }
 
     public sealed class OleDbConnection : DbConnection

@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using ZENROVIA.CommClass;
 using ZENROVIA.Financial.DBUtility;
 using ZENROVIA.IBLL;
@@ -65,6 +66,15 @@ namespace Off_Line_Tools.Tests
             Assert.Equal("0", experts.ExpertLoginAuthentication("zhang", "pw"));
             Assert.Equal("-1", experts.ExpertLoginAuthentication("zhang", "wrong"));
             Assert.Equal("E1", Assert.Single(experts.GetExpertCompareResult("zhang", "pw", "P1", "G1")).Expert_Id);
+        }
+
+        [Fact]
+        public void ACallThatFailsOnTheServerReachesTheClientAsTheServersError()
+        {
+            IBLL_T_4_Proj_Info projects = Service<IBLL_T_4_Proj_Info>();
+            Task call = Task.Run(() => projects.GetModelList("no_such_column = 1"));
+            Assert.True(Task.WaitAny(new[] { call }, 10000) == 0, "the client is still waiting for the server's answer");
+            Assert.Contains("no_such_column", Assert.IsType<InvalidOperationException>(call.Exception.InnerException).Message);
         }
 
         [Fact]
