@@ -13,6 +13,7 @@ namespace Off_Line_Tools
     public partial class FrmMain
     {
         private CtrlPurchaseReq ctrlPurchaseReq;
+        private string purchaseReqFolder;
 
         partial void AddBelbelorScreens(ToolStripMenuItem role)
         {
@@ -28,7 +29,8 @@ namespace Off_Line_Tools
             AddItem(role, "采购需求", OpenPurchaseReq);
             AddItem(role, "汇总采购需求", () =>
             {
-                if (ctrlPurchaseReq == null) OpenPurchaseReq();
+                // 合并当前项目的采购需求：未打开或打开的是别的项目时先打开
+                if (purchaseReqFolder != PurchaseReqFolder()) OpenPurchaseReq();
                 string savePath = PurchaseReqFolder() + new BidDirSetting().PurchaseReqName + ".doc";
                 ctrlPurchaseReq.CreateTenderFile(savePath);
                 MessageBox.Show(savePath, "汇总采购需求");
@@ -38,9 +40,10 @@ namespace Off_Line_Tools
 
         private void OpenPurchaseReq()
         {
+            purchaseReqFolder = PurchaseReqFolder();
             ctrlPurchaseReq = new CtrlPurchaseReq(false);
             ShowControl(ctrlPurchaseReq);
-            ctrlPurchaseReq.LoadCtrlPurchaseFile(PurchaseReqFolder());
+            ctrlPurchaseReq.LoadCtrlPurchaseFile(purchaseReqFolder);
         }
 
         /// <summary>

@@ -348,6 +348,37 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
+        public void MergedRequirementsAreTheChosenProjectsWhicheverScreenWasOpen()
+        {
+            Local(string.Format("insert into T_4_Proj_Info(UUID,PROJ_ID,INTRA_PROJ_CODE,PROJ_NM) values('A{0}','A{0}','HA{0}','甲项目'),('B{0}','B{0}','HB{0}','乙项目');", id));
+            string root = SysConfig.GetProjFilePath(), template = Path.Combine(root, "采购需求模板");
+            Directory.CreateDirectory(template);
+            File.WriteAllText(Path.Combine(template, "技术要求.doc"), "P\t10\tNormal\t模板\n");
+            try
+            {
+                Ui(host =>
+                {
+                    FrmMain main = new FrmMain();
+                    main.Show();
+                    main.LoadProjects();
+                    ToolStripItem[] role = ((ToolStripMenuItem)main.MainMenuStrip.Items[1]).DropDownItems.Cast<ToolStripItem>().ToArray();
+                    role.First(i => i.Text == "采购需求").PerformClick();
+                    File.WriteAllText(Path.Combine(root, "HA" + id, "采购需求", "技术要求.doc"), "P\t10\tNormal\t甲项目的要求\n");
+                    All<ComboBox>(main).First().SelectedIndex = 1;
+                    role.First(i => i.Text == "汇总采购需求").PerformClick();
+                }, () => true);
+                string merged = File.ReadAllText(Path.Combine(root, "HB" + id, "采购需求.doc"));
+                Assert.Contains("模板", merged);
+                Assert.DoesNotContain("甲项目的要求", merged);
+                Assert.False(File.Exists(Path.Combine(root, "HA" + id, "采购需求.doc")));
+            }
+            finally
+            {
+                Directory.Delete(template, true);
+            }
+        }
+
+        [Fact]
         public void FinishedProjectIsViewedAndSubmitted()
         {
             Local(string.Format(Project, id).Replace("'办公设备采购','8'", "'办公设备采购','16'"));
