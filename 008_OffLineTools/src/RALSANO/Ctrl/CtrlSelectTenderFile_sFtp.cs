@@ -611,26 +611,6 @@ namespace Off_Line_Tools.RALSANO.Ctrl
         }
         #endregion SFTP执行后返回进度
 
-        #region SFTP执行完成后提交后台数据库 private void sftp_AllComplete(object sender, EventArgs e)
-
-        /// <summary>
-        /// SFTP执行完成后提交后台数据库
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void sftp_AllComplete(object sender, EventArgs e)
-        {
-            string temp_dir = string.Format("{0}\\{1}\\{2}\\{3}\\",
-                AppDomain.CurrentDomain.BaseDirectory,
-                 "G03",
-                 UserInfo.myUser.UID,
-                  projectID).Replace('\\', Path.DirectorySeparatorChar);
-
-            SubmitData(temp_dir);
-        }
-
-        #endregion SFTP执行完成后提交后台数据库
-
         #region 设置进度条长度 void SetProcessMaxValue(int max)
 
         /// <summary>
