@@ -31,7 +31,7 @@ namespace Off_Line_Tools
             {
                 // 合并当前项目的采购需求：未打开或打开的是别的项目时先打开
                 if (purchaseReqFolder != PurchaseReqFolder()) OpenPurchaseReq();
-                string savePath = PurchaseReqFolder() + new BidDirSetting().PurchaseReqName + ".doc";
+                string savePath = purchaseReqFolder + new BidDirSetting().PurchaseReqName + ".doc";
                 ctrlPurchaseReq.CreateTenderFile(savePath);
                 MessageBox.Show(savePath, "汇总采购需求");
             });
