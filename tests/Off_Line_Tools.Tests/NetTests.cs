@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using ZENROVIA.CommClass;
@@ -10,6 +8,7 @@ using ZENROVIA.IBLL;
 using ZENROVIA.Net;
 using ZENROVIA.Net.Server;
 using Xunit;
+using static Off_Line_Tools.Tests.Screens;
 
 namespace Off_Line_Tools.Tests
 {
@@ -21,15 +20,6 @@ namespace Off_Line_Tools.Tests
     {
         static readonly int Port = FreePort();
         static readonly string ServerDir = StartServerDomain();
-
-        static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
 
         static string StartServerDomain()
         {

@@ -60,13 +60,19 @@ namespace Off_Line_Tools.Tests
             }
         }
 
-        // The platform stand-in on a free port, with the program pointed at it.
-        internal static PlatformServer Platform(string folder)
+        internal static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            return port;
+        }
+
+        // The platform stand-in on a free port, with the program pointed at it.
+        internal static PlatformServer Platform(string folder)
+        {
+            int port = FreePort();
             SysConfig.GetWebServise1 = "http://127.0.0.1:" + port + "/";
             return new PlatformServer(port, folder);
         }
