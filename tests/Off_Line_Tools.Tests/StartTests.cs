@@ -53,7 +53,7 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
-        public void ProjectsDownloadedInTheMainWindowAreListedAtOnce()
+        public void ProjectsDownloadedInTheMainWindowAreListedAtOnceAndOnceOnlyWhenDownloadedAgain()
         {
             string folder = Path.Combine(Path.GetTempPath(), "start_" + Guid.NewGuid().ToString("N"));
             UserInfo.myUser = new UserInfo { UName = "采购员", UID = "u1", softName = SoftName.DORRIZA };
@@ -61,16 +61,20 @@ namespace Off_Line_Tools.Tests
             using (FrmMain main = new FrmMain())
             {
                 File.WriteAllText(Path.Combine(folder, "GetData.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><TABLELIST><T_4_PROJ_INFOLIST>" +
-                    "<T_4_PROJ_INFO><UUID>PI1</UUID><PROJ_ID>P1</PROJ_ID><PROJ_NM>办公设备采购</PROJ_NM></T_4_PROJ_INFO></T_4_PROJ_INFOLIST></TABLELIST>");
+                    "<T_4_PROJ_INFO><UUID>PI1</UUID><PROJ_ID>P1</PROJ_ID><PROJ_NM>办公设备采购</PROJ_NM></T_4_PROJ_INFO></T_4_PROJ_INFOLIST>" +
+                    "<T_4_BIDTENDER_SIGNLIST><T_4_BIDTENDER_SIGN><UUID>U1</UUID><PROJ_ID>P1</PROJ_ID></T_4_BIDTENDER_SIGN></T_4_BIDTENDER_SIGNLIST></TABLELIST>");
                 ComboBox projects = Screens.All<ComboBox>(main).First();
                 new ZENROVIA.BLL.BLL_T_4_Proj_Info().Add(new ZENROVIA.Model.T_4_Proj_Info { UUID = "PI0", Proj_Id = "P0", Proj_Nm = "旧项目" });
                 main.LoadProjects();
                 Assert.Single(projects.Items);
 
                 ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[0].PerformClick();
-                Screens.Call(Screens.All<Button>(main).First(b => b.Name == "btnDownData"), "OnClick", EventArgs.Empty);
+                Button download = Screens.All<Button>(main).First(b => b.Name == "btnDownData");
+                Screens.Call(download, "OnClick", EventArgs.Empty);
+                Screens.Call(download, "OnClick", EventArgs.Empty); // the same data again adds no row (UUID is the key)
 
                 Assert.Equal(new[] { "旧项目", "办公设备采购" }, projects.Items.Cast<ZENROVIA.Model.T_4_Proj_Info>().Select(p => p.Proj_Nm));
+                Assert.Single(new ZENROVIA.DAL.New_DAL.DAL_T_4_BidTender_Sign().DataAccess.ExecuteDataset("select UUID from T_4_BidTender_Sign").Tables[0].Rows);
                 Assert.Equal("P0", ComControlClass.pProjectID); // the project shown is the one the screens are handed
             }
             Directory.Delete(folder, true);
