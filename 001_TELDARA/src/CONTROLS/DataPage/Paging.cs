@@ -134,7 +134,11 @@ namespace TELDARA.CONTROLS.DataPage
                 pageIndex = 1;
                 GotoEnable = FirstEnable = PreviousEnable = NextEnable = LastEnable = false;
             }
-            else UpdatePageIndex(1);
+            else
+            {
+                pageIndex = 0;
+                UpdatePageIndex(1);
+            }
         }
 
 
