@@ -19,6 +19,7 @@ namespace TELDARA.CONTROLS.DataPage
             InitPaging(totalSize, pageSize);
             // Sets the scroll range to the page count; the minimum stays at the scroll bar's own
             // value.
+            sbPaging.LargeChange = 1;
             sbPaging.Maximum = TotalPage;
             sbPaging.Value = PageIndex;
         }
