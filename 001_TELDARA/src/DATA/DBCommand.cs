@@ -139,6 +139,7 @@ namespace TELDARA.DATA
                     }
                     dicList.Add(dic);
                 }
+                dr.Close();
             }
             return dicList;
         }
