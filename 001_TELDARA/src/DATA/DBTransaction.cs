@@ -72,11 +72,13 @@ namespace TELDARA.DATA
         #region IDisposable 成员
 
         /// <summary>
-        /// Only clears references, without committing, rolling back or disposing the underlying
-        /// transaction.
+        /// Disposes the underlying transaction, which rolls it back if it was not committed,
+        /// and clears references.
         /// </summary>
         public void Dispose()
         {
+            if (m_Transaction != null)
+                m_Transaction.Dispose();
             m_Connection = null;
             m_Transaction = null;
         }
