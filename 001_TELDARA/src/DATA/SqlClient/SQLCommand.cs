@@ -62,10 +62,10 @@ namespace TELDARA.DATA.SqlClient
                 else
                 {
                     pars.Direction = entity.Direction;
+                    if (entity.Direction == ParameterDirection.InputOutput) pars.Value = entity.Value;
                 }
                 sqlCommand.Parameters.Add(pars);
             }
-            sqlCommand.ExecuteNonQuery();
             SqlDataAdapter adapter = new SqlDataAdapter(sqlCommand);
             DataSet ds = new DataSet();
             adapter.Fill(ds);
