@@ -141,14 +141,21 @@ namespace TELDARA.IO.FileDirectory
         {
             // The destination is removed with all of its contents before the move, because
             // Directory.Move fails when the target already exists.
-            if (sourceDirName != destDirName && Exists(destDirName)) Delete(destDirName, true);
+            if (!String.IsNullOrEmpty(sourceDirName) && (Exists(sourceDirName) || File.Exists(sourceDirName)) && Exists(destDirName) && !IsSamePath(sourceDirName, destDirName)) Delete(destDirName, true);
             if (!String.IsNullOrEmpty(sourceDirName) && !String.IsNullOrEmpty(destDirName))
             {
                 // Moving onto the same path is skipped, and that same check keeps the earlier
                 // delete from wiping out the source.
-                if (sourceDirName != destDirName) Directory.Move(sourceDirName, destDirName);
+                if (!IsSamePath(sourceDirName, destDirName)) Directory.Move(sourceDirName, destDirName);
 
             }
+        }
+        private static bool IsSamePath(string a, string b)
+        {
+            char[] separators = { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar };
+            // Windows paths ignore letter case; elsewhere a case-only rename is a real move.
+            return String.Equals(Path.GetFullPath(a).TrimEnd(separators), Path.GetFullPath(b).TrimEnd(separators),
+                Path.DirectorySeparatorChar == '\\' ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
         }
         /// <summary>
         /// 自定义复制文件夹
