@@ -65,7 +65,7 @@ namespace TELDARA.IO.Zip
             ZipOutputStream s = new ZipOutputStream(File.Create(zipedFile));
             s.SetLevel(level);
             // The password is trimmed, and a whitespace-only value means no encryption.
-            if (!String.IsNullOrEmpty(password.Trim()))	s.Password = password.Trim();
+            if (!String.IsNullOrWhiteSpace(password))	s.Password = password.Trim();
             bool result=ZipFileDictory(folderToZip, s, String.Empty);
             // Finish writes the zip central directory; without it the archive cannot be read.
             s.Finish();
@@ -89,7 +89,7 @@ namespace TELDARA.IO.Zip
             try{
                 // A directory entry ending in "/" is written first, so empty folders are kept in
                 // the archive.
-                entry = new ZipEntry(Path.Combine(parentFolderName, Path.GetFileName(folderToZip) + "/"));
+                entry = new ZipEntry(Path.Combine(parentFolderName, Path.GetFileName(folderToZip) + "/").Replace(Path.DirectorySeparatorChar, '/'));
                 s.PutNextEntry(entry);
                 s.Flush();
 
@@ -108,7 +108,7 @@ namespace TELDARA.IO.Zip
 
                     if (!String.IsNullOrEmpty(Path.GetFileName(folderToZip)))
                         tempfile = Path.GetFileName(folderToZip) + "/";
-                    entry = new ZipEntry(Path.Combine(parentFolderName, tempfile + Path.GetFileName(filename)));
+                    entry = new ZipEntry(Path.Combine(parentFolderName, tempfile + Path.GetFileName(filename)).Replace(Path.DirectorySeparatorChar, '/'));
 
                     entry.DateTime = DateTime.Now;
                     entry.Size = fs.Length;
@@ -176,7 +176,7 @@ namespace TELDARA.IO.Zip
                 //已经压缩的输出流
                 zipStream = new ZipOutputStream(streamToZip);
 
-                if (!String.IsNullOrEmpty(password.Trim())) zipStream.Password = password.Trim();
+                if (!String.IsNullOrWhiteSpace(password)) zipStream.Password = password.Trim();
                 //对已经压缩的文件进行实例化
                 entry = new ZipEntry(Path.GetFileName(FileToZip));
                 zipStream.PutNextEntry(entry);
