@@ -22,12 +22,14 @@ namespace TELDARA.LOG {
                 tw = new StreamWriter(stream, Encoding.UTF8);
                 tw.WriteLine(msg);
             } catch (Exception e) {
-                // Write failures go to a fixed fallback file; an error there is not caught.
-                Stream stream1 = new FileStream(@"C:\TELDARA_Log_Eror.txt", FileMode.Append, FileAccess.Write);
-                TextWriter tw1 = new StreamWriter(stream1, Encoding.UTF8);
-                tw1.WriteLine(string.Format("[{0}]\t[Log类异常:{1}]", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), e.Message));
-                tw1.Close();
-                stream1.Close();
+                // Write failures go to a fixed fallback file; an error there is ignored.
+                try {
+                    using (Stream stream1 = new FileStream(@"C:\TELDARA_Log_Eror.txt", FileMode.Append, FileAccess.Write))
+                    using (TextWriter tw1 = new StreamWriter(stream1, Encoding.UTF8)) {
+                        tw1.WriteLine(string.Format("[{0}]\t[Log类异常:{1}]", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), e.Message));
+                    }
+                } catch (Exception) {
+                }
             } finally {
                 if (tw != null) tw.Close();
                 if (stream != null) stream.Close();
