@@ -28,7 +28,7 @@ namespace TELDARA.NET.Sockets
 
         public Socket(System.Net.Sockets.Socket socket)
         {
-            if (m_Socket == null) m_Socket = new System.Net.Sockets.Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            m_Socket = socket;
         }
 
         #region ISocket Members
@@ -53,8 +53,7 @@ namespace TELDARA.NET.Sockets
             {
                 var so = m_Socket.EndAccept(ar);
 
-                // The accepted socket is passed in, but the wrapper created here holds a new
-                // unconnected socket and is kept nowhere.
+                // The accepted socket is wrapped here, but the wrapper is kept nowhere.
                 ISocket socket = new Socket(so);
             
                 m_Socket.BeginAccept(AcceptCallBack, null);
