@@ -252,7 +252,7 @@ namespace TELDARA.NET.WebRequest.FTP
                                 return;
                             }
                         }
-                        while (BufferStatus.ReadBytes > 0); //read
+                        while (true); //read
 
                         UnfinishedInfo destInfo2 = new UnfinishedInfo();
                         // When resuming, the stored record is the key that UpdateUnfinished
@@ -298,10 +298,10 @@ namespace TELDARA.NET.WebRequest.FTP
                         throw new Exception("remoteFile is null");
                     String fileName = Path.GetFileName(item.RemoteFileName);
                     // The block total comes from the server size of the file.
-                    long localFileLength = GetSizeByName(fileName);
+                    long localFileLength = GetSizeByName(item.RemoteFileName);
                     int totalCount = MathCalculate.CalculatePage(localFileLength, BufferStatus.BufferLength);
 
-                    if (Connect("RETR", fileName))
+                    if (Connect("RETR", item.RemoteFileName))
                     {
                         #region 续传
                         UnfinishedInfo srcInfo = new UnfinishedInfo();
@@ -326,6 +326,8 @@ namespace TELDARA.NET.WebRequest.FTP
                                 ftpState.Request.ContentOffset = ftpState.WriteStream.Length;
                                 breakPointValue = ConvertInstance.ToDouble(ftpState.WriteStream.Length, 0) / BufferStatus.BufferLength;
                             }
+                            else
+                                ftpState.WriteStream = new FileStream(destInfo.LocalFileName, FileMode.Create);
                         }
                         else
                         {
@@ -389,7 +391,7 @@ namespace TELDARA.NET.WebRequest.FTP
                                 ftpState.Dispose();
                                 return;
                             }
-                        } while (BufferStatus.ReadBytes > 0); //read
+                        } while (true); //read
 
                         UnfinishedInfo destInfo2 = new UnfinishedInfo();
                         if (destInfo != null)
@@ -616,20 +618,18 @@ namespace TELDARA.NET.WebRequest.FTP
         /// <returns>文件或者目录信息集合</returns>
         private IList<FtpFileStruct> GetDirOrFile(Stream s, string flag)
         {
-            int row = 0;
             StreamReader reader = new StreamReader(s, Encoding.Default);
             IList<FtpFileStruct> fileStructs = new List<FtpFileStruct>();
             while (!reader.EndOfStream)
             {
-                row++;
-                // The first two lines are always skipped, whatever they contain.
-                if (row < 3)
+                string content = reader.ReadLine();
+                // Blank lines and summary lines such as "total 8" are skipped.
+                if (string.IsNullOrEmpty(content) || content.StartsWith("total"))
                 {
-                    reader.ReadLine();
+                    continue;
                 }
                 else
                 {
-                    string content = reader.ReadLine();
                     string sourceStr = string.Empty;
                     string destStr = string.Empty;
                     content = CutString(content, " ", out sourceStr);                   //排除drwxr-xr-x   3 ftp      ftp          4096 Jul 10  2012
@@ -668,6 +668,8 @@ namespace TELDARA.NET.WebRequest.FTP
                     // What is left after the date fields is the name, so names with spaces stay
                     // whole.
                     fileStruct.FileName = content;
+                    if (content == "." || content == "..")
+                        continue;
                     fileStructs.Add(fileStruct);
                 }
             }
