@@ -85,6 +85,7 @@ namespace TELDARA.NET.WebRequest.FTP
                     lookedUnfinishedInfo.LocalFileName = item.LocalFileName;
                     //查詢未完成記錄，上次檔案不存在則未null
                     UnfinishedInfo unfinishedinfo = unfinishedXml.QueryModel(lookedUnfinishedInfo);
+                    operateMethod = GetMethodName("UF");
                     double upPage = 0;
                     if (unfinishedinfo != null)
                     {
@@ -189,7 +190,7 @@ namespace TELDARA.NET.WebRequest.FTP
                                     // at "0" and the next Upload resumes the file.
                                     return;
                                 }
-                        } while (TELDARA.IO.BufferStatus.ReadBytes > 0);
+                        } while (true);
 
                         UnfinishedInfo nowInfo = new UnfinishedInfo();
                         UnfinishedInfo oldInfo = unfinishedinfo == null ? lookedUnfinishedInfo : unfinishedinfo;
