@@ -231,11 +231,11 @@ namespace TELDARA.OFFICE.MyWord
             objSelection.Find.Text = findText;
             objSelection.Find.Forward = true;
             objSelection.Find.MatchWholeWord = true;
-            objSelection.Find.Execute(ref MissingType.missing, ref MissingType.missing, ref MissingType.missing,
+            if (objSelection.Find.Execute(ref MissingType.missing, ref MissingType.missing, ref MissingType.missing,
                 ref MissingType.missing, ref MissingType.missing, ref MissingType.missing, ref MissingType.missing,
                 ref MissingType.missing, ref MissingType.missing, ref MissingType.missing, ref MissingType.missing,
-                ref MissingType.missing, ref MissingType.missing, ref MissingType.missing, ref MissingType.missing);
-            objSelection.TypeText(replaceText);
+                ref MissingType.missing, ref MissingType.missing, ref MissingType.missing, ref MissingType.missing))
+                objSelection.TypeText(replaceText);
         }
 
         /// <summary>
@@ -363,7 +363,7 @@ namespace TELDARA.OFFICE.MyWord
                 object copies = 1;  //默认打印一份
                 object pages = "";
                 object pageType = Word.WdPrintOutPages.wdPrintAllPages;
-                object oFalse = false;
+                object toFile = !string.IsNullOrEmpty(saveFileName);
                 object oTrue = true;
                 object zoomColumn = 0;
                 object zoomRow = 0;
@@ -371,7 +371,7 @@ namespace TELDARA.OFFICE.MyWord
                 object format = 0;
 
                 doc.PrintOut(ref obj_trye, ref MissingType.missing, ref Allthree, ref printtofile, ref MissingType.missing, ref MissingType.missing,
-                    ref item, ref copies, ref pages, ref pageType, ref oFalse, ref oTrue, ref MissingType.missing, ref MissingType.missing,
+                    ref item, ref copies, ref pages, ref pageType, ref toFile, ref oTrue, ref MissingType.missing, ref MissingType.missing,
                     ref zoomColumn, ref zoomRow, ref zero, ref format);
             }
         }
