@@ -71,6 +71,7 @@ namespace TELDARA.OFFICE.MyWord
                 int state = 0; //0为搜索新段落中，1找到段落位置，2解析文章中
                 object oStart = null;
                 object oEnd = null;
+                int oldLevel = 0;
                 Word.Range range;
 
                 string fileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tmpFolder");
@@ -88,7 +89,7 @@ namespace TELDARA.OFFICE.MyWord
                         // A section closes only at a heading of the same or a higher rank (lower
                         // or equal number). A deeper heading keeps the open range growing, so a
                         // parent's file also holds its children's text.
-                        if (state == 2 && level <= oldParagraphNode.Level)//开始复制前一段落的段落内容
+                        if (state == 2 && level <= oldLevel)//开始复制前一段落的段落内容
                         {
                             #region 第一段落
                             // The range runs from the recorded start to the end of the last
@@ -158,7 +159,10 @@ namespace TELDARA.OFFICE.MyWord
                             if (parentNode == null)
                             {
                                 if (currentNode != null)
+                                {
+                                    node.Tag = model;
                                     currentNode.Nodes.Add(node);
+                                }
                                 else
                                 {
                                     // With no parent, no current node and no top node, m_TreeNode
@@ -184,6 +188,7 @@ namespace TELDARA.OFFICE.MyWord
                             }
                         }));
                         oldParagraphNode = node;
+                        oldLevel = level;
                         paragraph = item;
                     }
                     else
