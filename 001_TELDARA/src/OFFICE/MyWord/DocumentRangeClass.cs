@@ -175,7 +175,7 @@ namespace TELDARA.OFFICE.MyWord
         {
             set
             {
-                if (range != null) range.Font.Color = Microsoft.Office.Interop.Word.WdColor.wdColorGreen;
+                if (range != null) range.Font.Color = (Microsoft.Office.Interop.Word.WdColor)(value.R + value.G * 256 + value.B * 65536);
             }
         }
 
