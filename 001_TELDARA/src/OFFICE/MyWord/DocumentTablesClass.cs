@@ -247,9 +247,11 @@ namespace TELDARA.OFFICE.MyWord
             // A header bookmark has the form flag_field_headerText. For example, with flag "of"
             // and a header cell "No", a bookmark "of_ID_No" maps the column to field "ID".
             flag += "_";//格式of+bookMark 如 of学号
+            DataTable source = data;
             for (int i = 1; i <= doc.Tables.Count; i++)
             {
                 Table aTable = doc.Tables.Item(i);
+                data = source;
                 int colCount = aTable.Columns.Count;
                 //获取列的Bookmark,存放到一个数组中
                 string[] arColumn = new string[colCount];
@@ -287,8 +289,8 @@ namespace TELDARA.OFFICE.MyWord
                     }
                     arColumn.SetValue(symbol, j - 1);
                 }
-                // Once a DataTable is fetched from the event, it is reused for every later table
-                // in the document.
+                // When no DataTable is given, one is fetched from the event for each table in the
+                // document.
                 if (data == null)
                 {
                     //通过事件获取数据
