@@ -18,6 +18,7 @@ namespace TELDARA.OFFICE.MyWord
         StringBuilder m_CurrentParagraphs = new StringBuilder();
 
         Thread thread_LoadDocument = null;
+        readonly object m_SnapshotLock = new object();
 
         public WordListenDocClass()
         {
@@ -84,13 +85,18 @@ namespace TELDARA.OFFICE.MyWord
         /// </summary>
         private void DoWork()
         {
+            StringBuilder source = new StringBuilder();
             try
             {
-                m_SourceParagraphs = new StringBuilder();
-                m_SourceParagraphs.Append(this[OfficeType.ChindDocumment].ContentText);
+                source.Append(this[OfficeType.ChindDocumment].ContentText);
             }
             catch
             {
+            }
+            lock (m_SnapshotLock)
+            {
+                if (m_SourceParagraphs == null && Thread.CurrentThread == thread_LoadDocument)
+                    m_SourceParagraphs = source;
             }
         }
 
@@ -105,9 +111,16 @@ namespace TELDARA.OFFICE.MyWord
 
             m_CurrentParagraphs.Append(this[OfficeType.ChindDocumment].ContentText);
             
-            // Throws if the source snapshot is still null after Dispose, or if no ChindDocumment
-            // is loaded.
-            if (!m_SourceParagraphs.ToString().Equals(m_CurrentParagraphs.ToString()))
+            // Throws if no ChindDocumment is loaded. Before the worker has stored a snapshot, the
+            // current text becomes the baseline.
+            StringBuilder source;
+            lock (m_SnapshotLock)
+            {
+                if (m_SourceParagraphs == null)
+                    m_SourceParagraphs = m_CurrentParagraphs;
+                source = m_SourceParagraphs;
+            }
+            if (!source.ToString().Equals(m_CurrentParagraphs.ToString()))
             {
                 OnDocParagraphChange(null,null);
                 m_SourceParagraphs = m_CurrentParagraphs;            
@@ -122,13 +135,16 @@ namespace TELDARA.OFFICE.MyWord
         /// </summary>
         void IDisposable.Dispose()
         {
-            m_SourceParagraphs = null;
-            m_CurrentParagraphs = null;
-
-            if (thread_LoadDocument != null)
+            lock (m_SnapshotLock)
             {
-                thread_LoadDocument.Abort();
-                thread_LoadDocument = null;
+                m_SourceParagraphs = null;
+                m_CurrentParagraphs = null;
+
+                if (thread_LoadDocument != null)
+                {
+                    thread_LoadDocument.Abort();
+                    thread_LoadDocument = null;
+                }
             }
         }
 
