@@ -46,9 +46,9 @@ namespace TELDARA.REFLECTION
         /// <returns></returns>
         public bool FindMethodInfo(string methodName)
         {
-            // An overloaded name makes GetMethod throw AmbiguousMatchException instead of
-            // returning null.
-            MethodInfo methodInfo = this.type.GetMethod(methodName);
+            // GetMethod would throw AmbiguousMatchException for an overloaded name, so the public
+            // methods are scanned by name instead.
+            MethodInfo methodInfo = Array.Find(this.type.GetMethods(), m => m.Name == methodName);
             if (methodInfo == null) return false;
             else return true;
         }
