@@ -32,7 +32,7 @@ namespace Off_Line_Tools.Tests
             Assert.Equal(12L, ConvertInstance.ToInt64(" 12 ", 0));
             Assert.Throws<Exception>(() => ConvertInstance.ToDecimal("abc"));
             Assert.Equal(9, ConvertInstance.ChangeType("9", typeof(int)));
-            Assert.Equal("5", ConvertInstance.ChangeType(5, typeof(long)));
+            Assert.Equal(5L, ConvertInstance.ChangeType(5, typeof(long)));
         }
 
         [Fact]

@@ -8,9 +8,13 @@ namespace TELDARA.SYSTEM.Convert {
         #region IConvert 成员
         public override object ChangeType(object value, Type changedType) {
             switch (changedType.Name) {
-                // Only Int32 gets numeric conversion, with no default; every other target type
-                // gets a string.
+                // Int32, Int16, Int64, Double and Decimal get numeric conversion, with no default;
+                // every other target type gets a string.
                 case "Int32": return ToInt32(value, null);
+                case "Int16": return ToInt16(value, null);
+                case "Int64": return ToInt64(value, null);
+                case "Double": return ToDouble(value, null);
+                case "Decimal": return ToDecimal(value, null);
                 // A null value throws here.
                 default: return value.ToString();
             }
