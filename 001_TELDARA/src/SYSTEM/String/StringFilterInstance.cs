@@ -11,19 +11,19 @@ namespace TELDARA.SYSTEM.String
 
         public static bool IsExistsSpecialString(string checkString)
         {
-            return instance.IsExistsSpecialString(checkString);
+            return (instance ?? (instance = new StringFilterClass())).IsExistsSpecialString(checkString);
         }
 
         public static string FilterString(string filterString)
         {
-            return instance.FilterString(filterString);
+            return (instance ?? (instance = new StringFilterClass())).FilterString(filterString);
         }
 
         #region IDisposable Members
 
         public void Dispose()
         {
-            // After Dispose the shared instance is null and the static methods throw.
+            // After Dispose the shared instance is null; the static methods create a new one on next use.
             instance = null;
         }
 
