@@ -19,20 +19,19 @@ namespace TELDARA.SYSTEM.String
         /// <returns></returns>
         public static string TrimEnd(string str, string checkChar)
         {
-            return instance.TrimEnd(str, checkChar);
+            return (instance ?? (instance = new StringHelperClass())).TrimEnd(str, checkChar);
         }
 
         public static string Join(string flag, string[] value, bool isSingleQuotes)
         {
-            return instance.Join(flag, value, isSingleQuotes);
+            return (instance ?? (instance = new StringHelperClass())).Join(flag, value, isSingleQuotes);
         }
 
         #region DbDispose 成员
 
         public void Dispose()
         {
-            // Clears the shared static instance, so the static methods throw for every caller
-            // after one Dispose.
+            // Clears the shared static instance; the static methods create a new one when next called.
             instance = null;
         }
 
