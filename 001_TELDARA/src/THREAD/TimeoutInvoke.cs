@@ -34,6 +34,7 @@ namespace TELDARA.THREAD
             {
                 // Start only creates a thread once; later calls do nothing.
                 thread = new Thread(Do);
+                thread.IsBackground = true;
 
                 thread.Start();
             }
