@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using TELDARA.XML.Interface;
 using System.IO;
@@ -269,14 +270,14 @@ namespace TELDARA.XML
             {
                 object obj = item.GetValue(entity, null);
                 if (obj != null)
-                    matchCondition += string.Format("{0}='{1}' and ", item.Name.ToUpper(), obj.ToString());
+                    matchCondition += string.Format("{0}={1} and ", item.Name.ToUpper(), ToXPathLiteral(obj.ToString()));
             }
             removeNodePath += string.Format("{0}1=1]", matchCondition);
             XmlNodeList xnl = ((IXml)this).Root.SelectNodes(removeNodePath);
-            foreach (XmlNode item in xnl)
+            foreach (XmlNode item in xnl.Cast<XmlNode>().ToList())
             {
-                // SelectNodes returns a snapshot, so removing nodes while looping over it is
-                // allowed.
+                // The matches are copied to a list first, so removing nodes while looping over it
+                // is allowed.
                 item.ParentNode.RemoveChild(item);
             }
             if (xnl.Count > 0)
@@ -324,7 +325,7 @@ namespace TELDARA.XML
                 object piValue = pi.GetValue(oldEntity, null);
                 // Null properties on oldEntity match anything, so an all-null entity selects every
                 // element in the table.
-                if (piValue != null) matchCondition += string.Format("{0}='{1}' and ", pi.Name.ToUpper(), piValue.ToString());
+                if (piValue != null) matchCondition += string.Format("{0}={1} and ", pi.Name.ToUpper(), ToXPathLiteral(piValue.ToString()));
             }
             updateNodePath += string.Format("{0}1=1]", matchCondition);
             XmlNodeList xnl = ((IXml)this).Root.SelectNodes(updateNodePath);
@@ -406,7 +407,7 @@ namespace TELDARA.XML
             {
                 PropertyInfo pi = item;
                 object oi = pi.GetValue(entity, null);
-                if (oi != null) matchCondition += string.Format("{0}='{1}' and ", pi.Name.ToUpper(), oi.ToString());
+                if (oi != null) matchCondition += string.Format("{0}={1} and ", pi.Name.ToUpper(), ToXPathLiteral(oi.ToString()));
             }
             readNodePath += string.Format("{0}1=1]", matchCondition);
             XmlNodeList readXn = ((IXml)this).Root.SelectNodes(readNodePath);
@@ -481,6 +482,12 @@ namespace TELDARA.XML
             return des;
         }
         #region private methods
+        private static string ToXPathLiteral(string value)
+        {
+            if (!value.Contains("'")) return "'" + value + "'";
+            if (!value.Contains("\"")) return "\"" + value + "\"";
+            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
+        }
         private void SetXmlElement<T, K>(ref XmlElement xe, T tableAttr, K entity)
         {
             PropertyInfo[] tableAttrPro = tableAttr.GetType().GetProperties();
