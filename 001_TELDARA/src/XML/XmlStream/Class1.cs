@@ -79,6 +79,8 @@ namespace TELDARA.XML.XmlStream
             System.IO.StreamWriter log =
                 System.IO.File.AppendText("logfile-entries.txt");
 
+            log.Dispose();
+
             NameTable nt = new NameTable();
 
             string empty = nt.Add("Ip");
