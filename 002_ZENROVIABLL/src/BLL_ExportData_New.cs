@@ -241,7 +241,7 @@ namespace ZENROVIA.BLL
                             {
                                 continue;
                             }
-                            sb.Append(string.Format(xmlFormat, dc.ColumnName.ToUpper(), dr[dc.ColumnName], dc.ColumnName.ToUpper()));
+                            sb.Append(string.Format(xmlFormat, dc.ColumnName.ToUpper(), System.Security.SecurityElement.Escape(dr[dc.ColumnName].ToString()), dc.ColumnName.ToUpper()));
                         }
                         sb.Append(string.Format("</{0}>", tableName));
                     }
@@ -304,7 +304,7 @@ namespace ZENROVIA.BLL
                             {
                                 continue;
                             }
-                            sb.Append(string.Format(xmlFormat, dc.ColumnName.ToUpper(), dr[dc.ColumnName], dc.ColumnName.ToUpper()));
+                            sb.Append(string.Format(xmlFormat, dc.ColumnName.ToUpper(), System.Security.SecurityElement.Escape(dr[dc.ColumnName].ToString()), dc.ColumnName.ToUpper()));
                         }
                         sb.Append(string.Format("</{0}>", tableName));
                     }
