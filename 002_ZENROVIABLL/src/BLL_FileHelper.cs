@@ -13,7 +13,7 @@ namespace ZENROVIA.BLL
         public FileStream GetFileStreamFromRatingControlServer(string filePathOnServer, FileMode fileMode)
         {
             string toPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, filePathOnServer);
-            FileStream fs = File.Open(toPath, FileMode.OpenOrCreate);
+            FileStream fs = File.Open(toPath, fileMode);
             return fs;
         }
 
