@@ -157,12 +157,11 @@ namespace ZENROVIA.BLL
         /// <returns></returns>
         public T_3_Proj_Info GetProjByProjectID(string projectID)
         {
-            // The match is a LIKE on %projectID%, so the first of several partial matches may be
-            // returned. An empty id matches every project.
+            // The match is an exact comparison on projectID. An empty id matches every project.
             string strWhere = "1=1";
             //项目编号(项目编码)
             if (projectID != "")
-                strWhere = strWhere + "  and Proj_Id     like '%" + EscapeSqlValue(projectID) + "%'";
+                strWhere = strWhere + "  and Proj_Id     = '" + EscapeSqlValue(projectID) + "'";
             List<T_3_Proj_Info> listPjProjInfo = GetModelList(strWhere);
             // Returns null when nothing matches.
             if (listPjProjInfo != null && listPjProjInfo.Count > 0)
