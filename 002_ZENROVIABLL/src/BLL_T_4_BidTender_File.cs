@@ -25,18 +25,18 @@ namespace ZENROVIA.BLL
         /// <param name="SUPPLY_ID">供应商ID</param>
         public void InsertBidTender_File(string Proj_Id, string PackGroup_Id, string File_ID, string Create_Id, string SUPPLY_ID)
         {
-            // Existence is checked by project and package group only. The supplier id plays no
-            // part in the check.
-            int _temp=dal.CheckExists(Proj_Id,PackGroup_Id);
+            // Existence is checked by project, package group and supplier, so each supplier keeps
+            // its own record.
+            int _temp=dal.GetModel(Proj_Id, new List<string> { PackGroup_Id }).Count(f => f.SUPPLY_ID == SUPPLY_ID);
             if(_temp < 1)
             {
                 dal.InsertBidTender_File(Proj_Id, PackGroup_Id, File_ID, Create_Id, SUPPLY_ID);
             }
             else
             {
-                // On update, only File_ID changes. Create_Id and SUPPLY_ID are used only when a
-                // new row is inserted.
-                dal.UpdateBidTender_File(Proj_Id, PackGroup_Id, File_ID);
+                // On update, only File_ID of this supplier's row changes. Create_Id is used only
+                // when a new row is inserted.
+                dal.UpdateModel(Proj_Id, PackGroup_Id, SUPPLY_ID, File_ID);
             }
         }
 
