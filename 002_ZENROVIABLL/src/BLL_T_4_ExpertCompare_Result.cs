@@ -110,7 +110,7 @@ namespace ZENROVIA.BLL
 
                 }
             }
-            else
+            else if (!string.IsNullOrEmpty(pExpertAccount) && !string.IsNullOrEmpty(pExpertPassword))
             {
                 List<T_4_ExpertCompare_Result> retDs = GetExpertCompareResult(pExpertAccount, pExpertPassword, string.Empty, string.Empty);
                 if (retDs != null && retDs.Count > 0)
