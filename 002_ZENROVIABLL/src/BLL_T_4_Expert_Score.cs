@@ -408,7 +408,7 @@ namespace ZENROVIA.BLL
             newDt.Columns.Add("PackageGroupId");
             EnumerableRowCollection<DataRow> sd = dt.AsEnumerable();
             var t6 = from dr in sd
-                     where dr["Assess_Score"] != null
+                     where dr["Assess_Score"] != null && dr["Assess_Score"] != DBNull.Value
                      group dr by new
                      {
                          SupplyID = dr["Assessment_Supply"].ToString(),
@@ -429,7 +429,8 @@ namespace ZENROVIA.BLL
                     dr["SupplyNm"].ToString() == supply.Key.SupplyName
                     && dr["AssessQuota_Nm"].ToString() == supply.Key.QuatoName + ""
                     && dr["QUOTA_ID"].ToString() == supply.Key.QuatoID
-                    && dr["PackGroup_Id"].ToString() == supply.Key.PackageGroupId);
+                    && dr["PackGroup_Id"].ToString() == supply.Key.PackageGroupId
+                    && dr["Assess_Score"] != DBNull.Value);
 
                 int expertCount = (from d in drs1 group d by d["Assess_Account"].ToString() into g select g).Count();
                 double total = drs1.Sum(d => double.Parse(d["Assess_Score"].ToString()));
@@ -463,7 +464,7 @@ namespace ZENROVIA.BLL
             EnumerableRowCollection<DataRow> sd = dt.AsEnumerable();
 
             var t6 = from dr in sd
-                     where dr["Assess_Score"] != null
+                     where dr["Assess_Score"] != null && dr["Assess_Score"] != DBNull.Value
                      group dr by new
                      {
                          SupplyID = dr["Assessment_Supply"].ToString(),
@@ -485,7 +486,8 @@ namespace ZENROVIA.BLL
                 EnumerableRowCollection<DataRow> drs1 = sd.Where((dr) =>
                     dr["SupplyNm"].ToString() == supply.Key.SupplyName
                     && dr["QUOTA_ID"].ToString() == supply.Key.QuatoID
-                    && dr["AssessQuota_Nm"].ToString() == supply.Key.QuatoName + "");
+                    && dr["AssessQuota_Nm"].ToString() == supply.Key.QuatoName + ""
+                    && dr["Assess_Score"] != DBNull.Value);
 
 
                 // The divisor counts distinct Assess_Account values, not rows. Three experts
@@ -571,13 +573,13 @@ namespace ZENROVIA.BLL
                     dtSource.Rows.Add(row);
                 }
 
-                DataRow[] rows = dtSource.Select("", "Total desc");
+                DataRow[] rows = dtSource.Select("").OrderByDescending(r => string.IsNullOrEmpty(r["Total"].ToString()) ? 0d : double.Parse(r["Total"].ToString())).ToArray();
                 DataTable newSourceTable = dtSource.Copy();
                 newSourceTable.Rows.Clear();
                 for (int i = 0; i < dtSource.Rows.Count; i++)
                 {
                     DataRow row = newSourceTable.NewRow();
-                    row.ItemArray = dtSource.Rows[i].ItemArray;
+                    row.ItemArray = rows[i].ItemArray;
 
                     // Order is the row's 1-based position, read before the row is added.
                     row[dtTplt.Rows.Count + 2] = newSourceTable.Rows.Count + 1;
@@ -661,9 +663,8 @@ namespace ZENROVIA.BLL
                             j++;
                             row[j] = drTemp[0]["Assess_Score"];
 
-                            // Scores are parsed as int here, so a fractional score makes int.Parse
-                            // throw.
-                            if (int.Parse(row[j - 2].ToString()) < int.Parse(row[j].ToString()))
+                            // Scores are parsed as double here, so fractional scores are accepted.
+                            if (double.Parse(row[j - 2].ToString()) < double.Parse(row[j].ToString()))
                             {
                                 row[3] = row[j];
                             }
