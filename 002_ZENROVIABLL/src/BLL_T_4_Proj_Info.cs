@@ -337,6 +337,7 @@ namespace ZENROVIA.BLL
             {
                 strWhere += "  and Project_Nm     like '%" + EscapeSqlValue(projectNM) + "%'";
             }
+            strWhere += "  and Proj_State='" + State.ToString("00") + "'";
             return GetModelList(strWhere); ;
         }
 
