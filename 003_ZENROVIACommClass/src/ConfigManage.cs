@@ -16,6 +16,8 @@ namespace ZENROVIA.CommClass
         public static string GetSystemParamByName(string PName, string SName)
         {
             System.Collections.IDictionary mydic = ConfigurationManager.GetSection(PName) as System.Collections.IDictionary;
+            if (mydic == null || mydic[SName] == null)
+                return "";
             return mydic[SName].ToString();
         }
         /// <summary>
