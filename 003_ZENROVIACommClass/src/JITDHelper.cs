@@ -114,8 +114,7 @@ namespace ZENROVIA.CommClass
             int type = (int)this.cls.DecryptEnvelopEx(fileNameDetached);
             if (type == 0)
             {
-                GetFile(fileSavePath);
-                return true;
+                return GetFile(fileSavePath);
             }
             TextLog.Instance.WriteDebugLog("解密投标文件失败，错误码："+this.cls.GetErrorCode()+
                 " 错误信息："+this.cls.GetErrorMessage(cls.GetErrorCode()));
