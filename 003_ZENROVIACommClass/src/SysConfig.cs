@@ -293,9 +293,9 @@ namespace ZENROVIA.CommClass
             set
             {
                 ConfigManage.SetSystemParam("FileHomePath", value);
-                // The setter stores the value as given, without the trailing backslash the getter
-                // would have added.
-                _FileDocument = value;
+                // The config keeps the value as given; the cached path gets the same trailing
+                // separator the getter would have added.
+                _FileDocument = string.IsNullOrEmpty(value) || value.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? value : value + System.IO.Path.DirectorySeparatorChar;
             }
         }
 
