@@ -22,9 +22,9 @@ namespace ZENROVIA.CommClass
                 // The extension is taken after the last dot. If there is no dot, LastIndexOf gives
                 // -1 and the whole path becomes the "extension".
                 FileType = localFilePath.Substring(localFilePath.LastIndexOf(".") + 1);
-                // "hh" is a 12-hour clock with no AM/PM and no milliseconds, so two uploads in the
-                // same second, or 12 hours apart on the same date, get the same name.
-                fileName = System.DateTime.Now.ToString("yyMMddhhmmss") + "." + FileType;
+                // "HH" is a 24-hour clock and "fff" adds milliseconds, so the name follows the
+                // full time of day down to the millisecond.
+                fileName = System.DateTime.Now.ToString("yyMMddHHmmssfff") + "." + FileType;
             }
             else
             {
@@ -39,13 +39,14 @@ namespace ZENROVIA.CommClass
             client.Credentials = CredentialCache.DefaultCredentials;
             FileStream fs = new FileStream(localFilePath, FileMode.Open, FileAccess.Read);
             BinaryReader BinaryReaderObject = new BinaryReader(fs);
+            Stream fileStream = null;
             try
             {
                 
                 // The whole file is read into memory. The length is cast to int, so files over 2
                 // GB do not fit.
                 byte[] fileData = BinaryReaderObject.ReadBytes((int)fs.Length);
-                Stream fileStream = client.OpenWrite(uri, "PUT");
+                fileStream = client.OpenWrite(uri, "PUT");
                 if (fileStream.CanWrite)
                 {
                     fileStream.Write(fileData, 0, fileData.Length);
@@ -63,7 +64,17 @@ namespace ZENROVIA.CommClass
             }
             catch
             {
+                if (fileStream != null)
+                {
+                    try { fileStream.Close(); } catch { }
+                }
                 return false;
+            }
+            finally
+            {
+                BinaryReaderObject.Close();
+                fs.Close();
+                client.Dispose();
             }
             return true;
         }
