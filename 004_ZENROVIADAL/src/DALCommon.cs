@@ -103,8 +103,9 @@ namespace ZENROVIA.DAL
                             {
                                 intReturnValue += Command.ExecuteNonQuery();
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                Log.Error(ex);
                             }
                         }
                         Transaction.Commit();
@@ -199,9 +200,12 @@ namespace ZENROVIA.DAL
                                 Command.Parameters["@" + pair.Key].Value = row[pair.Key];
                             }
                             //设置条件数据
-                            foreach (KeyValuePair<string, OleDbType> pair in pWhereFields)
+                            if (pWhereFields != null)
                             {
-                                Command.Parameters["@" + pair.Key].Value = row[pair.Key];
+                                foreach (KeyValuePair<string, OleDbType> pair in pWhereFields)
+                                {
+                                    Command.Parameters["@" + pair.Key].Value = row[pair.Key];
+                                }
                             }
 
                             intReturnValue += Command.ExecuteNonQuery();
@@ -680,13 +684,19 @@ namespace ZENROVIA.DAL
             lock (DataBaseTypeName)
             {
                 Connection.Open();
-                OleDbDataAdapter oda = new OleDbDataAdapter(sqlString[0], Connection);
+                try
+                {
+                    OleDbDataAdapter oda = new OleDbDataAdapter(sqlString[0], Connection);
 
-                oda.Fill(ds, "ds0");
+                    oda.Fill(ds, "ds0");
 
-                oda = new OleDbDataAdapter(sqlString[1], Connection);
-                oda.Fill(ds, "ds1");
-                Connection.Close();
+                    oda = new OleDbDataAdapter(sqlString[1], Connection);
+                    oda.Fill(ds, "ds1");
+                }
+                finally
+                {
+                    Connection.Close();
+                }
             }
             return ds;
         }
