@@ -90,8 +90,8 @@ namespace ZENROVIA.DAL
                 string sql = "insert into T_1_Template(Template_Kind_Code,Template_Nm,Issue_Org_Id,ItemCode,Issue_Date) values(";
                 // The template kind is always the fixed text '采购文件模板'. The node name is stored in
                 // ItemCode, and the date is stored as the text passed in, so its format is
-                // whatever the caller sends. Template_Scope is not set here, yet GetFilesByID
-                // filters on that column.
+                // whatever the caller sends. Template_Scope is not set here; GetFilesByID
+                // filters on Issue_Org_Id.
                 sql += "'采购文件模板','" + SqlText(fileName) + "','" + SqlText(userId) + "','" + SqlText(NodeName) + "','" + SqlText(date) + "')";
                 // Success means at least one row was affected. A database failure is not turned
                 // into false; it throws out of this method.
@@ -118,9 +118,9 @@ namespace ZENROVIA.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Template_Nm,Issue_Date,Template_Id ");
-            // This filters on Template_Scope, not on Issue_Org_Id as GetAllFiles does, so it only
-            // finds rows whose scope column holds this id.
-            strSql.AppendFormat(" FROM T_1_Template where Template_Scope = '{0}'",  SqlText(id) );
+            // This filters on Issue_Org_Id, as GetAllFiles does, so it finds the rows uploaded by
+            // this organisation.
+            strSql.AppendFormat(" FROM T_1_Template where Issue_Org_Id = '{0}'",  SqlText(id) );
             return DataAccess.ExecuteDataset(strSql.ToString()).Tables[0];
         }
 
