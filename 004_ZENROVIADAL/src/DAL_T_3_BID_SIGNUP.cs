@@ -29,21 +29,23 @@ namespace ZENROVIA.DAL
             if (this.DataAccess.IsClosed) this.DataAccess.Open();
 
             T_3_BID_SIGNUP strBidder = null;
-            IDataReader objDR = this.DataAccess.ExecuteReader(strSql.ToString());
-            // Only the first matching row is read; if there is no match the method returns null,
-            // so callers must check for it.
-            if (objDR.Read())
+            using (IDataReader objDR = this.DataAccess.ExecuteReader(strSql.ToString()))
             {
-                strBidder = new T_3_BID_SIGNUP();
-                strBidder.UUID = objDR["UUID"].ToString();
-                strBidder.SIGN_ID = objDR["SIGN_ID"].ToString();
-                strBidder.PROJ_ID = objDR["PROJ_ID"].ToString();
-                strBidder.SIGN_PACKS = objDR["SIGN_PACKS"].ToString();
-                strBidder.SUPPLY_ID = objDR["SUPPLY_ID"].ToString();
-                strBidder.SUPPLY_NM = objDR["SUPPLY_NM"].ToString();
-                strBidder.AUTH_PERSON = objDR["AUTH_PERSON"].ToString();
-                strBidder.AUTH_PERSON_TEL = objDR["AUTH_PERSON_TEL"].ToString();
-                strBidder.SIGN_STATE = objDR["SIGN_STATE"].ToString();
+                // Only the first matching row is read; if there is no match the method returns null,
+                // so callers must check for it.
+                if (objDR.Read())
+                {
+                    strBidder = new T_3_BID_SIGNUP();
+                    strBidder.UUID = objDR["UUID"].ToString();
+                    strBidder.SIGN_ID = objDR["SIGN_ID"].ToString();
+                    strBidder.PROJ_ID = objDR["PROJ_ID"].ToString();
+                    strBidder.SIGN_PACKS = objDR["SIGN_PACKS"].ToString();
+                    strBidder.SUPPLY_ID = objDR["SUPPLY_ID"].ToString();
+                    strBidder.SUPPLY_NM = objDR["SUPPLY_NM"].ToString();
+                    strBidder.AUTH_PERSON = objDR["AUTH_PERSON"].ToString();
+                    strBidder.AUTH_PERSON_TEL = objDR["AUTH_PERSON_TEL"].ToString();
+                    strBidder.SIGN_STATE = objDR["SIGN_STATE"].ToString();
+                }
             }
             return strBidder;
         }
