@@ -13,14 +13,14 @@ namespace ZENROVIA.DAL
         /// </summary>
         public int UpdateRpt(T_3_BidEva_Rpt model)
         {
-            string sqlCmd = string.Format("select Proj_Id from T_3_BidEva_Rpt where Proj_Id='{0}' and Packgroup_Id = '{1}'", model.Proj_Id, model.PackGroup_Id);
+            string sqlCmd = string.Format("select Proj_Id from T_3_BidEva_Rpt where Proj_Id='{0}' and Packgroup_Id = '{1}'", Q(model.Proj_Id), Q(model.PackGroup_Id));
             object result = DataAccess.ExecuteScalar(sqlCmd.ToString());
             if (result == null)
             {
                 StringBuilder sb2 = new StringBuilder();
                 sb2.Append("insert into T_3_BidEva_Rpt(UUID,BidEva_Rpt_Id,Template_Id,Proj_Id,PackGroup_Id,Template_Nm,Create_Id,Create_Time,Template_Type)");
                 sb2.AppendFormat(" values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}')",
-                    model.UUID, model.BidEva_Rpt_Id, model.Template_Id, model.Proj_Id, model.PackGroup_Id, model.Template_Nm, model.Create_Id, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), model.Template_Type);
+                    Q(model.UUID), Q(model.BidEva_Rpt_Id), Q(model.Template_Id), Q(model.Proj_Id), Q(model.PackGroup_Id), Q(model.Template_Nm), Q(model.Create_Id), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Q(model.Template_Type));
                 return DataAccess.ExecuteNonQuery(sb2.ToString());
             }
             else
@@ -28,7 +28,7 @@ namespace ZENROVIA.DAL
                 StringBuilder sb = new StringBuilder();
                 sb.Append("update T_3_BidEva_Rpt ");
                 sb.AppendFormat("set Template_Nm='{0}',Template_Type = '{1}',Create_Time='{2}' where Proj_Id='{3}' and Packgroup_Id = '{4}'",
-                    model.Template_Nm, model.Template_Type, model.Create_Time, model.Proj_Id, model.PackGroup_Id);
+                    Q(model.Template_Nm), Q(model.Template_Type), Q(model.Create_Time), Q(model.Proj_Id), Q(model.PackGroup_Id));
                 return DataAccess.ExecuteNonQuery(sb.ToString());
             }
         }
@@ -39,7 +39,7 @@ namespace ZENROVIA.DAL
         public bool HaveRpt(string proj_id)
         {
             //获取
-            string sqlCmd = string.Format("select Proj_Id from T_3_BidEva_Rpt where Proj_Id='{0}'", proj_id);
+            string sqlCmd = string.Format("select Proj_Id from T_3_BidEva_Rpt where Proj_Id='{0}'", Q(proj_id));
             object result = DataAccess.ExecuteScalar(sqlCmd.ToString());
             if (result == null)
             {
@@ -59,7 +59,7 @@ namespace ZENROVIA.DAL
         public bool HaveRpt(string proj_Id, string packgroup_Id)
         {
             //获取
-            string sqlCmd = string.Format("SELECT COUNT(*) FROM T_3_BidEva_Rpt WHERE Proj_Id='{0}' AND Packgroup_Id = '{1}'", proj_Id, packgroup_Id);
+            string sqlCmd = string.Format("SELECT COUNT(*) FROM T_3_BidEva_Rpt WHERE Proj_Id='{0}' AND Packgroup_Id = '{1}'", Q(proj_Id), Q(packgroup_Id));
             try
             {
                 if (DataAccess.IsClosed) DataAccess.Open();
@@ -70,6 +70,11 @@ namespace ZENROVIA.DAL
                 DalBase.Log.Error("执行语句 " + sqlCmd + " 时，出错！\n原因为：" + ex.Message);
                 throw new Exception("存储汇总数据时出错，请联系系统人员！");
             }
+        }
+
+        private static string Q(object value)
+        {
+            return value == null ? null : value.ToString().Replace("'", "''");
         }
     }
 }
