@@ -32,7 +32,7 @@ namespace ZENROVIA.DAL
 
             T_3_BidEva_Sche model = null;
             if (DataAccess.IsClosed) DataAccess.Open();
-            System.Data.IDataReader myReader = DataAccess.ExecuteReader(strSql.ToString());
+            using (System.Data.IDataReader myReader = DataAccess.ExecuteReader(strSql.ToString()))
             if (myReader.Read())
             {
                 model = new T_3_BidEva_Sche();
@@ -60,7 +60,7 @@ namespace ZENROVIA.DAL
 
             T_3_BidEva_Sche model = null;
             if (DataAccess.IsClosed) DataAccess.Open();
-            System.Data.IDataReader myReader = DataAccess.ExecuteReader(strSql.ToString());
+            using (System.Data.IDataReader myReader = DataAccess.ExecuteReader(strSql.ToString()))
             if (myReader.Read())
             {
                 model = new T_3_BidEva_Sche();
