@@ -131,7 +131,7 @@ namespace ZENROVIA.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update T_3_BidOpen_List ");
-            strSql.AppendFormat("set Supply_Contact='{0}' ", SqlValue(model.SUPPLY_NM));
+            strSql.AppendFormat("set Supply_Contact='{0}' ", SqlValue(model.SUPPLY_CONTACT));
             strSql.AppendFormat(", Supply_Tel='{0}' ", SqlValue(model.SUPPLY_TEL));
             strSql.AppendFormat("where Proj_Id='{0}' and PackGroup_Id='{1}' and Supply_Id='{2}';", SqlValue(model.PROJ_ID), SqlValue(model.PACKGROUP_ID), SqlValue(model.SUPPLY_ID));
             if (DataAccess.IsClosed)
@@ -206,7 +206,7 @@ namespace ZENROVIA.DAL
                 model.SUPPLY_NM = ds.Tables[0].Rows[0]["Supply_Nm"].ToString();
                 model.SUPPLY_CONTACT = ds.Tables[0].Rows[0]["Supply_Contact"].ToString();
                 model.SUPPLY_TEL = ds.Tables[0].Rows[0]["Supply_Tel"].ToString();
-                model.PROVE_MONEY = decimal.Parse(ds.Tables[0].Rows[0]["Prove_Money"].ToString());
+                model.PROVE_MONEY = ds.Tables[0].Rows[0]["Prove_Money"] == DBNull.Value ? 0m : decimal.Parse(ds.Tables[0].Rows[0]["Prove_Money"].ToString());
                 model.BIDTENDER_STATE = ds.Tables[0].Rows[0]["BidTender_State"].ToString();
                 model.BidTender_Total1 = ds.Tables[0].Rows[0]["BidTender_Total"].ToString();//供应商补充的字段，无法根据原来的系统合适存储投标价。
                 model.BIDOPEN_LIST_ID = ds.Tables[0].Rows[0]["BidOpen_List_Id"].ToString();
