@@ -17,7 +17,7 @@ namespace ZENROVIA.DAL
         public bool Insert(T_3_Confirm_BidEva_Rpt model)
         { 
             StringBuilder strSql=new StringBuilder();
-            strSql.Append(string.Format(@"Insert Into T_3_Confirm_BidEva_Rpt(Uuid, Proj_Id, Packgroup_id, Person_id, est_date, confirm_state) values('{0}','{1}','{2}','{3}','{4}',{5}) ", SqlText(model.Uuid), SqlText(model.Project_id), SqlText(model.Packgroup_id), SqlText(model.Person_id),  SqlText(model.Est_date), model.Confirm_state));
+            strSql.Append(string.Format(@"Insert Into T_3_Confirm_BidEva_Rpt(Uuid, Proj_Id, Packgroup_id, Person_id, est_date, confirm_state) values('{0}','{1}','{2}','{3}','{4}','{5}') ", SqlText(model.Uuid), SqlText(model.Project_id), SqlText(model.Packgroup_id), SqlText(model.Person_id),  SqlText(model.Est_date), SqlText(model.Confirm_state)));
             if (this.DataAccess.IsClosed)
                 this.DataAccess.Open();
 
@@ -30,12 +30,13 @@ namespace ZENROVIA.DAL
         /// <param name="model">评标报告对象</param>
         public bool InsertOrUpdate(T_3_Confirm_BidEva_Rpt model)
         {
-            if (GetModel(model.Project_id, model.Packgroup_id, model.Person_id) != null)
+            T_3_Confirm_BidEva_Rpt existing = GetModel(model.Project_id, model.Packgroup_id, model.Person_id);
+            if (existing != null)
             { 
                 //更新数据
                 StringBuilder strSql = new StringBuilder();
-                strSql.Append(string.Format(@"Update T_3_Confirm_BidEva_Rpt set Proj_Id='{0}',Packgroup_id='{1}',Person_id='{2}',est_date= '{3}', confirm_state={4} where Uuid='{5}'",
-                    SqlText(model.Project_id), SqlText(model.Packgroup_id), SqlText(model.Person_id), SqlText(model.Est_date), model.Confirm_state, SqlText(model.Uuid)));
+                strSql.Append(string.Format(@"Update T_3_Confirm_BidEva_Rpt set Proj_Id='{0}',Packgroup_id='{1}',Person_id='{2}',est_date= '{3}', confirm_state='{4}' where Uuid='{5}'",
+                    SqlText(model.Project_id), SqlText(model.Packgroup_id), SqlText(model.Person_id), SqlText(model.Est_date), SqlText(model.Confirm_state), SqlText(existing.Uuid)));
                 if (this.DataAccess.IsClosed)
                     this.DataAccess.Open();
 
@@ -45,7 +46,7 @@ namespace ZENROVIA.DAL
             { 
                 //插入数据
                 StringBuilder strSql=new StringBuilder();
-                strSql.Append(string.Format(@"Insert Into T_3_Confirm_BidEva_Rpt(Uuid, Proj_Id, Packgroup_id, Person_id, est_date, confirm_state) values('{0}','{1}','{2}','{3}','{4}',{5}) ", SqlText(model.Uuid), SqlText(model.Project_id), SqlText(model.Packgroup_id), SqlText(model.Person_id), SqlText(model.Est_date), model.Confirm_state));
+                strSql.Append(string.Format(@"Insert Into T_3_Confirm_BidEva_Rpt(Uuid, Proj_Id, Packgroup_id, Person_id, est_date, confirm_state) values('{0}','{1}','{2}','{3}','{4}','{5}') ", SqlText(model.Uuid), SqlText(model.Project_id), SqlText(model.Packgroup_id), SqlText(model.Person_id), SqlText(model.Est_date), SqlText(model.Confirm_state)));
                 if (this.DataAccess.IsClosed)
                     this.DataAccess.Open();
 
