@@ -28,6 +28,7 @@ namespace ZENROVIA.DAL
             strSql.Append(" T_3_Expert_Sign");
             strSql.Append(" on");
             strSql.Append(" T_3_ExpertCompare_Result.Expert_Id =T_3_Expert_Sign.Expert_Id");
+            strSql.Append(" and T_3_Expert_Sign.Proj_Id=T_3_ExpertCompare_Result.Proj_Id and T_3_Expert_Sign.PackGroup_Id=T_3_ExpertCompare_Result.PackGroup_Id");
             // strWhere is appended as raw SQL and must already be a complete condition; a null
             // value throws here, and an empty or blank value returns every row.
             if (strWhere.Trim() != "")
