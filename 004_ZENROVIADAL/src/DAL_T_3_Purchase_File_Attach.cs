@@ -61,6 +61,8 @@ namespace ZENROVIA.DAL
            strSql.Append(" update T_3_Purchase_File_Attach ");
            strSql.Append(" set PurchaseFile_Attach_Id = '" + EscapeSql(model.PURCHASEFILE_ATTACH_ID) + "'");
            strSql.Append(" where Proj_Id = '" + EscapeSql(model.PROJ_ID) + "'");
+           if (!string.IsNullOrEmpty(model.UUID))
+               strSql.Append(" and UUID = '" + EscapeSql(model.UUID) + "'");
            try
            {
                return base.DataAccess.ExecuteNonQuery(strSql.ToString()) > 0;
