@@ -26,7 +26,7 @@ namespace ZENROVIA.DAL
                 QueryParameterCollection _paras = new QueryParameterCollection();
                 _paras.Add("@Proj_Id",_projId);
                 _paras.Add("@PackGroup_Id",_packGroupId);
-                _querySeleFile = base.DataAccess.ExecuteDataset(_sql.ToString());
+                _querySeleFile = base.DataAccess.ExecuteDataset(_sql.ToString(), _paras);
             }
             catch (Exception ex)
             {
