@@ -23,7 +23,7 @@ namespace ZENROVIA.DAL
             strSql.Append(" inner  join  T_3_PackGroup_Info p on a.PackGroup_Id=p.PackGroup_Id");
             if (ProjectID.Length>0)
             {
-                strSql.Append(" Where a.Proj_Id='"+ProjectID+"'");
+                strSql.Append(" Where a.Proj_Id='"+EscapeSql(ProjectID)+"'");
             }
             return DataAccess.ExecuteDataset(strSql.ToString());
         }
@@ -44,11 +44,11 @@ namespace ZENROVIA.DAL
             StringBuilder strWhere = new StringBuilder();
             if (!string.IsNullOrEmpty(ProjectID))
             {
-                strWhere.Append(strWhere.Length == 0 ? " Where a.Proj_Id='" + ProjectID + "'" : " and a.Proj_Id='" + ProjectID + "'");
+                strWhere.Append(strWhere.Length == 0 ? " Where a.Proj_Id='" + EscapeSql(ProjectID) + "'" : " and a.Proj_Id='" + EscapeSql(ProjectID) + "'");
             }
             if (!string.IsNullOrEmpty(packgroupId))
             {
-                strWhere.Append(strWhere.Length == 0 ? " Where a.PackGroup_Id='" + packgroupId + "'" : " and a.PackGroup_Id='" + packgroupId + "'");
+                strWhere.Append(strWhere.Length == 0 ? " Where a.PackGroup_Id='" + EscapeSql(packgroupId) + "'" : " and a.PackGroup_Id='" + EscapeSql(packgroupId) + "'");
             }
             strSql.Append(strWhere);
             return DataAccess.ExecuteDataset(strSql.ToString());
@@ -65,11 +65,16 @@ namespace ZENROVIA.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.AppendFormat("update T_3_Supply_Sign set Sign_Date='{0}',Remarks='{1}',Sign_State='01' where  Proj_Id='{2}' and PackGroup_Id='{3}' and Supply_Id='{4}'",
-                time, remark, projId, packgroupId, supplyId);
+                time, EscapeSql(remark), EscapeSql(projId), EscapeSql(packgroupId), EscapeSql(supplyId));
             if (DataAccess.IsClosed) DataAccess.Open();
             int result = DataAccess.ExecuteNonQuery(strSql.ToString());
             if (result > 0) return true;
             return false;
+        }
+
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
         }
     }
 }
