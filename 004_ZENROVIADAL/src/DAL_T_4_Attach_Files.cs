@@ -22,7 +22,7 @@ namespace ZENROVIA.DAL
 
             QueryParameterCollection parameters = new QueryParameterCollection();
             parameters.Add("@Attach_Id", Attach_Id);
-			return DataAccess.ExecuteNonQuery(strSql.ToString(),parameters) >0;
+			return Convert.ToInt32(DataAccess.ExecuteDataset(strSql.ToString(),parameters).Tables[0].Rows[0][0]) >0;
 		}
 
 		/// <summary>
