@@ -165,7 +165,7 @@ namespace ZENROVIA.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update T_4_BidOpen_List ");
-            strSql.AppendFormat("set Supply_Contact='{0}' ", SqlText(model.SUPPLY_NM));
+            strSql.AppendFormat("set Supply_Contact='{0}' ", SqlText(model.SUPPLY_CONTACT));
             strSql.AppendFormat(", Supply_Tel='{0}' ", SqlText(model.SUPPLY_TEL));
             strSql.AppendFormat("where Proj_Id='{0}' and PackGroup_Id='{1}' and Supply_Id='{2}';",
                 SqlText(model.PROJ_ID), SqlText(model.PACKGROUP_ID), SqlText(model.SUPPLY_ID));
