@@ -41,7 +41,7 @@ namespace ZENROVIA.DAL
             builder.Append(" left join");
             builder.Append(" T_4_Expert_Sign");
             builder.Append(" on");
-            builder.Append(" T_4_ExpertCompare_Result.Expert_Id =T_4_Expert_Sign.Expert_Id");
+            builder.Append(" (T_4_ExpertCompare_Result.Expert_Id =T_4_Expert_Sign.Expert_Id) AND (T_4_ExpertCompare_Result.Proj_Id =T_4_Expert_Sign.Proj_Id) AND (T_4_ExpertCompare_Result.PackGroup_Id =T_4_Expert_Sign.PackGroup_Id)");
             if (strWhere.Trim() != "")
             {
                 builder.Append(" where " + strWhere);
@@ -143,7 +143,7 @@ namespace ZENROVIA.DAL
         public DataSet GetList(string projId, string packId)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" SELECT t.*, t1.Arrive_Status FROM  T_4_ExpertCompare_Result t LEFT JOIN T_4_Expert_Sign t1 ON t.Expert_Id = t1.Expert_Id WHERE 1=1 ");
+            strSql.Append(" SELECT t.*, t1.Arrive_Status FROM  T_4_ExpertCompare_Result t LEFT JOIN T_4_Expert_Sign t1 ON (t1.Proj_Id = t.Proj_Id) AND (t1.PackGroup_Id = t.PackGroup_Id) AND (t.Expert_Id = t1.Expert_Id) WHERE 1=1 ");
             List<object> values = new List<object>();
             if (!string.IsNullOrEmpty(projId))
             {
