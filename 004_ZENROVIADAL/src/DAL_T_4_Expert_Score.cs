@@ -290,17 +290,17 @@ namespace ZENROVIA.DAL
             }
             if (!string.IsNullOrEmpty(Assess_Account))
             {
-                strWhere.Append(builder.Length > 0 ? " and Assess_Account = @Assess_Account" : " Assess_Account = @Assess_Account");
+                strWhere.Append(strWhere.Length > 0 ? " and Assess_Account = @Assess_Account" : " where Assess_Account = @Assess_Account");
                 values.Add(Assess_Account);
             }
             if (!string.IsNullOrEmpty(Expert_Nm))
             {
-                strWhere.Append(builder.Length > 0 ? " and Expert_Nm = @Expert_Nm" : " Expert_Nm = @Expert_Nm");
+                strWhere.Append(strWhere.Length > 0 ? " and Expert_Nm = @Expert_Nm" : " where Expert_Nm = @Expert_Nm");
                 values.Add(Expert_Nm);
             }
             if (!string.IsNullOrEmpty(Assessment_Supply))
             {
-                strWhere.Append(builder.Length > 0 ? " and Assessment_Supply = @Assessment_Supply" : " Assessment_Supply = @Assessment_Supply");
+                strWhere.Append(strWhere.Length > 0 ? " and Assessment_Supply = @Assessment_Supply" : " where Assessment_Supply = @Assessment_Supply");
                 values.Add(Assessment_Supply);
             }
             if (strWhere.Length > 0){
