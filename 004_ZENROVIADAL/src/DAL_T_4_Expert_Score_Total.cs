@@ -111,7 +111,7 @@ namespace ZENROVIA.DAL
                 catch
                 {
                     tx.Rollback();
-                    return 0;
+                    throw;
                 }
                 finally
                 {
