@@ -16,11 +16,11 @@ namespace ZENROVIA.DAL
 		public bool Exists(string Sche_Id)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select * from T_4_Impl_Sche");
+			strSql.Append("select count(1) from T_4_Impl_Sche");
 			strSql.Append(" where Sche_Id=@Sche_Id ");
 			QueryParameterCollection parameterCollection = new QueryParameterCollection();
 			parameterCollection.Add("@Sche_Id", Sche_Id ?? string.Empty);
-			return DataAccess.ExecuteNonQuery(strSql.ToString(), parameterCollection) > 0;
+			return Convert.ToInt32(DataAccess.ExecuteScalar(strSql.ToString(), parameterCollection)) > 0;
 		}
         /// <summary>
         /// 增加一条数据
