@@ -27,7 +27,7 @@ namespace ZENROVIA.DAL
                                 If_Small_Unit='{0}',Small_Unit_Rate={1},
                                  After_Cal_Quoted_Price={2},Base_Cal_Price={3},Cal_Price_Score={4}
                                  where Price_Score_Info_Id='{5}' ",
-                                   EscapeSql(model.IfSmallUnit), model.SmallUnitRate, model.AfterCalQuotedPrice, model.BaseCalPrice, model.CalPriceScore, EscapeSql(model.PriceScoreInfoId));
+                                   EscapeSql(model.IfSmallUnit), model.SmallUnitRate, model.AfterCalQuotedPrice, model.BaseCalPrice, model.CalPriceScore, EscapeSql(temp.PriceScoreInfoId));
                 return new ImportData().SetTabelSQLOleDbTransaction(new List<string>(new string[] { sql }));
             }
             else
@@ -53,7 +53,7 @@ namespace ZENROVIA.DAL
             {
                 string sql2 = string.Format(@"delete from T_4_Price_Score_Info where Proj_Id = '{0}' and PackGroup_Id = '{1}' and Supply_Id = '{2}' ",
                     EscapeSql(model.ProjId), EscapeSql(model.PackgroupId), EscapeSql(model.SupplyId));
-                DataAccess.ExecuteNonQuery(sql2);
+                sqlList.Add(sql2);
                 string sql = string.Format(@"insert into T_4_Price_Score_Info(
                                  UUID,Price_Score_Info_Id,Proj_Id,PackGroup_Id,Supply_Id,If_Small_Unit,Small_Unit_Rate,After_Cal_Quoted_Price,Base_Cal_Price,Cal_Price_Score)
                                  values('{0}','{1}','{2}','{3}','{4}','{5}',{6},{7},{8},{9})",
