@@ -16,7 +16,7 @@ namespace ZENROVIA.DAL
         /// <param name="dt">专家打分的明细，项目的投标供应商家数*评分项目的个数</param>
         public bool GatherData(DataTable dt, string projId, string packId)
         {
-            string sqlCmd = string.Format("delete from T_4_Result_Total where Proj_ID='{0}' and PackGroup_No='{1}' ", projId, packId);
+            string sqlCmd = string.Format("delete from T_4_Result_Total where Proj_ID='{0}' and PackGroup_No='{1}' ", projId.Replace("'", "''"), packId.Replace("'", "''"));
             DataAccess.ExecuteNonQuery(sqlCmd);
 
             var lstDto = (from item in dt.Rows.Cast<DataRow>()
@@ -55,14 +55,14 @@ namespace ZENROVIA.DAL
 
         public List<T_4_Result_Total> GetData(string pid, string packid)
         {
-            string sqlCmd = string.Format("select * from T_3_Result_Total where Proj_Id='{0}' and PackGroup_No='{1}'", pid, packid);
+            string sqlCmd = string.Format("select * from T_4_Result_Total where Proj_Id='{0}' and PackGroup_No='{1}'", pid, packid);
             DataSet dsItem = DataAccess.ExecuteDataset(sqlCmd);
             List<T_4_Result_Total> list = new List<T_4_Result_Total>();
             foreach (DataRow dr in dsItem.Tables[0].Rows)
             {
                 T_4_Result_Total model = new T_4_Result_Total();
-                model.Assess_Sum = (double?)dr["Assess_Sum"];
-                model.Assessment_Supply = dr["Assessment_Supply"].ToString();
+                model.Assess_Sum = (double?)dr["Rating_Sum"];
+                model.Assessment_Supply = dr["Rating_Supply"].ToString();
                 list.Add(model);
             }
             return list;
@@ -94,10 +94,10 @@ namespace ZENROVIA.DAL
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                strSql.Append("SELECT Assessment_Supply, b.Supply_Cn, Assess_Sum,Res_Value FROM T_4_Result_Total a LEFT JOIN T_1_Supply b ON ");
-                strSql.Append("a.Assessment_Supply = b.Org_Id ");
-                strSql.AppendFormat("WHERE a.Proj_Id = '{0}' AND a.PackGroup_Id = '{1}'", projId, packId);
-                strSql.Append(" ORDER BY a.Assess_Sum DESC");
+                strSql.Append("SELECT a.Rating_Supply AS Assessment_Supply, b.Supply_Cn, a.Rating_Sum AS Assess_Sum,a.Res_Value FROM T_4_Result_Total a LEFT JOIN T_1_Supply b ON ");
+                strSql.Append("a.Rating_Supply = b.Org_Id ");
+                strSql.AppendFormat("WHERE a.Proj_Id = '{0}' AND a.PackGroup_No = '{1}'", projId, packId);
+                strSql.Append(" ORDER BY a.Rating_Sum DESC");
                 if (DataAccess.IsClosed) DataAccess.Open();
                 return DataAccess.ExecuteDataset(strSql.ToString());
             }
@@ -121,7 +121,7 @@ namespace ZENROVIA.DAL
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append(" SELECT t.Rating_Sum FROM T_4_Result_Total t ");
-                sb.AppendFormat("WHERE t.Proj_Id = '{0}' AND t.PackGroup_No = '{1}' AND t.Rating_Supply='{2}' ", projId, packId,supplyId);
+                sb.AppendFormat("WHERE t.Proj_Id = '{0}' AND t.PackGroup_No = '{1}' AND t.Rating_Supply='{2}' ", projId.Replace("'", "''"), packId.Replace("'", "''"), supplyId.Replace("'", "''"));
                 if (DataAccess.IsClosed) DataAccess.Open();
                 DataSet ds = DataAccess.ExecuteDataset(sb.ToString());
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
