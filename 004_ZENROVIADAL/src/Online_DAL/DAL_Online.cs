@@ -105,6 +105,7 @@ Est_Date,Proj_State,Attach_Id,Audit_User_Id,Proj_Get_State,Sign_begin_date,Sign_
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetProList() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
         }
@@ -140,6 +141,7 @@ Est_Date,Proj_State,Attach_Id,Audit_User_Id,Proj_Get_State,Sign_begin_date,Sign_
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetSupplySignData() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
         }
@@ -167,6 +169,7 @@ Est_Date,Proj_State,Attach_Id,Audit_User_Id,Proj_Get_State,Sign_begin_date,Sign_
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetProjSet() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
         }
@@ -199,6 +202,7 @@ Est_Date,Proj_State,Attach_Id,Audit_User_Id,Proj_Get_State,Sign_begin_date,Sign_
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.IsSupplySign() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return false;
             }
         }
@@ -237,6 +241,7 @@ Est_Date,Proj_State,Attach_Id,Audit_User_Id,Proj_Get_State,Sign_begin_date,Sign_
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetModelByProjId() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
         }
@@ -271,6 +276,7 @@ Est_Date,Proj_State,Attach_Id,Audit_User_Id,Proj_Get_State,Sign_begin_date,Sign_
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetSupplyInfo() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
             return ds;
@@ -317,6 +323,7 @@ Est_Date,Proj_State,Attach_Id,Audit_User_Id,Proj_Get_State,Sign_begin_date,Sign_
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.InsertSupplySign() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return false;
             }
         }
@@ -356,6 +363,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetBidOpenData() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
             return ds;
@@ -387,6 +395,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetPackGroupInfoByID() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
             return ds;
@@ -418,6 +427,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetDisCountList() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
             return ds;
@@ -455,6 +465,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.UpdateBidTenderDiscount() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return false;
             }
             return i > 0;
@@ -562,6 +573,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetProByID() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
         }
@@ -599,6 +611,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetPackList() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
         }
@@ -629,6 +642,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetPackList() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
         }
@@ -682,6 +696,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetDiscountInfo() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
         }
@@ -713,6 +728,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.InsertProSet() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return i;
         }
@@ -739,6 +755,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.SelectProSet() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return ds;
         }
@@ -773,6 +790,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.UpdateProSet() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return i;
         }
@@ -829,6 +847,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetData() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return ds;
         }
@@ -873,6 +892,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetBidOpenData() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
         }
@@ -904,6 +924,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.isExistQues() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return isResult;
         }
@@ -934,6 +955,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.isExistQues() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return ds;
         }
@@ -970,6 +992,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.InsertQues() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return isResult;
         }
@@ -1002,6 +1025,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.UpdateQues() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return isResult;
         }
@@ -1035,6 +1059,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetTenderData() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return ds;
         }
@@ -1072,6 +1097,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetDetailData() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return ds;
         }
@@ -1106,6 +1132,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetQuesData() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return ds;
         }
@@ -1136,6 +1163,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetBidPackData() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return ds;
         }
@@ -1169,6 +1197,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetPackTenderDetailData() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return ds;
         }
@@ -1179,7 +1208,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             DataSet ds = new DataSet();
             bool IsResult = false;
             strSql.Append(" select count(1) as EncryptNm from t_4_bidtender_discount t where 1=1 ");
-            strSql.Append(" and t.EncryptState <> '2' ");
+            strSql.Append(" and (t.EncryptState <> '2' or t.EncryptState is NULL) ");
             strSql.Append(" and t.proj_id = @Proj_Id ");
 
             try
@@ -1197,6 +1226,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.isAllEncrypt() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return IsResult;
         }
@@ -1234,6 +1264,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetOnlineItemsData() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return ds;
         }
@@ -1281,6 +1312,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.UpdateProjState() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return isResult;
         }
@@ -1342,6 +1374,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetModel() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
             }
             return IListModel;
         }
@@ -1380,6 +1413,7 @@ m.BidTender_Discount FROM(select ss.UUID, ss.Supply_Id, ss.Proj_Id, ss.Sign_Date
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.GetBidOpenSupData() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
                 return null;
             }
         }
