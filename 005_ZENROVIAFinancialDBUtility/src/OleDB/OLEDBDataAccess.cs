@@ -299,9 +299,13 @@ namespace ZENROVIA.Financial.DBUtility.OleDB
 			OleDbCommand cmd=new OleDbCommand();			
             
 			PrepareCommand(cmd, commandType, commandText,commandParameters);
-			// There is no OpenInner call here, so the connection must already be open. The reader
+			// The connection is opened here only when this accessor owns it. The reader
 			// holds the connection until the caller disposes of it.
-			OleDbDataReader dataReader = cmd.ExecuteReader();
+			if(IsLocalOpen)
+			{
+				OpenInner();
+			}
+			OleDbDataReader dataReader = cmd.ExecuteReader(IsLocalOpen ? CommandBehavior.CloseConnection : CommandBehavior.Default);
 			cmd.Parameters.Clear();
             
 			return dataReader;
