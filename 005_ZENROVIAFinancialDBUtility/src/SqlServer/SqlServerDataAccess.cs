@@ -286,10 +286,10 @@ namespace ZENROVIA.Financial.DBUtility.SqlServer
 					// Null is converted again because the Value setter keeps null.
 					cmd.Parameters.AddWithValue( commandParameters[i].ParameterName, commandParameters[i].Value==null?DBNull.Value:commandParameters[i].Value);
 					cmd.Parameters[i].Direction = commandParameters[i].Direction;
-                    // For stored procedures SqlDbType always comes from MSqlDbType, and a
-                    // parameter built without a dbType carries default(SqlDbType), which is
-                    // BigInt.
-                    if (cmd.CommandType == CommandType.StoredProcedure)
+                    // For stored procedures SqlDbType comes from MSqlDbType, except when it is
+                    // default(SqlDbType), which is BigInt and is what a parameter built without
+                    // a dbType carries; then the type inferred from the value is kept.
+                    if (cmd.CommandType == CommandType.StoredProcedure && commandParameters[i].MSqlDbType != default(SqlDbType))
                         cmd.Parameters[i].SqlDbType = commandParameters[i].MSqlDbType;
 				
 				}
