@@ -27,7 +27,7 @@ namespace ZENROVIA.Net.Client
             }
 
             IPAddress[] addressArray = Dns.GetHostAddresses(pHostNameOrAddress);
-            IPAddress ipAdress = addressArray[addressArray.Length - 2 == -1 ? 0 : addressArray.Length - 2];
+            IPAddress ipAdress = Array.Find(addressArray, a => a.AddressFamily == AddressFamily.InterNetwork) ?? addressArray[addressArray.Length - 2 == -1 ? 0 : addressArray.Length - 2];
             IPEndPoint ipEndPoint = new IPEndPoint(ipAdress, pPort);
             pErrorMessage = string.Empty;
 
@@ -117,9 +117,16 @@ namespace ZENROVIA.Net.Client
                 {
                     if (SocketObj.Available > 0)
                     {
-                        SocketObj.Receive(_headContent);
+                        int _received = 0;
+                        while (_received < Head.Size)
+                        {
+                            int _n = SocketObj.Receive(_headContent, _received, Head.Size - _received, SocketFlags.None);
+                            if (_n == 0) return null;
+                            _received += _n;
+                        }
                         return Head.ToRecBytes(_headContent);
                     }
+                    return null;
                 }
             }
         }
@@ -150,7 +157,6 @@ namespace ZENROVIA.Net.Client
             Head _head = pHead;
             SocketMessage _recData = null;
             byte[] _receiveBytes;
-            int _available = SocketObj.Available;
             MemoryStream _dataStream = new MemoryStream();
             BinaryWriter bw = new BinaryWriter(_dataStream);
             try
@@ -158,11 +164,11 @@ namespace ZENROVIA.Net.Client
                 long _currentLength = 0;
                 while (_currentLength < _head.DataCount)
                 {
-                    _currentLength += _available;
-                    _receiveBytes = new byte[_available];
-                    SocketObj.Receive(_receiveBytes, _receiveBytes.Length, SocketFlags.None);
-                    bw.Write(_receiveBytes);
-                    _available = SocketObj.Available;
+                    _receiveBytes = new byte[(int)Math.Min((long)BufferSize, _head.DataCount - _currentLength)];
+                    int _read = SocketObj.Receive(_receiveBytes, _receiveBytes.Length, SocketFlags.None);
+                    if (_read == 0) return null;
+                    _currentLength += _read;
+                    bw.Write(_receiveBytes, 0, _read);
                 }                  
                 _recData = (SocketMessage)_dataStream.ToArray().DeSerialize();
                 bw.Close();
@@ -183,9 +189,12 @@ namespace ZENROVIA.Net.Client
         {
             Head _head = pHead;            
             byte[] _receiveBytes;
-            int _available = SocketObj.Available;
             long _currentLength = 0;
-            string _fileSavePath = AppDomain.CurrentDomain.BaseDirectory + pHead.FileName;
+            string _fileSavePath = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory + pHead.FileName);
+            if (!_fileSavePath.StartsWith(Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory), StringComparison.OrdinalIgnoreCase))
+            {
+                throw new IOException("文件路径无效");
+            }
             string _parentDir = Path.GetDirectoryName(_fileSavePath);
             if (!Directory.Exists(_parentDir))
             {
@@ -195,17 +204,17 @@ namespace ZENROVIA.Net.Client
             {
                 while (_currentLength < _head.DataCount)
                 {
-                    _currentLength += _available;
-                    _receiveBytes = new byte[_available];
-                    SocketObj.Receive(_receiveBytes, _receiveBytes.Length, SocketFlags.None);
+                    _receiveBytes = new byte[(int)Math.Min((long)BufferSize, _head.DataCount - _currentLength)];
+                    int _read = SocketObj.Receive(_receiveBytes, _receiveBytes.Length, SocketFlags.None);
+                    if (_read == 0) return null;
+                    _currentLength += _read;
                     if (OnFileSizeChanged != null)
                     {
                         OnFileSizeChanged(_head.DataCount, _currentLength);
                     }
                     //写入文件
-                    _fileStream.Write(_receiveBytes, 0, _receiveBytes.Length);
+                    _fileStream.Write(_receiveBytes, 0, _read);
                     _fileStream.Flush();
-                    _available = SocketObj.Available;
                 }
             }
             SocketMessage _recData = null;
