@@ -142,7 +142,7 @@ namespace ZENROVIA.Net
             }
         }
 
-        private bool _stop = false;
+        private volatile bool _stop = false;
         private System.Net.Sockets.UdpClient _listener = null;
 
         public ReceiveStatusMessage()
@@ -176,6 +176,11 @@ namespace ZENROVIA.Net
         public void StopListener()
         {
             _stop = true;
+            System.Net.Sockets.UdpClient l = _listener;
+            if (l != null)
+            {
+                l.Close();
+            }
         }
 
         /// <summary>
@@ -208,10 +213,10 @@ namespace ZENROVIA.Net
             }
             finally
             {
-                if (Listener != null)
+                if (_listener != null)
                 {
-                    Listener.Close();
-                    Listener = null;
+                    _listener.Close();
+                    _listener = null;
                 }
             }
         }
