@@ -29,11 +29,17 @@ namespace ZENROVIA.Net.Server
             {
                 if (SocketObj.Poll(100, System.Net.Sockets.SelectMode.SelectRead))
                 {
-                    if (SocketObj.Available > 0)
+                    int got = 0;
+                    while (got < data.Length)
                     {
-                        SocketObj.Receive(data);
-                        return Head.ToRecBytes(data);
+                        int n = SocketObj.Receive(data, got, data.Length - got, System.Net.Sockets.SocketFlags.None);
+                        if (n == 0)
+                        {
+                            return null;
+                        }
+                        got += n;
                     }
+                    return Head.ToRecBytes(data);
                 }
             }
         }
@@ -60,10 +66,15 @@ namespace ZENROVIA.Net.Server
                 long tmp = 0;
                 while (tmp < serverHead.DataCount)
                 {
-                    tmp += count;
+                    count = (int)System.Math.Min(System.Math.Max(count, 1), serverHead.DataCount - tmp);
                     buffer = new byte[count];
-                    SocketObj.Receive(buffer, buffer.Length, System.Net.Sockets.SocketFlags.None);
-                    Writer.Write(buffer);
+                    int n = SocketObj.Receive(buffer, buffer.Length, System.Net.Sockets.SocketFlags.None);
+                    if (n == 0)
+                    {
+                        throw new System.IO.EndOfStreamException();
+                    }
+                    Writer.Write(buffer, 0, n);
+                    tmp += n;
                     count = SocketObj.Available;
                 }
 
@@ -82,7 +93,9 @@ namespace ZENROVIA.Net.Server
             catch (System.Exception ex)
             {
                 ErrorMessage = ex.Message;
-
+                FileLog.WriteLog(ErrorMessage);
+                SocketObj.Close();
+                return;
             }
             finally
             {
