@@ -93,17 +93,17 @@ namespace ZENROVIA.Net.Server
         /// </summary>
         private void ListenerConnect()
         {
-            if (HostName.Trim() == string.Empty)
-            {
-                HostName = System.Net.Dns.GetHostName();
-            }
-            System.Net.IPAddress[] ip = System.Net.Dns.GetHostAddresses(HostName);
-            System.Net.IPAddress local = ip[0];
-            System.Net.IPEndPoint laddr = new System.Net.IPEndPoint(local, HostPort);
-
-            SocketListener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Any, HostPort);
             try
             {
+                if (HostName == null || HostName.Trim() == string.Empty)
+                {
+                    HostName = System.Net.Dns.GetHostName();
+                }
+                System.Net.IPAddress[] ip = System.Net.Dns.GetHostAddresses(HostName);
+                System.Net.IPAddress local = ip[0];
+                System.Net.IPEndPoint laddr = new System.Net.IPEndPoint(local, HostPort);
+
+                SocketListener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Any, HostPort);
                 SocketListener.Start(MaxConnection);
                 while (KeepAlive)
                 {
