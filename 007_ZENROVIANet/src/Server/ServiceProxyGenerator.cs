@@ -52,6 +52,7 @@ namespace ZENROVIA.Net.Server
             catch (Exception ex)
             {
                 if (ServiceFactory.ShowError != null) ServiceFactory.ShowError(ex.Message);
+                throw;
             }
         }
     }
