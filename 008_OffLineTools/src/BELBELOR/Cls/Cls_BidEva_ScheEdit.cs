@@ -62,6 +62,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
         {
             // The existing record is removed first and then written again with the same Method_Id,
             // so saving twice replaces the record instead of adding a copy.
+            CheckInputInfo();
             DeleteBidEva();
             model = GetBidEva_Sche();
             m_Xml_BidEva_Sche.AddBidEva(model);
