@@ -413,9 +413,10 @@ namespace Off_Line_Tools.BELBELOR.Cls
                             refModel = ratingQuota;
                             if (this.frmRatingQuotaInfo == null || this.frmRatingQuotaInfo.IsDisposed)
                             {
-                                // This form is created without a name-check handler, since it
-                                // opens in view mode.
+                                // The name-check handler is attached as well, since this form may
+                                // be reused for editing while it stays open.
                                 this.frmRatingQuotaInfo = new FrmRatingQuotaInfo(1);
+                                this.frmRatingQuotaInfo.checkRatingQuotaNm += new EventHandler<TArgs<bool, string>>(frmRatingQuotaInfo_checkRatingQuotaNm);
                                 this.frmRatingQuotaInfo.CommandEnd += new EventHandler(frmRatingQuotaInfo_CommandEnd);
                                 this.frmRatingQuotaInfo.Show(tv_PackGroupRatingQuota);
                             }
@@ -623,6 +624,8 @@ namespace Off_Line_Tools.BELBELOR.Cls
                     // str comes back non-empty only when at least one descendant was copied from
                     // the template. That id then becomes the Quota_Id of this top-level copy.
                     BindChind(rqModel.Quota_Id, kindChild, packageID, out str);
+                    if (string.IsNullOrEmpty(str) && string.IsNullOrEmpty(rqModel.PackGroup_Id) && string.IsNullOrEmpty(rqModel.Parent_Quota_Id))
+                        str = Guid.NewGuid().ToString().Replace("-", "");
                     if (!string.IsNullOrEmpty(str))
                     {
                         // This clears the shared id so the next top-level criterion starts a fresh
@@ -676,8 +679,9 @@ namespace Off_Line_Tools.BELBELOR.Cls
         /// Builds the subtree of quotaID by recursion over ratingQuotaList. Rows with an empty
         /// PackGroup_Id come from the template, so each one is copied into this group with new UUID
         /// and Quota_Id, a score of "0", and is inserted. The first copied row in one top-level
-        /// pass creates tempID, and later copied rows in that pass reuse it as their
-        /// Parent_Quota_Id. The id handed back through the out parameter is that same value.
+        /// pass creates tempID for the top-level criterion. While a copied row's children are
+        /// walked, tempID holds that row's new Quota_Id, which the children take as their
+        /// Parent_Quota_Id. The id handed back through the out parameter is the top-level value.
         /// </summary>
         private void BindChind(string quotaID, TreeNode pNode, string groupID, out string id)
         {
@@ -712,16 +716,25 @@ namespace Off_Line_Tools.BELBELOR.Cls
                     {
                         pNode2.Name = Level6;
                     }
+                    string parentID = tempID;
+                    if (string.IsNullOrEmpty(item.PackGroup_Id))
+                    {
+                        if (string.IsNullOrEmpty(parentID)) parentID = Guid.NewGuid().ToString().Replace("-", "");
+                        tempID = Guid.NewGuid().ToString().Replace("-", "");
+                    }
                     //遍历当前节点的子节点
                     BindChind(item.Quota_Id, pNode2, groupID, out id);
+                    string newID = tempID;
+                    tempID = parentID;
                     pNode.Nodes.Add(pNode2);
                     if (string.IsNullOrEmpty(item.PackGroup_Id))
                     {
                         item.UUID = Guid.NewGuid().ToString().Replace("-", "");
-                        item.Quota_Id = Guid.NewGuid().ToString().Replace("-", "");
+                        item.Quota_Id = newID;
                         // tempID is shared across the whole recursion and is only cleared by
-                        // BindRatingQuota after a top-level criterion finishes. Because of that,
-                        // every copied row under one top-level criterion gets the same id.
+                        // BindRatingQuota after a top-level criterion finishes. While a row's
+                        // children are walked it holds that row's new id, so each copied row
+                        // gets its own parent's new id.
                         if (string.IsNullOrEmpty(tempID))
                             tempID = id = Guid.NewGuid().ToString().Replace("-", "");
                         else

@@ -97,6 +97,7 @@ namespace Off_Line_Tools.BELBELOR.Frm
         public void InputStatus(bool isEdit)
         {
             m_Cls_RatingQuotaInfo.InputStatus(isEdit);
+            if (this.style == 1) this.btnCmd.Visible = this.btnCancel.Visible = isEdit;
         }
 
         /// <summary>
