@@ -166,6 +166,10 @@ namespace Off_Line_Tools.BELBELOR.Cls
         {
             // Items are told apart by their display text, so renaming a menu label breaks this
             // dispatch.
+            if (this.tv_RatingQuota.SelectedNode == null)
+            {
+                return;
+            }
             if (e.ClickedItem.Text.Equals("新增"))
             {
                 if (this.tv_RatingQuota.SelectedNode.Tag != null)
