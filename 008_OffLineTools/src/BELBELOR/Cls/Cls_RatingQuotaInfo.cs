@@ -131,8 +131,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
 
         /// <summary>
         /// Prepares to add a child under record, which becomes the parent, and fixes the child's
-        /// kind to the parent's. A null record leaves the kind free, but ReflushTree then
-        /// dereferences refModel.
+        /// kind to the parent's. A null record leaves the kind free and adds a top-level criterion.
         /// </summary>
         public void SetRatingQuotaKind(T_4_Rating_Quota record)
         {
@@ -260,7 +259,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
                         model.Parent_Quota_Id = "";
                         // A parent with an ID nests the new criterion one level below it, e.g.
                         // parent "1" gives "2"; without one it becomes a top-level "1".
-                        if (!string.IsNullOrEmpty(refModel.Quota_Id))
+                        if (refModel != null && !string.IsNullOrEmpty(refModel.Quota_Id))
                         {
                             model.Parent_Quota_Id = refModel.Quota_Id;
                             model.Quota_level = (Convert.ToInt32(refModel.Quota_level) + 1).ToString();
@@ -272,11 +271,11 @@ namespace Off_Line_Tools.BELBELOR.Cls
 
                         #region 生成新指标
                         model.Quota_Id = Guid.NewGuid().ToString().Replace("-", "");
-                        model.Template_Id = refModel.Template_Id;
+                        model.Template_Id = refModel != null ? refModel.Template_Id : null;
                         // Fixed literal, not a real scheme ID.
                         model.Method_Id = "methodID";
 
-                        model.Proj_Id = refModel.Proj_Id;
+                        model.Proj_Id = refModel != null ? refModel.Proj_Id : null;
                         if (cbb_Quota_Kind.SelectedItem != null)
                         {
                             QuotaKind queryKind = cbb_Quota_Kind.SelectedItem as QuotaKind;
@@ -304,7 +303,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
                         }
                         else
                         {
-                            model.PackGroup_Id = refModel.PackGroup_Id;
+                            model.PackGroup_Id = refModel != null ? refModel.PackGroup_Id : null;
                             model.UUID = Guid.NewGuid().ToString().Replace("-", "");
                             BLL_T_4_Rating_Quota.instance.InsertTable(model);
                         }
