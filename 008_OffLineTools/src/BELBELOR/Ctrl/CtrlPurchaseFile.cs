@@ -856,7 +856,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
             IDictionaryManager<string, string> param1 = new SortedListManager<string, string>();
             param1["Dir_ID"] = model.ID;
             IDictionaryManager<string, string> param2 = new SortedListManager<string, string>();
-            string isReadOnly = string.Empty;
+            string isReadOnly = isLock ? "02" : "01";
             if (isLock && model.Dir_Attr == "01")
             {
                 isReadOnly = "02";
@@ -871,8 +871,8 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                 if (currentPath.Equals(fileNode.FullPath) && wc_Chind != null && wc_Chind[OfficeType.Document] != null)
                     wc_Chind[OfficeType.Document].UnLockDocument("123456");
             }
-            // isReadOnly stays empty when the request matches the current state, for example
-            // locking a file already marked "02". Then an empty Dir_Attr is written.
+            // isReadOnly follows the request even when it matches the current state, for example
+            // locking a file already marked "02". Then "02" is written again.
             param2["Dir_Attr"] = isReadOnly;
             model.Dir_Attr = isReadOnly;
             m_XmlBidDir.UpdateBidDir(param1, param2);
@@ -967,6 +967,24 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                 param2["Dir_Url"] = currentNode.FullPath;
                 param2["Dir_Remark"] = currentNode.Text;
                 m_XmlBidDir.UpdateBidDir(param1, param2);
+            }
+        }
+
+        private void UpdateChildUrls(TreeNode pNode)
+        {
+            foreach (TreeNode node in pNode.Nodes)
+            {
+                Cls.BidDir model = node.Tag as Cls.BidDir;
+                if (model != null)
+                {
+                    model.Dir_Url = node.FullPath;
+                    IDictionaryManager<string, string> param1 = new SortedListManager<string, string>();
+                    param1["UUID"] = model.UUID;
+                    IDictionaryManager<string, string> param2 = new SortedListManager<string, string>();
+                    param2["Dir_Url"] = node.FullPath;
+                    m_XmlBidDir.UpdateBidDir(param1, param2);
+                }
+                UpdateChildUrls(node);
             }
         }
 
@@ -1142,9 +1160,10 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                         {
                             DirectoryInstance.Move(outputPath + lastPath, outputPath + currentPath);
                             // UpdateNode matches the record by UUID and rewrites only this node's
-                            // Dir_Url and remark. Stored paths of its children are not updated
-                            // here.
+                            // Dir_Url and remark. Stored paths of its children are updated
+                            // after it.
                             UpdateNode();
+                            UpdateChildUrls(e.Node);
                         }
                     }
                     else
