@@ -189,6 +189,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                 // This runs tvDir_Init on every leaf so each file gets its lock state and bookmark
                 // data applied once. It leaves currentPath on the last leaf visited.
                 initNodes(tvDir.Nodes[0]);
+                currentPath = string.Empty;
 
                 // This assumes the template has at least one entry under the root, otherwise
                 // Nodes[0] throws. Opening the first child here is what makes the panel visible
@@ -781,6 +782,31 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
         }
 
         /// <summary>
+        /// 更新子节点路径
+        /// </summary>
+        /// <param name="pNode"></param>
+        private void UpdateChildNodes(TreeNode pNode)
+        {
+            foreach (TreeNode cNode in pNode.Nodes)
+            {
+                BidDir model = cNode.Tag as BidDir;
+                if (model != null)
+                {
+                    model.Dir_Url = cNode.FullPath;
+
+                    IDictionaryManager<string, string> conditions = new SortedListManager<string, string>();
+                    conditions["UUID"] = model.UUID;
+
+                    IDictionaryManager<string, string> values = new SortedListManager<string, string>();
+                    values["Dir_Url"] = cNode.FullPath;
+
+                    m_XmlBidDir.UpdateBidDir(conditions, values);
+                }
+                UpdateChildNodes(cNode);
+            }
+        }
+
+        /// <summary>
         /// 增加目录树
         /// </summary>
         /// <param name="currentNode"></param>
@@ -948,6 +974,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                             // unchanged when oldPath equals currentPath, so no move is done.
                             DirectoryInstance.Move(outputPath + oldPath, outputPath + currentPath);
                             UpdateNode();
+                            UpdateChildNodes(e.Node);
                         }
                     }
                     else
