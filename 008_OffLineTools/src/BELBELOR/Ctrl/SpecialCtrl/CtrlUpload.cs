@@ -99,6 +99,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl
         private DownloadData downloadData = null;
         private string projectUUID = string.Empty;
         private string projectID = string.Empty;
+        private string filterProjID = string.Empty;
         private string projectName = string.Empty;
         private string sche_Id = string.Empty;
         private string intra_Proj_Code = string.Empty;
@@ -152,6 +153,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl
                 if (!string.IsNullOrEmpty(proj_Id))
                 {
                     this.projectID = proj_Id;
+                    this.filterProjID = proj_Id;
                 }
             }
             catch (Exception ex)
@@ -282,13 +284,12 @@ namespace Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl
             {
                 try
                 {
-                    // Any click that is not a button rebuilds the selection from scratch. Only a
-                    // click in the checkbox column fills it again.
-                    SelectID = new Dictionary<string, string>();
-                    ProjectNameList = new List<string[]>();
+                    // A click in the checkbox column rebuilds the selection from scratch.
                     DataGridViewColumn c = gvProjInfo.Columns[e.ColumnIndex];
                     if (c is DataGridViewCheckBoxColumn)
                     {
+                        SelectID = new Dictionary<string, string>();
+                        ProjectNameList = new List<string[]>();
                         // The grid and c_Select are ReadOnly, so a click does not change the
                         // checkbox. Its value is flipped by hand below.
                         bool ret;
@@ -700,11 +701,11 @@ namespace Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl
                 // Only projects still in StartState (16) are listed. A successful submit moves a
                 // project to EndState (32), and it then drops out of this list.
                 string filterString = "Proj_State = '" + StartState + "'";
-                if (!string.IsNullOrEmpty(projectID))
+                if (!string.IsNullOrEmpty(filterProjID))
                 {
                     // Single quotes are doubled because the id is placed inside a quoted filter
                     // literal, e.g. O'B becomes 'O''B'.
-                    filterString += " and Proj_Id='" + projectID.Replace("'", "''") + "'";
+                    filterString += " and Proj_Id='" + filterProjID.Replace("'", "''") + "'";
                 }
 
                 DataSet ds = new BLL_T_4_Proj_Info().GetList(filterString);
@@ -783,7 +784,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl
                         // Invoke is required because this runs on the worker thread.
                         Action action = () => { BindProjInfo(); };
                         this.Invoke(action);
-                        Result = true;
+                        Result = !string.IsNullOrEmpty(ret) && ret.Trim().Equals("01");
                     }
                     ZENROVIALog.Info("上传表中数据完成");
                 }
