@@ -25,7 +25,10 @@ namespace Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl
                 n = (cstr[int.Parse(tempstr)] + wstr[i]) + n;
             }
             //去除多余的零 
-            n = n.Replace("一十", "十");
+            if (n.StartsWith("一十"))
+            {
+                n = n.Substring(1);
+            }
             // Strips zeros left after units, e.g. "一百零十零" becomes "一百".
             n = n.Replace("十零", "十");
             n = n.Replace("零十", "零");
@@ -40,6 +43,10 @@ namespace Off_Line_Tools.BELBELOR.Ctrl.SpecialCtrl
             n = n.Replace("零万", "零");
             n = n.Replace("零亿", "亿");
             n = n.Replace("零零", "零");
+            if (n.Length > 1 && n.EndsWith("零"))
+            {
+                n = n.Substring(0, n.Length - 1);
+            }
             return n;
         }
     }
