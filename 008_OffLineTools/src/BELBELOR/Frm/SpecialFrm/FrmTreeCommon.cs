@@ -606,8 +606,8 @@ namespace Off_Line_Tools.BELBELOR.Frm.SpecialFrm
 
         private void SetAllStatusCheck(bool check)
         {
-            // Only the top two levels are set; deeper nodes change through the AfterCheck cascade
-            // each assignment raises.
+            // The top two levels are set directly; deeper nodes are set by CheckAllChildNode as
+            // well as by any AfterCheck cascade.
             this.BeginInvoke(new MethodInvoker(() =>
                 {
                     foreach (TreeNode node in treeView_PurchaseItems.Nodes)
@@ -617,6 +617,7 @@ namespace Off_Line_Tools.BELBELOR.Frm.SpecialFrm
                         foreach (TreeNode actionNode in node.Nodes)
                         {
                             actionNode.Checked = check;
+                            CheckAllChildNode(actionNode, check);
                         }
                     }
                 } ));
