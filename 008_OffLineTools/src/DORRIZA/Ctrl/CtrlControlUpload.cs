@@ -114,14 +114,14 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
             if (e.RowIndex < 0)
                 return;
 
-            // The selection is rebuilt from the grid on every click rather than kept up to date.
-            // Any earlier dictionary and name list are replaced here.
-            this.SelectID = new Dictionary<string, string>();
-            this.ProjectNameList = new List<string[]>();
             //判断是否是勾选按钮，改变当前值。
             DataGridViewColumn dgvColumn = gvProjInfo.Columns[e.ColumnIndex];
             if (dgvColumn is DataGridViewCheckBoxColumn)
             {
+                // The selection is rebuilt from the grid on every checkbox click rather than kept up to date.
+                // Any earlier dictionary and name list are replaced here.
+                this.SelectID = new Dictionary<string, string>();
+                this.ProjectNameList = new List<string[]>();
                 int row = gvProjInfo.Rows.Count;
                 for (int i = 0; i < row; i++)
                 {
@@ -173,6 +173,12 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                 // nothing has been picked.
                 if (this.SelectID == null || this.SelectID.Count <= 0)
                     throw new Exception("请选择项目");
+
+                if (this.IsExport)
+                {
+                    ExportData();
+                    return;
+                }
 
                 // The XiangMu path picks tender files in a modal dialog and does no background
                 // upload. When the dialog closes, the list is reloaded and the selection emptied.
