@@ -238,6 +238,11 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                 // Submitting with nothing selected stops here with a prompt, before any dialog or
                 // worker starts.
                 if (SelectID == null || SelectID.Count <= 0) throw new Exception("请选择项目");
+                if (IsExport)
+                {
+                    ExportData();
+                    return;
+                }
                 // RALSANO does not use the background worker. It opens a file-selection dialog that
                 // takes the selected projects, then rebinds the list and clears the selection once
                 // that dialog closes.
@@ -290,8 +295,8 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
 
         private void btnExport_ButtonClick(object sender, EventArgs e)
         {
-            // The flag is true only while btnSubmitData_Click runs synchronously. For non-RALSANO
-            // users that call returns as soon as the worker has started.
+            // The flag is true only while btnSubmitData_Click runs, which then exports
+            // synchronously and returns before any dialog or worker starts.
             IsExport = true;
             btnSubmitData_Click(null, null);
             IsExport = false;
