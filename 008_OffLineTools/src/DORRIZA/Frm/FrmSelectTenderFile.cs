@@ -128,15 +128,16 @@ namespace Off_Line_Tools.DORRIZA.Frm
                 }
                 if (dicPackage.Count > 0)
                 {
-                    // Files are uploaded first, because dicMsgID must hold a receipt for each
-                    // package before the loop below reads it.
+                    // Files are uploaded first; dicMsgID then holds a receipt for each package
+                    // whose file was uploaded, and only those packages are submitted below.
                     SubmitFileForPackagegroup(dicPackage.Keys.ToList(), ref dicMsgID);
+                    if (dicMsgID.Count == 0) throw new Exception("上传失败");
                     // Gives the file uploads a head start before the data that refers to them is
                     // sent.
                     Thread.Sleep(2000);//让文件先上传
                     #region 组xml并提交数据
 
-                    m_UploadXml.AddTenderFile(projectID, dicPackage.Keys.ToList());
+                    m_UploadXml.AddTenderFile(projectID, dicMsgID.Keys.ToList());
                     SubmitDataForPackagegroup();
 
                     #endregion
@@ -149,13 +150,13 @@ namespace Off_Line_Tools.DORRIZA.Frm
                     string tmp_SubmitMsg = string.Empty;
                     foreach (var item in dicPackage)
                     {
+                        string tmp_MsgID;
+                        if (!dicMsgID.TryGetValue(item.Key, out tmp_MsgID)) continue;
                         bll_TenderFile.DeleteModel(item.Key, supplierID);
 
                         bll_BidOpenList.DeleteModel(item.Key, supplierID);
-                        // A package whose .doc was not found got no receipt, so this lookup throws
-                        // KeyNotFoundException and skips the message, though the rows for earlier
-                        // packages are already deleted.
-                        string tmp_MsgID = dicMsgID[item.Key];
+                        // A package whose .doc was not found or not uploaded got no receipt, so it
+                        // is skipped above and its local rows are kept.
                         tmp_SubmitMsg += string.Format("[{0}],回执编号:{1},", item.Value, tmp_MsgID);
                     }
                     // Drops the trailing comma, e.g. "[A],回执编号:1,[B],回执编号:2," ends with
@@ -210,8 +211,9 @@ namespace Off_Line_Tools.DORRIZA.Frm
                     // different uploads do not clash.
                     string tmpFileName = string.Format("tmp{0}.doc", Guid.NewGuid().ToString().Replace("-", ""));
                     string guid = JavaWebService.SetFile(tmpFileName, file);//文件上传
-                    if (!string.IsNullOrEmpty(guid))
-                        System.IO.File.Delete(zipFileName);
+                    if (string.IsNullOrEmpty(guid))
+                        continue;
+                    System.IO.File.Delete(zipFileName);
 
                     // The receipt number is the returned id without its extension.
                     string msgId = Path.GetFileNameWithoutExtension(guid);
@@ -234,8 +236,8 @@ namespace Off_Line_Tools.DORRIZA.Frm
 
             if (!string.IsNullOrEmpty(m_UploadXml.InnerXmlString))
             {
-                string result = JavaWebService.SetData(m_UploadXml.InnerXmlString);
-
+                if (JavaWebService.SetData(m_UploadXml.InnerXmlString) != "01")
+                    throw new Exception("投标数据提交失败！");
             }
         }
 
