@@ -37,6 +37,9 @@ namespace Off_Line_Tools.DORRIZA.Frm
         BLL_T_4_BidTender_Sign bll_Sign = null;
 
         string projectID = string.Empty;
+        // Project and tab data of the upload in progress, kept apart from the selected tab.
+        string uploadProjectID = string.Empty;
+        string[] uploadTabPage = null;
 
         //全选
         bool isSelect = false;
@@ -245,7 +248,7 @@ namespace Off_Line_Tools.DORRIZA.Frm
                             file.Business_Id = it.Key;//包组ID
                             packIDList.Add(it.Key);
                             //投标方保存
-                            if (bll_Sign.Update(attach_id, this.projectID, it.Key))
+                            if (bll_Sign.Update(attach_id, uploadProjectID, it.Key))
                             {
                                 // Builds up the receipt text that is shown in the message dialog
                                 // below.
@@ -265,11 +268,22 @@ namespace Off_Line_Tools.DORRIZA.Frm
 
                 // The tender entries go into the upload XML before SubmitDataForPackagegroup sends
                 // its InnerXmlString.
-                m_UploadXml.AddTenderFile(this.projectID, packIDList);
+                m_UploadXml.AddTenderFile(uploadProjectID, packIDList);
                 bool isSql = SubmitDataForPackagegroup();
+                if (!isSql)
+                {
+                    contentMsg_c = string.Empty;
+                    this.Invoke(new ThreadStart(() =>
+                    {
+                        pb.Value = 0;
+                        MessageBox.Show("投标数据提交失败，请重新提交", "提示");
+                        btnSubmit.Enabled = true;
+                    }));
+                    return;
+                }
 
-                // Reads the tab that is current when the upload ends. [2] is the project name.
-                string[] tabpage = currentTabPage;
+                // Reads the tab that was current when the upload was submitted. [2] is the project name.
+                string[] tabpage = uploadTabPage;
                 contentMsg_p = string.Format("您已经对[{0}]，", tabpage[2]);
                 contentMsg_p += string.Format("{0}进行了投标，且系统已经收到您上传的投标文件.", contentMsg_c);
 
@@ -278,7 +292,7 @@ namespace Off_Line_Tools.DORRIZA.Frm
                     pb.Value = 0;
                     labName.Text = string.Empty;
                     labSchedule.Text = string.Empty;
-                    FrmMessage frm = new FrmMessage(contentMsg_p, projectID);
+                    FrmMessage frm = new FrmMessage(contentMsg_p, uploadProjectID);
                     frm.ShowDialog();
                     // Reloads the grid so that sizes and file names reflect the state after
                     // submission.
@@ -489,6 +503,8 @@ namespace Off_Line_Tools.DORRIZA.Frm
                     // only when no row was usable.
                     if (packageGroupIDs.Count > 0)
                     {
+                        uploadProjectID = projectID;
+                        uploadTabPage = currentTabPage;
                         SubmitFileForPackagegroup(packageGroupIDs);
                     }
                     else
@@ -650,8 +666,8 @@ namespace Off_Line_Tools.DORRIZA.Frm
                 //上传公开标书
                 TELDARA.NET.WebRequest.FTP.FileNames filename = new TELDARA.NET.WebRequest.FTP.FileNames();
                 this.publicFileName = pact.Pact_Id;
-                // When no framework .doc existed, this path is still queued even though no copy
-                // was made.
+                // When no framework .doc existed, this path is still queued; its upload then fails
+                // and stops the batch, so nothing is submitted without the agreement.
                 filename.LocalFileName = package_file_path + pact.Pact_Id;
                 filename.RemoteFileName = string.Format("{0}", pact.Pact_Id);
                 filename.Remark = pact.Pact_Id;
@@ -965,9 +981,9 @@ namespace Off_Line_Tools.DORRIZA.Frm
                         SelectPackGroup.Add(gvPackgroup.Rows[i].Cells[5].Value.ToString());
                     }
                 }
-                // The database totals are encrypted before the files. Rows are marked "0" even
-                // when a file encryption below fails.
-                UpdateOpenList(SelectPackGroup);
+                // The files are encrypted first. Only groups whose file was encrypted get their
+                // database totals encrypted and marked "0".
+                IList<string> encryptedGroups = new List<string>();
                 for (int i = 0; i < SelectPackGroup.Count; i++)
                 {
                     string packGroupID = SelectPackGroup[i];
@@ -977,18 +993,27 @@ namespace Off_Line_Tools.DORRIZA.Frm
                         , UserInfo.myUser.UName
                         , projectID
                         , packGroupID);
-                    // An empty certKey uses the default SEC certificate. The returned name is not
-                    // checked.
-                    EncryptEnvelopFile(_fileName, "");
+                    // An empty certKey uses the default SEC certificate. An empty name means failure.
+                    if (!string.IsNullOrEmpty(EncryptEnvelopFile(_fileName, "")))
+                        encryptedGroups.Add(packGroupID);
                 }
+                if (encryptedGroups.Count > 0)
+                    UpdateOpenList(encryptedGroups);
+                e.Result = encryptedGroups.Count == SelectPackGroup.Count;
             }
             catch (Exception ex)
             {
                 TELDARA.LOG.TextLog.Instance.WriteDebugLog("Ready Event:" + ex.Message);
+                e.Result = false;
             }
         }
         protected void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Result is bool && !(bool)e.Result)
+            {
+                MessageBox.Show("加密失败.");
+                return;
+            }
             MessageBox.Show("加密完成.");
             // After encryption, the encrypt button is disabled and submit and export become
             // available.
