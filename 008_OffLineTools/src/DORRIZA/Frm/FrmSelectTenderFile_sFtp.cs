@@ -428,6 +428,7 @@ namespace Off_Line_Tools.DORRIZA.Frm
         {
             this.Invoke(new ThreadStart(() =>
             {
+                this.pb.Value = 0;
                 this.pb.Maximum = max;
             }));
         }
@@ -502,6 +503,8 @@ namespace Off_Line_Tools.DORRIZA.Frm
 				//该项目中选择的包组信息
 				m_UploadXml.AddTenderFile(projectID,tempPackageGroupIDs);
 				bool isSubmit = SubmitDataForPackagegroup();
+				if (!isSubmit)
+					throw new Exception("投标数据提交失败！");
 				//提示文件已经被收到
 				string[] tpage = currentTabPage;
 				contentMsg_p =string.Format("您已经对项目编号为[{0}]的项目中，包组名称为：\r\n",tpage[3]);
@@ -519,6 +522,8 @@ namespace Off_Line_Tools.DORRIZA.Frm
 			catch (Exception ee)
 			{
 				TextLog.Instance.WriteDebugLog("EndSet:" + ee.Message);
+				contentMsg_c = string.Empty;
+				this.Invoke(new ThreadStart(() => MessageBox.Show(ee.Message, "提示")));
 			}
 		}
 		
