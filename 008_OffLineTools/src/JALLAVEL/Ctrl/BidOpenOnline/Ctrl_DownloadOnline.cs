@@ -84,9 +84,12 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl.BidOpenOnline
             catch(Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(ex.Message);
-                // The original exception text goes only to the debug log; the caller receives a
+                // The original exception text goes only to the debug log; the user is shown a
                 // fixed network message.
-                throw new Exception("同步数据出错！请检查网络！");
+                ZENROVIA.CommClass.WaitForm.Close();
+                btn_Data.Enabled = true;
+                System.Windows.Forms.MessageBox.Show("同步数据出错！请检查网络！", "同步数据",
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
