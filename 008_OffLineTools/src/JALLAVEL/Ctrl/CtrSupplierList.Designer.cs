@@ -111,6 +111,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
             }
             this.dataGridView1.DataSource = null;
             DataSet supplySingDs = new BLL_T_4_BidTender_Sign().GetSupplyListInfo(projectID, packGroupID);
+            ds = supplySingDs;
             this.dataGridView1.AutoGenerateColumns = false;
             this.dataGridView1.DataSource = supplySingDs.Tables[0];
         }
@@ -202,7 +203,10 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 frm.ShowDialog();
                 if (Flag)
                 {
-                    this.Initial(this.ProjectID, this.PackGroupIDList);
+                    if (this.PackGroupIDList != null)
+                        this.Initial(this.ProjectID, this.PackGroupIDList);
+                    else
+                        this.Initial(this.ProjectID, this.PackGroupID);
                 }
                 this.dataGridView1.Rows[e.RowIndex].Selected = true;
             }
