@@ -232,6 +232,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
             WebRequestUserToken wrut = us.Deserialize("SFTP");
             if (sftp == null)
                 sftp = new PubControl.OperateBySFtp(wrut.Ip, wrut.UserID, wrut.Password, wrut.Port);
+            sftp.OnceComplete -= new EventHandler<TArgs<string>>(sftp_OnceComplete);
             sftp.OnceComplete += new EventHandler<TArgs<string>>(sftp_OnceComplete);
         }
         /// <summary>
@@ -272,6 +273,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
         {
             this.Invoke(new ThreadStart(() =>
             {
+                pb.Value = 0;
                 pb.Maximum = max;
             }));
         }
