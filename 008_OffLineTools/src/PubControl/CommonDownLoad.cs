@@ -19,7 +19,7 @@ namespace Off_Line_Tools.PubControl
             if (string.IsNullOrEmpty(ServerName)) return false;
             //创建下载文件到本地路径
             string FullFileName = LocalFullName;
-            FileStream newFile = new FileStream(FullFileName, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream newFile = new FileStream(FullFileName, FileMode.Create, FileAccess.Write);
             ZENROVIALog.Info("保存目录：" + LocalFullName);
             try
             {
