@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # File servers for the tender-file transfers (FileUpAndDownloadType FTP / SFTP): install if missing, then start
-#  - FTP:  pyftpdlib (python3-pyftpdlib) on 127.0.0.1:21 (DownloadBidTenderFileByFtp uses the default port), user ftptest / ftptest, root $ROOT/ftp (writable)
+#  - FTP:  pyftpdlib (python3-pyftpdlib) on 127.0.0.1:21 (the stored FTP login's port), user ftptest / ftptest, root $ROOT/ftp (writable)
 #  - SFTP: a second sshd on 127.0.0.1:2222 with its own config and host key, password login for the system
 #          user sftptest / sftptest, home $ROOT/sftp with the folder "upload" (the SftpPath setting)
 # With a program folder as argument (the bin folder of Off_Line_Tools.exe), also writes its transfer logins

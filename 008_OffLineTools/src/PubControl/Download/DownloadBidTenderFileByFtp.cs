@@ -70,9 +70,9 @@ namespace Off_Line_Tools.PubControl.Download
         {
             try
             {
-                // The port in loginInfo is not placed in the URI, so the default FTP port is used
-                // whatever Port holds.
-                Uri uri = new Uri(string.Format("ftp://{0}/{1}", loginInfo.Ip, operatePath));
+                // The port in loginInfo is placed in the URI, so the request goes to the
+                // configured Port.
+                Uri uri = new Uri(string.Format("ftp://{0}:{1}/{2}", loginInfo.Ip, loginInfo.Port, operatePath));
 
                 TextLog.Instance.WriteDebugLog("正在创建Ftp服务连接");
                 // Each call replaces ftpStatus.Request, so only one request is live at a time and
