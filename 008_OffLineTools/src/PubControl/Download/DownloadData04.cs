@@ -303,9 +303,9 @@ namespace Off_Line_Tools.PubControl.Download
                     // The file is named File_Id with File_Type as its extension, e.g. "A1.pdf" for
                     // File_Id A1 and File_Type pdf.
                     string filePath = string.Format("{0}\\{1}.{2}", strFilePath, file, fileName);
-                    // OpenOrCreate does not truncate, so a shorter new download leaves the tail of
-                    // an older file; an empty or null reply leaves the file unwritten.
-                    using (System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+                    // Create truncates any older file, so an empty or null reply leaves the file
+                    // empty.
+                    using (System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     {
                         byte[] buffer = ZENROVIA.CommClass.JavaWebService.GetFile(file);
                         if (null != buffer && buffer.Length > 0)
