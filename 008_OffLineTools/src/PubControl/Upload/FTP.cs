@@ -109,6 +109,8 @@ namespace Off_Line_Tools.PubControl.Upload
         public event EventHandler<TArgs<string>> Error;
 
         private LoginInfo loginInfo;
+        // Set by the upload callback when a file fails, so Upload stops and reports failure.
+        private bool failed;
 
         public UplaodByFtp(LoginInfo loginInfo)
         {
@@ -153,10 +155,11 @@ namespace Off_Line_Tools.PubControl.Upload
         /// <param name="fileNames">上传的文件文件集合</param>
         public void Upload(IList<FileNameInfo> fileNames)
         {
-            // Any exception only goes to the debug log; EndSet is raised only when every file
-            // finished, so after a failure listeners get no end event.
+            // Any exception goes to the debug log and is raised as Error, followed by EndSet
+            // with false.
             try
             {
+                failed = false;
                 foreach (var fileInfo in fileNames)
                 {
                     ftpStatus.OpenStream = new FileStream(fileInfo.FilePath, FileMode.Open);
@@ -172,7 +175,7 @@ namespace Off_Line_Tools.PubControl.Upload
                     OnSetMaxValue(new TArgs<int, string>((int)newBuffer, fileName));
 
                     //绝对路径
-                    string uri = string.Format("ftp://{0}/{1}", loginInfo.Ip, fileInfo.FileName);
+                    string uri = string.Format("ftp://{0}:{1}/{2}", loginInfo.Ip, loginInfo.Point, fileInfo.FileName);
 
                     Uri path = new Uri(uri);
                     ftpStatus.Request = (FtpWebRequest)WebRequest.Create(path);
@@ -181,9 +184,13 @@ namespace Off_Line_Tools.PubControl.Upload
                     ftpStatus.Request.Credentials = new NetworkCredential(loginInfo.UserID, loginInfo.Password);
 
                     ftpStatus.Request.BeginGetRequestStream(new AsyncCallback(this.BeginGetRequestStreamCallBack), ftpStatus);
-                    // Blocks this thread until the callback signals end of file; if the callback
-                    // fails, Wait is never set and this call never returns.
+                    // Blocks this thread until the callback signals end of file or failure.
                     ftpStatus.Wait.WaitOne();
+                    if (failed)
+                    {
+                        OnEndSet(new TArgs<bool>(false));
+                        return;
+                    }
 
                     OnOneEnd(new TArgs<string, string>(fileName, fileInfo.FileUUID));
                 }
@@ -192,6 +199,8 @@ namespace Off_Line_Tools.PubControl.Upload
             catch (Exception ex)
             {
                 TextLog.Instance.WriteDebugLog(ex.Message);
+                OnError(new TArgs<string>(ex.Message));
+                OnEndSet(new TArgs<bool>(false));
             }
         }
 
@@ -236,6 +245,10 @@ namespace Off_Line_Tools.PubControl.Upload
                 // Every failure here is reported as a connection timeout, with the real message
                 // appended.
                 OnError(new TArgs<string>(string.Format("FTP Server {0} 连接超时，请检查设置；\r\n原因为：{1}", loginInfo.Ip, ex.Message)));
+                failed = true;
+                ftpStatus.Wait.Set();
+                Thread.Sleep(50);
+                ftpStatus.Wait.Reset();
             }
 
         }
