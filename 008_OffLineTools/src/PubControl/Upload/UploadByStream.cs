@@ -55,10 +55,6 @@ namespace Off_Line_Tools.PubControl.Upload
         {
             try
             {
-                // The argument is always replaced by this fixed path, so the caller's file is
-                // ignored.
-                file = @"F:\软件备份\操作系统\cn_windows_7_ultimate_with_sp1_x86_dvd_u_677486.iso";
-
                 this.dataStatus.stream = new FileStream(file, FileMode.Open, FileAccess.Read);
 
                 long total = this.dataStatus.stream.Length;
@@ -70,8 +66,8 @@ namespace Off_Line_Tools.PubControl.Upload
 
                 const string uploadPath = @"C:\Users\Administrator\Desktop\xxx.iso";
 
-                // Append mode adds to any existing target file instead of replacing it.
-                Stream writerStream = new FileStream(uploadPath, FileMode.Append, FileAccess.Write);
+                // Create mode replaces any existing target file.
+                Stream writerStream = new FileStream(uploadPath, FileMode.Create, FileAccess.Write);
                 this.dataStatus.bw = new BinaryWriter(writerStream);
 
                 // Returns at once; the rest of the copy and the EndSet event happen on callback
