@@ -326,12 +326,12 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 }
                 else
                 {
-                    foreach (DataRow dr in dtTable.Rows)
+                    foreach (DataRow dr in dt.Rows)
                     {   
                         dr["RowNum"] = num.ToString();
                         num++;
 
-                        if (dr["EncryptState"].ToString().Equals("2"))
+                        if (dr["EncryptState"].ToString().Equals("2") || dr["EncryptState"].ToString().Equals("已解密"))
                         {
                             dr["EncryptState"] = "已解密";
                         }
