@@ -263,8 +263,8 @@ namespace Off_Line_Tools.RALSANO.Frm
             }
             catch (Exception ex)
             {
-                frmShowWord_Load(sender, e);
                 TextLog.Instance.WriteDebugLog(ex.Message);
+                MessageBox.Show(ex.Message, "投标文件", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
         #endregion
@@ -544,7 +544,8 @@ namespace Off_Line_Tools.RALSANO.Frm
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.Message);
+                TextLog.Instance.WriteDebugLog(ex.ToString());
+                MessageBox.Show(ex.Message, "投标文件", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
         #endregion
