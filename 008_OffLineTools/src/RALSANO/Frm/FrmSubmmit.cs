@@ -483,7 +483,7 @@ namespace Off_Line_Tools.RALSANO.Frm
             // Only records for this project whose item id is in SecpackList, with a non-null
             // encrypted total and EncryptState '0', are fetched. Single quotes are doubled so ids
             // cannot break the filter text.
-            DataSet ds = bll.GetList(string.Format("proj_id = '{0}' and BidTender_Total_Encrypt is not null and EncryptState = '0' and Proj_Items_Id in {1}", (_projid ?? string.Empty).Replace("'", "''"), SecProjIds));
+            DataSet ds = SecpackList.Count > 0 ? bll.GetList(string.Format("proj_id = '{0}' and BidTender_Total_Encrypt is not null and EncryptState = '0' and Proj_Items_Id in {1}", (_projid ?? string.Empty).Replace("'", "''"), SecProjIds)) : null;
             int num = Sublist.Count;
             int Chknum = 0;
             bool flag = false;
