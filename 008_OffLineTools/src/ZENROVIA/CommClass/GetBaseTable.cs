@@ -128,6 +128,9 @@ namespace ZENROVIA.CommClass
                     }
                     else
                     {
+                        this.btnDownData.Enabled = true;
+                        this.btnImport.Enabled = true;
+                        this.btnDownloadBaseData.Enabled = true;
                         return;
                     }
                 }
