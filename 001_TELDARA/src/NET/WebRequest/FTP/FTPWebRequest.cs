@@ -192,12 +192,11 @@ namespace TELDARA.NET.WebRequest.FTP
                 if (string.IsNullOrEmpty(item.RemoteFileName))
                     throw new Exception("fileName is wrong");
 
-                string fileName = Path.GetFileName(item.RemoteFileName);
-                long size = GetSizeByName(fileName);
+                long size = GetSizeByName(item.RemoteFileName);
                 int count = MathCalculate.CalculatePage(size, BufferStatus.BufferLength);
                 OnReady(new TArgs<object[]>(new object[] { item.RemoteFileName, count }));
 
-                if (Connect("RETR", fileName))
+                if (Connect("RETR", item.RemoteFileName))
                 {
                     ftpState.Response = (FtpWebResponse)ftpState.Request.GetResponse();
                     ftpState.ReadStream = ftpState.Response.GetResponseStream();
@@ -466,20 +465,18 @@ namespace TELDARA.NET.WebRequest.FTP
         /// <param name="flag">参数标识</param>
         private IList<FtpFileStruct> GetDirOrFile(Stream s, string flag)
         {
-            int index = 0;
             StreamReader sr = new System.IO.StreamReader(s, Encoding.Default);
             IList<FtpFileStruct> fileList = new List<FtpFileStruct>();
 
             while (!sr.EndOfStream)
             {
-                index++;
-                if (index < 3)
+                string sourceStr = sr.ReadLine();
+                if (string.IsNullOrEmpty(sourceStr) || sourceStr.StartsWith("total"))
                 {
-                    sr.ReadLine();// ignore first two rows
+                    continue;// skip blank and summary rows
                 }
                 else
                 {
-                    string sourceStr = sr.ReadLine();
 
                     #region 去除文件类型
                     string fileTypeStr = string.Empty;
@@ -525,6 +522,8 @@ namespace TELDARA.NET.WebRequest.FTP
 
                     #region:add file name to list
                     fileModel.FileName = sourceStr;
+                    if (sourceStr == "." || sourceStr == "..")
+                        continue;
                     fileList.Add(fileModel);
                     #endregion
                 }
