@@ -283,7 +283,7 @@ namespace ZENROVIA.BLL
         {
             string strWhere = "1=1";
             if (projectID != "")
-                strWhere += "  and Proj_Id     like '%" + EscapeSqlValue(projectID) + "%'";
+                strWhere += "  and Proj_Id     = '" + EscapeSqlValue(projectID) + "'";
             List<T_4_Proj_Info> lst = GetModelList(strWhere);
             if (lst != null && lst.Count > 0) return lst[0]; else return null;
         }
