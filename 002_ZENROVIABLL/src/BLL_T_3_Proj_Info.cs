@@ -71,8 +71,6 @@ namespace ZENROVIA.BLL
         /// <returns></returns>
         public List<T_3_Proj_Info> GetProjectListByNameOrPJID(string projectID, string projectNM, int State)
         {
-            // The State parameter is not used in the filter. The body matches the two-argument
-            // overload.
             string strWhere = "1=1";
             //项目编号(项目编码)
             if (projectID != "")
@@ -80,7 +78,7 @@ namespace ZENROVIA.BLL
             //项目名称
             if (projectNM != "")
                 strWhere = strWhere + "  and Project_Nm     like '%" + EscapeSqlValue(projectNM) + "%'";
-
+            strWhere = strWhere + "  and Proj_State='" + State.ToString("00") + "'";
             return GetModelList(strWhere);
         }
 
