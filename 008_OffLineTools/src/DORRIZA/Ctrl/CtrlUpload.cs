@@ -168,16 +168,16 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
             {
                 try
                 {
-                    // The selection is rebuilt from the grid on every click rather than edited in
-                    // place. This keeps SelectID and ProjectNameList in step with the checkboxes,
-                    // and the UUID keys stop duplicates.
-                    SelectID = new Dictionary<string, string>();
-                    ProjectNameList = new List<string[]>();
                     DataGridViewColumn col = gvProjInfo.Columns[e.ColumnIndex];
                     // The grid and c_Select are read-only, so the checkbox never toggles by
                     // itself. The value is flipped by hand below.
                     if (col is DataGridViewCheckBoxColumn)
                     {
+                        // The selection is rebuilt from the grid on every checkbox click rather than
+                        // edited in place. This keeps SelectID and ProjectNameList in step with the
+                        // checkboxes, and the UUID keys stop duplicates.
+                        SelectID = new Dictionary<string, string>();
+                        ProjectNameList = new List<string[]>();
                         for (int i = 0; i < gvProjInfo.Rows.Count; i++)
                         {
                             // The clicked row is skipped here because its value is read before it
