@@ -109,14 +109,13 @@ namespace Off_Line_Tools.JALLAVEL.Frm
 
             try
             {
-                // Stays null until the first check-box click, so pressing OK without clicking
-                // raises the event with a null map.
-                SelectID = new Dictionary<string, string>();
-
                 DataGridViewColumn column = gvProjInfo.Columns[e.ColumnIndex];
 
                 if (column is DataGridViewCheckBoxColumn)
                 {
+                    // Stays null until the first check-box click, so pressing OK without clicking
+                    // raises the event with a null map.
+                    SelectID = new Dictionary<string, string>();
                     // The selection is rebuilt from scratch on every click: other ticked rows are
                     // re-collected and the clicked row is handled below by its new state, so
                     // unticking it drops it from the map.
