@@ -83,12 +83,12 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 if (ftp == null)
                 {
                     ftp = new FTPWebRequest2(wrut);
+                    ftp.Ready += new EventHandler<TArgs<object[]>>(ftp_Ready);
+                    ftp.Running += new EventHandler<TArgs<object[]>>(ftp_Running);
+                    ftp.OnceComplete += new EventHandler<TArgs<object[]>>(ftp_OnceComplete);
+                    ftp.AllComplete += new EventHandler<TArgs<object[]>>(ftp_AllComplete);
+                    ftp.Error += new EventHandler<TArgs<object[]>>(ftp_Error);
                 }
-                ftp.Ready += new EventHandler<TArgs<object[]>>(ftp_Ready);
-                ftp.Running += new EventHandler<TArgs<object[]>>(ftp_Running);
-                ftp.OnceComplete += new EventHandler<TArgs<object[]>>(ftp_OnceComplete);
-                ftp.AllComplete += new EventHandler<TArgs<object[]>>(ftp_AllComplete);
-                ftp.Error += new EventHandler<TArgs<object[]>>(ftp_Error);
             }
             catch (Exception)
             {
