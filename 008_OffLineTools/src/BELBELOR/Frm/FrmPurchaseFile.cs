@@ -197,10 +197,9 @@ namespace Off_Line_Tools.BELBELOR.Frm
                 #endregion
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                frmPurchaseFile_Load(sender, e);
-
+                MessageBox.Show(ex.Message, "采购文件", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
