@@ -176,7 +176,7 @@ namespace Off_Line_Tools.RALSANO.Frm
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.Message);
+                MessageBox.Show(ex.Message, "签到", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
