@@ -265,7 +265,7 @@ namespace ZENROVIA.DAL
                 _model.SUPPLY_NM = ds.Tables[0].Rows[0]["Supply_Nm"].ToString();
                 _model.SUPPLY_CONTACT = ds.Tables[0].Rows[0]["Supply_Contact"].ToString();
                 _model.SUPPLY_TEL = ds.Tables[0].Rows[0]["Supply_Tel"].ToString();
-                _model.PROVE_MONEY =  decimal.Parse(ds.Tables[0].Rows[0]["Prove_Money"].ToString());
+                _model.PROVE_MONEY = ds.Tables[0].Rows[0]["Prove_Money"] == DBNull.Value ? 0m : decimal.Parse(ds.Tables[0].Rows[0]["Prove_Money"].ToString());
                 _model.BIDTENDER_STATE = ds.Tables[0].Rows[0]["BidTender_State"].ToString();
                 _model.BidTender_Total1 = ds.Tables[0].Rows[0]["BidTender_Total"].ToString();
                 _model.BIDOPEN_LIST_ID = ds.Tables[0].Rows[0]["BidOpen_List_Id"].ToString();
