@@ -27,10 +27,10 @@ namespace ZENROVIA.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select count(1) from T_4_Proj_Info");
-            strSql.Append(" where UUID=@UUID and Proj_Id=@Proj_Id and Sche_Id=@Sche_Id and Proj_Code=@Proj_Code and Intra_Proj_Code=@Intra_Proj_Code and Purchase_Kind_Code=@Purchase_Kind_Code and Create_Id=@Create_Id and Create_Org_Id=@Create_Org_Id and Attach_Id=@Attach_Id and Audit_User_Id=@Audit_User_Id ");
+            strSql.Append(" where Proj_Id=@Proj_Id ");
             QueryParameterCollection parmCollect = new QueryParameterCollection();
             parmCollect.Add("@Proj_Id", Proj_Id);
-            return DataAccess.ExecuteNonQuery(strSql.ToString(), parmCollect) > 0;
+            return Convert.ToInt32(DataAccess.ExecuteScalar(strSql.ToString(), parmCollect)) > 0;
         }
         /// <summary>
         /// 增加一条数据
