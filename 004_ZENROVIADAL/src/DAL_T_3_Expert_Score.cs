@@ -301,21 +301,19 @@ namespace ZENROVIA.DAL
 
             if (!string.IsNullOrEmpty(Assess_Account))
             {
-                // This test uses strSql, which is never empty, so " and" is always prepended. With
-                // no project or package filter there is no " where" before it and the SQL fails.
-                strAnd.Append(strSql.Length > 0 ? " and Assess_Account = @Assess_Account" : " Assess_Account = @Assess_Account");
+                strAnd.Append(strAnd.Length > 0 ? " and Assess_Account = @Assess_Account" : " where Assess_Account = @Assess_Account");
                 param.Add("@Assess_Account", Assess_Account);
             }
 
             if (!string.IsNullOrEmpty(Expert_Nm))
             {
-                strAnd.Append(strSql.Length > 0 ? " and Expert_Nm = @Expert_Nm" : " Expert_Nm = @Expert_Nm");
+                strAnd.Append(strAnd.Length > 0 ? " and Expert_Nm = @Expert_Nm" : " where Expert_Nm = @Expert_Nm");
                 param.Add("@Expert_Nm", Expert_Nm);
             }
 
             if (!string.IsNullOrEmpty(Assessment_Supply))
             {
-                strAnd.Append(strSql.Length > 0 ? " and Assessment_Supply = @Assessment_Supply" : " Assessment_Supply = @Assessment_Supply");
+                strAnd.Append(strAnd.Length > 0 ? " and Assessment_Supply = @Assessment_Supply" : " where Assessment_Supply = @Assessment_Supply");
                 param.Add("@Assessment_Supply", Assessment_Supply);
             }
 
