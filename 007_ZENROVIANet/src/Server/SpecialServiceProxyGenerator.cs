@@ -64,6 +64,7 @@ namespace ZENROVIA.Net.Server
                 {
                     SpecialServiceFactory.ShowError(_ex.Message);
                 }
+                throw;
             }
         }
     }
