@@ -294,11 +294,11 @@ namespace TELDARA.XML
             {
                 object obj = item.GetValue(tableAttr, null);
                 if (obj != null)
-                    matchCondition += string.Format("@{0}='{1}' and ", item.Name.ToUpper(), obj.ToString());
+                    matchCondition += string.Format("@{0}={1} and ", item.Name.ToUpper(), ToXPathLiteral(obj.ToString()));
             }
             removeNodePath += string.Format("{0}1=1]", matchCondition);
             XmlNodeList xnl = ((IXml)this).Root.SelectNodes(removeNodePath);
-            foreach (XmlNode item in xnl)
+            foreach (XmlNode item in xnl.Cast<XmlNode>().ToList())
             {
                 item.ParentNode.RemoveChild(item);
             }
@@ -454,7 +454,7 @@ namespace TELDARA.XML
             {
                 PropertyInfo pi = item;
                 object oi = pi.GetValue(tableAttr, null);
-                if (oi != null) matchCondition += string.Format("@{0}='{1}' and ", pi.Name.ToUpper(), oi.ToString());
+                if (oi != null) matchCondition += string.Format("@{0}={1} and ", pi.Name.ToUpper(), ToXPathLiteral(oi.ToString()));
             }
             readNodePath += string.Format("{0}1=1]", matchCondition);
             XmlNodeList readXn = ((IXml)this).Root.SelectNodes(readNodePath);
