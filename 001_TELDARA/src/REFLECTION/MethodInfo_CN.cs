@@ -58,9 +58,9 @@ namespace TELDARA.REFLECTION
         /// <param name="methodName">方法名称</param>
         public void ExistsInvokeMethod(string methodName)
         {
-            MethodInfo methodInfo = this.type.GetMethod(methodName);
-            // The method is invoked with no arguments, so a method that takes parameters throws
-            // here.
+            MethodInfo methodInfo = this.type.GetMethod(methodName, Type.EmptyTypes);
+            // The method is invoked with no arguments, so only a public overload without
+            // parameters is found and run.
             if (methodInfo != null) methodInfo.Invoke(currentObject, null);
         }
     }
