@@ -18,37 +18,37 @@ namespace TELDARA.SYSTEM.Convert
         /// <returns></returns>
         public static object ChangeType(object value, Type changedType)
         {
-            return convert.ChangeType(value, changedType);
+            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ChangeType(value, changedType);
         }
 
         public static int ToInt32(object value, int? defaultValue = null)
         {
-            return convert.ToInt32(value, defaultValue);
+            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ToInt32(value, defaultValue);
         }
 
         public static short ToInt16(object value, short? defaultValue)
         {
-            return convert.ToInt16(value, defaultValue);
+            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ToInt16(value, defaultValue);
         }
 
         public static long ToInt64(object value, long? defaultValue)
         {
-            return convert.ToInt64(value, defaultValue);
+            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ToInt64(value, defaultValue);
         }
 
         public static double ToDouble(object value, double? defaultValue)
         {
-            return convert.ToDouble(value, defaultValue);
+            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ToDouble(value, defaultValue);
         }
 
         public static decimal ToDecimal(object value, decimal? defaultValue = null)
         {
-            return convert.ToDecimal(value, defaultValue);
+            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ToDecimal(value, defaultValue);
         }
 
         /// <summary>
-        /// Dispose clears the shared static converter, so every later static call on any instance
-        /// fails.
+        /// Dispose clears the shared static converter; the static methods create a new one when
+        /// next called.
         /// </summary>
         public void Dispose()
         {
