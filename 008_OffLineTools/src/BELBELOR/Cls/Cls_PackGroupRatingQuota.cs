@@ -170,7 +170,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
                 if (CloseWord != null) this.CloseWord(null, e);
                 if (e.ClickedItem.Text.Equals("新增"))
                 {
-                    if (this.tv_PackGroupRatingQuota.SelectedNode.Tag != null)
+                    if (this.tv_PackGroupRatingQuota.SelectedNode != null && this.tv_PackGroupRatingQuota.SelectedNode.Tag != null)
                     {
                         refModel = new T_4_Rating_Quota();
                         DataSet packGroupDataSet = new BLL_T_4_Proj_Items().GetPackGroupInfoByID(this.proj_ID, this.packGroup_ID);
@@ -215,7 +215,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
                 }
                 else if (e.ClickedItem.Text.Equals("修改"))
                 {
-                    if (tv_PackGroupRatingQuota.SelectedNode.Tag != null)
+                    if (tv_PackGroupRatingQuota.SelectedNode != null && tv_PackGroupRatingQuota.SelectedNode.Tag != null)
                     {
                         if (tv_PackGroupRatingQuota.SelectedNode.Tag is T_4_Rating_Quota)
                         {
@@ -234,7 +234,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
                 }
                 else if (e.ClickedItem.Text.Equals("删除"))
                 {
-                    if (tv_PackGroupRatingQuota.SelectedNode.Tag != null)
+                    if (tv_PackGroupRatingQuota.SelectedNode != null && tv_PackGroupRatingQuota.SelectedNode.Tag != null)
                     {
                         // A node with children asks for a stronger confirmation. A kind node
                         // deletes every criterion of that kind in the group.
