@@ -423,16 +423,17 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                         byte[] bytes = Encoding.GetEncoding("UTF-8").GetBytes(User_Info);
                         User_Info = Convert.ToBase64String(bytes);
                         string iReturnvalue = JavaWebService.SetData(xmlRes);
-                        // The selected projects are marked EndState in the table log, which is
-                        // what makes BindProjInfo show them as submitted.
-                        BLL_TableLog.UpdateTableLogState(XmlTableName.T_3_Proj_Info.ToString(), SelectID.Keys.ToList(), EndState);
+                        bool accepted = !string.IsNullOrEmpty(iReturnvalue) && iReturnvalue.Trim().Equals("01");
+                        // Once the service accepts ("01"), the selected projects are marked EndState
+                        // in the table log, which is what makes BindProjInfo show them as submitted.
+                        if (accepted) BLL_TableLog.UpdateTableLogState(XmlTableName.T_3_Proj_Info.ToString(), SelectID.Keys.ToList(), EndState);
                         // SubmitData runs on the worker thread, so the grid is rebound through
                         // Invoke on the UI thread.
                         this.Invoke((Action)(() =>
                         {
                             BindProjInfo();
                         }));
-                        Result = true;
+                        Result = accepted;
                     }
                     ZENROVIALog.Info("上传表中数据完成");
                     //上传之后清除修改后的文件
