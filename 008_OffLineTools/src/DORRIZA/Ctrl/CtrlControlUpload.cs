@@ -345,9 +345,10 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                         s = Convert.ToBase64String(buffer);
                         
                         String outStr = JavaWebService.SetData(xmlData);      //向java提交数据
-                        // The upload logs move to EndState as soon as SetData returns. The next
-                        // BindProjInfo then shows these projects as submitted.
-                        BLL_TableLog.UpdateTableLogState(XmlTableName.开标清标评e.ToString(), this.SelectID.Keys.ToList<String>(), EndState);
+                        bool accepted = !string.IsNullOrEmpty(outStr) && outStr.Trim().Equals("01");
+                        // The upload logs move to EndState only when the service accepts ("01").
+                        // The next BindProjInfo then shows these projects as submitted.
+                        if (accepted) BLL_TableLog.UpdateTableLogState(XmlTableName.开标清标评e.ToString(), this.SelectID.Keys.ToList<String>(), EndState);
 
                         Action BindProj = new Action(() =>          //显示已经上传的相关数据
                         {
@@ -358,7 +359,7 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                         // before Result becomes true.
                         Invoke(BindProj);
 
-                        Result = true;
+                        Result = accepted;
                     }
                     ZENROVIALog.Info("上传表中数据完成");
                 }
