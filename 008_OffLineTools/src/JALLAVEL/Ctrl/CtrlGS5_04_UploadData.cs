@@ -320,6 +320,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
             IDictionaryManager<string, string> keyValue = new TELDARA.COLLECTIONS.KeyValue.SortedListManager<string, string>();
             ManageExportDataNew mx = new ManageExportDataNew(proj_Id, "gs5g04", list);
             keyValue = mx.GetXmlDataNew();
+            bool accepted = true;
             // Exactly nine key/value entries are required. Any other count, including zero, stops
             // before anything is sent and leaves Result false.
             if (keyValue.Count > 0 && keyValue.Count == 9)
@@ -333,6 +334,7 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                         xmlData = item.Value;
                         ZENROVIA.Comm.Log.Instance.Debug(xmlData);
                         string res = JavaWebService.SetData(xmlData);
+                        accepted &= res != null && res.Trim().Equals("01");
                         this.Invoke(new ThreadStart(() =>
                         {
                             lbMsg.Items.Add(string.Format("正在上传{0}信息...100%", GetEntityTableName(item.Key)));
@@ -346,6 +348,8 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                 MessageBox.Show("相关上传数据不完整，请先确保数据完整", "上传评标数据", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
+            // A table the platform did not accept ("01") leaves Result false and the project as it was.
+            if (!accepted) return;
             // Result turns true once all table data has been sent. It is set before the state
             // change and file cleanup, so an exception in those later steps is caught in DoWork
             // and still reports success.
