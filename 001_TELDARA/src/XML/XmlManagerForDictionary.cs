@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using System.Xml;
 using System.IO;
@@ -323,9 +324,9 @@ namespace TELDARA.XML
             }
             condition += string.Format("{0}1=1]", innerStr);
             XmlNodeList xnList = ((IXml)this).Root.SelectNodes(condition);
-            // SelectNodes returns a snapshot list here, so removing nodes while looping over it
+            // The matches are copied to a list first, so removing nodes while looping over it
             // does not skip any.
-            foreach (XmlNode xn in xnList)
+            foreach (XmlNode xn in xnList.Cast<XmlNode>().ToList())
             {
                 xn.ParentNode.RemoveChild(xn);
             }
@@ -348,13 +349,12 @@ namespace TELDARA.XML
             string innerStr = string.Empty;
             foreach (var item in attrValue.Dictionary)
             {
-                // Matches on attributes, yet the whole record element is removed, not only the
-                // attribute.
+                // Matches on attributes; each matching record element is removed whole.
                 innerStr += string.Format("@{0}={1} and ", item.Key, ToXPathLiteral(item.Value));
             }
             condition += string.Format("{0}1=1]", innerStr);
             XmlNodeList xnList = ((IXml)this).Root.SelectNodes(condition);
-            foreach (XmlNode xn in xnList)
+            foreach (XmlNode xn in xnList.Cast<XmlNode>().ToList())
             {
                 xn.ParentNode.RemoveChild(xn);
             }
