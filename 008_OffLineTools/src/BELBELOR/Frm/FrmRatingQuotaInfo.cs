@@ -160,8 +160,8 @@ namespace Off_Line_Tools.BELBELOR.Frm
                 // In Submit state nothing is saved and the form just closes.
                 if (m_Cls_RatingQuotaInfo.m_CurrentCommand != CurrentCommand.Submit)
                 {
-                    // An empty name skips the name check event, yet the tree is still refreshed
-                    // and success still shown below.
+                    // An empty name skips the name check event; ReflushTree then refuses it with
+                    // "指标名称不能为空", so no success is shown.
                     if (!String.IsNullOrEmpty(this.txt_Quota_Nm.Text))
                     {
                         if (cbIsAll.Checked)
