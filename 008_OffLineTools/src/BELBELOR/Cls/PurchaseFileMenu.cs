@@ -40,8 +40,8 @@ namespace Off_Line_Tools.BELBELOR.Cls
         }
 
         /// <summary>
-        /// Expects at least five booleans in fixed order: is root, is folder, bidder set, read-only
-        /// set, framework set. A shorter array throws IndexOutOfRange and a non-bool throws
+        /// Expects at least five booleans in fixed order: is root, is folder, is open, is bid-format
+        /// file, is outline file. A shorter array throws IndexOutOfRange and a non-bool throws
         /// InvalidCast.
         /// </summary>
         public override void ItemRight(params object[] value)
@@ -49,9 +49,9 @@ namespace Off_Line_Tools.BELBELOR.Cls
 
             bool b_IsRoot = (bool)value[0];
             bool b_IsFolder = (bool)value[1];
-            bool b_IsSetBidder = (bool)value[2];
-            bool b_IsSetReadOnly = (bool)value[3];
-            bool b_IsSetFramework=(bool)value[4];
+            bool b_IsOpen = (bool)value[2];
+            bool b_IsBidFile = (bool)value[3];
+            bool b_IsOutlineFile=(bool)value[4];
             // Folders can hold new folders and files but never take file-only flags such as
             // framework or qualification review; files are the reverse.
             if (b_IsFolder)
@@ -83,7 +83,7 @@ namespace Off_Line_Tools.BELBELOR.Cls
                     Menu.Items[3].Visible = false;
                     Menu.Items[10].Visible = false;
 
-                    if (b_IsSetReadOnly)
+                    if (b_IsBidFile)
                     {
                         Menu.Items[4].Visible = false;
                         Menu.Items[5].Visible = false;
@@ -103,8 +103,8 @@ namespace Off_Line_Tools.BELBELOR.Cls
                 Menu.Items[0].Visible = false;
                 Menu.Items[1].Visible = false;
 
-                // A file marked as bidder format is locked against delete and rename.
-                if (b_IsSetBidder)
+                // The open file is locked against delete and rename.
+                if (b_IsOpen)
                 {
                     Menu.Items[2].Visible = false;
                     Menu.Items[3].Visible = false;
@@ -114,9 +114,9 @@ namespace Off_Line_Tools.BELBELOR.Cls
                     Menu.Items[2].Visible = true;
                     Menu.Items[3].Visible = true;
                 }
-                // Read-only toggles are hidden once a file is read-only or a framework agreement
-                // file, so neither flag can be changed through this menu.
-                if (b_IsSetReadOnly || b_IsSetFramework)
+                // Read-only toggles are hidden on a bid-format or outline file, so neither can be
+                // made read-only through this menu.
+                if (b_IsBidFile || b_IsOutlineFile)
                 {
                     Menu.Items[4].Visible = false;
                     Menu.Items[5].Visible = false;
