@@ -13,7 +13,7 @@ namespace TELDARA.XML.XmlStream
     /// Writes the public properties of a token to a fixed XML file, and reads tokens back from that
     /// file.
     /// </summary>
-    public class Class1
+    public class UserTokenXml
     {
         private string name;
         private string value;
