@@ -124,6 +124,17 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
+        public void ProjectIsFoundByItsWholeId()
+        {
+            // a project whose id holds the asked one (P10 for P1) comes first and is not the one found
+            foreach (string table in new[] { "T_3_Proj_Info", "T_4_Proj_Info" })
+                foreach (string pid in new[] { id + "0", id })
+                    new ZENROVIA.DAL.DAL_T_3_Proj_Info().DataAccess.ExecuteNonQuery("insert into " + table + "(UUID,Proj_Id) values (@UUID,@Proj_Id)", Params("@UUID", pid, "@Proj_Id", pid));
+            Assert.Equal(id, new BLL_T_3_Proj_Info().GetProjByProjectID(id).Proj_Id);
+            Assert.Equal(id, new BLL_T_4_Proj_Info().GetProjByProjectID(id).Proj_Id);
+        }
+
+        [Fact]
         public void TableLogStateOfAnUnloggedRowIsRecorded()
         {
             Assert.Null(BLL_TableLog.GetTableLog("开标清标评e", id));

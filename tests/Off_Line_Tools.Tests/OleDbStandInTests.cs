@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.Common;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Xml;
 using Xunit;
 using ZENROVIA.BLL;
 using ZENROVIA.CommClass;
@@ -78,12 +79,21 @@ namespace Off_Line_Tools.Tests
             parms.Add("@UUID", id);
             parms.Add("@Proj_Id", id);
             parms.Add("@Assess_Value", "88");
-            new DAL_T_4_Attach_Files().DataAccess.ExecuteNonQuery("insert into T_4_Expert_Score_Total(UUID,Proj_Id,Assess_Value) values(?,?,?)", parms);
+            parms.Add("@Assessment_Supply", "A&B<1>");
+            new DAL_T_4_Attach_Files().DataAccess.ExecuteNonQuery("insert into T_4_Expert_Score_Total(UUID,Proj_Id,Assess_Value,Assessment_Supply) values(?,?,?,?)", parms);
             string xml = new ManageExportDataNew(id, "gs5g04", null).GetXmlData();
             Assert.Contains("<UUID>" + id + "</UUID><PROJ_ID>" + id + "</PROJ_ID>", xml);
             Assert.Contains("<ASSESS_VALUE>88</ASSESS_VALUE>", xml);
             Assert.DoesNotContain("<EXPERT_NM>", xml);
             Assert.Matches(@"<ASSESS_DATE>\d{4}-\d\d-\d\d \d\d:\d\d:\d\d</ASSESS_DATE>", xml);
+            Assert.Contains("<ASSESSMENT_SUPPLY>A&amp;B&lt;1&gt;</ASSESSMENT_SUPPLY>", xml);
+            new XmlDocument().LoadXml(xml);
+
+            // the older export (ManageExportData, the DORRIZA/BELBELOR uploads) escapes as well
+            new DAL_T_4_Attach_Files().DataAccess.ExecuteNonQuery("insert into T_3_Proj_Info(UUID,Proj_Id,Project_Nm) values('" + id + "','" + id + "','A&B<1>')");
+            xml = new ManageExportData(new[] { id }, "gs5g01").GetXmlData();
+            Assert.Contains("<PROJECT_NM>A&amp;B&lt;1&gt;</PROJECT_NM>", xml);
+            new XmlDocument().LoadXml(xml);
         }
 
         [Fact]

@@ -72,6 +72,7 @@ namespace Off_Line_Tools.Tests
             byte[] data = { 0, 1, 2, 255, 13, 10 };
             File.WriteAllBytes(Path.Combine(folder, "files", "投标abc.doc"), data);
             string local = Path.Combine(folder, "down.doc");
+            File.WriteAllBytes(local, new byte[20]); // an older, longer download of the same file
             Assert.True(CommonDownLoad.DownLoadFileFromServer("投标abc.doc", local));
             Assert.Equal(data, File.ReadAllBytes(local));
             Assert.Empty(JavaWebService.GetFile("missing"));
