@@ -90,6 +90,25 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
+        public void FillTableWithoutDataAsksTheEventForEachTablesOwnData()
+        {
+            string path = Doc("two.doc", "T\t\t1\t1\nC\t序号\nP\t10\t\t\nT\t\t1\t1\nC\t名称\nP\t10\t\t\nB\t0\t2\t表格_清单_xh_序号\nB\t5\t7\t表格_明细_mc_名称\n");
+            var wc = new WordClass();
+            wc.LoadDocument(path, OfficeType.Document);
+            var tables = wc[OfficeType.Document].DocumentTables;
+            tables.GetDataTableEventHandler += name =>
+            {
+                var t = new DataTable();
+                t.Columns.Add(name.Contains("清单") ? "清单_xh" : "明细_mc");
+                t.Rows.Add(name.Contains("清单") ? "1" : "桌子");
+                return t;
+            };
+            tables.FillTable(null, "表格");
+            Assert.Equal("序号\r\a1\r\a\r名称\r\a桌子\r\a\r", wc[OfficeType.Document].ContentText);
+            wc.Quit();
+        }
+
+        [Fact]
         public void RatingTableIsCreatedAtTheBookmarkEndWithAHeaderRow()
         {
             string path = Doc("rating.doc", "P\t10\t\t评审标准如下：后文\nB\t6\t7\t评审指标表_表格标签\n");
@@ -116,7 +135,8 @@ namespace Off_Line_Tools.Tests
         [Fact]
         public void ImportSplitsTheDocumentIntoFilesByOutlineLevel()
         {
-            string path = Doc("import.doc", "P\t1\t\t第一章\nP\t10\t\t甲\nP\t2\t\t第一节\nP\t10\t\t乙\nP\t1\t\t第二章\nP\t10\t\t丙\n");
+            string path = Doc("import.doc", "P\t1\t\t第一章\nP\t10\t\t甲\nP\t2\t\t第一节\nP\t10\t\t乙\nP\t1\t\t第二章\nP\t10\t\t丙\n"
+                + "P\t1\t\t第三章\nP\t10\t\t丁\nP\t3\t\t第一条\nP\t10\t\t戊\nP\t3\t\t第二条\nP\t10\t\t己\n");
             string tmp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tmpFolder");
             var wc = new WordClass();
             wc.LoadDocument(path, OfficeType.Other);
@@ -130,7 +150,7 @@ namespace Off_Line_Tools.Tests
                 for (DateTime until = DateTime.Now.AddSeconds(30); !done && DateTime.Now < until; System.Threading.Thread.Sleep(10))
                     System.Windows.Forms.Application.DoEvents();
                 Assert.True(done);
-                Assert.Equal(new[] { "第一章", "第二章" }, tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "第一章", "第二章", "第三章" }, tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text));
                 Assert.Equal("第一节", tree.Nodes[0].Nodes[0].Nodes[0].Text);
             }
             // A section closes at the next heading of the same or a higher rank, so chapter one ends up whole
@@ -140,6 +160,11 @@ namespace Off_Line_Tools.Tests
             Assert.Equal("第一章\r甲\r第一节\r乙\r\r", r[OfficeType.Document].ContentText);
             r.LoadDocument(Path.Combine(tmp, "模板", "第二章.doc"), OfficeType.Document);
             Assert.Equal("第二章\r丙\r\r", r[OfficeType.Document].ContentText);
+            // A level-3 heading right under a level-1 one still closes at the next level-3 heading.
+            r.LoadDocument(Path.Combine(tmp, "模板", "第三章", "第一条.doc"), OfficeType.Document);
+            Assert.Equal("第三章\r丁\r第一条\r戊\r\r", r[OfficeType.Document].ContentText);
+            r.LoadDocument(Path.Combine(tmp, "模板", "第三章", "第二条.doc"), OfficeType.Document);
+            Assert.Equal("第二条\r己\r\r", r[OfficeType.Document].ContentText);
             r.Quit();
             wc.Quit();
             Directory.Delete(tmp, true);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using TELDARA.ENCRYPT;
 using TELDARA.ENUM;
+using TELDARA.IO.FileDirectory;
 using TELDARA.IO.Ini;
 using TELDARA.SYSTEM.Convert;
 using TELDARA.SYSTEM.Math;
@@ -78,6 +79,21 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
+        public void DirectoryMoveOntoItselfOrFromAMissingSourceKeepsTheFolder()
+        {
+            string d = Path.Combine(dir, "Abc"), a = Path.Combine(d, "a.txt");
+            Directory.CreateDirectory(d);
+            File.WriteAllText(a, "a");
+            DirectoryInstance.Move(d + Path.DirectorySeparatorChar, d);
+            Assert.True(File.Exists(a));
+            Assert.Throws<DirectoryNotFoundException>(() => DirectoryInstance.Move(Path.Combine(dir, "none"), d));
+            Assert.True(File.Exists(a));
+            // On Linux a case-only rename is a real move.
+            DirectoryInstance.Move(d, Path.Combine(dir, "abc"));
+            Assert.True(File.Exists(Path.Combine(dir, "abc", "a.txt")));
+        }
+
+        [Fact]
         public void XmlEntityStoreAddsSelectsByConditionUpdatesAndRemoves()
         {
             var store = new XmlEntityBase(Path.Combine(dir, "e.xml"));
@@ -86,6 +102,9 @@ namespace Off_Line_Tools.Tests
             Assert.Empty(store.SelectAll<Goods>("Other"));
             Assert.Equal(new[] { "1", "3" }, store.SelectByCondition("Goods", new Goods { Name = "pen" }).Select(g => g.Code));
             store.Update("Goods", new Goods { Code = "2" }, new Goods { Code = "2", Name = "ink2" });
+            store.Add("Goods", new Goods { Code = "4", Name = "children's pen" });
+            Assert.Equal("4", store.SelectByCondition("Goods", new Goods { Name = "children's pen" }).Single().Code);
+            store.Remove("Goods", new Goods { Name = "children's pen" });
             store.Remove("Goods", new Goods { Name = "pen" });
             var left = new XmlEntityBase(Path.Combine(dir, "e.xml")).SelectAll<Goods>("Goods");
             Assert.Equal("2:ink2", string.Join(",", left.Select(g => g.Code + ":" + g.Name)));
