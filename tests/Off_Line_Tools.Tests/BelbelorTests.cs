@@ -143,6 +143,8 @@ namespace Off_Line_Tools.Tests
             string name = "模板" + id, root = AppDomain.CurrentDomain.BaseDirectory;
             string saved = Path.Combine(SysConfig.GetTempFilePath(), "本地模板", name, "招标文件");
             string[] bookmarks = null, left = null;
+            string readOnly = null;
+            ZENROVIA.Model.T_3_BidEva_Sche keptMethod = null;
             Ui(host =>
             {
                 FrmWordModel frm = new FrmWordModel();
@@ -191,6 +193,23 @@ namespace Off_Line_Tools.Tests
                     All<Button>(del).First().PerformClick();
                 }
                 left = wc[OfficeType.Document].DocumentBookMarks.GetBookmarkNames();
+                // a file set read-only twice stays read-only
+                TreeNode rules = top.Nodes[0].Nodes[0];
+                Menu(ctrl, rules, "设置只读");
+                Menu(ctrl, rules, "设置只读");
+                readOnly = ((BidDir)rules.Tag).Dir_Attr;
+
+                // the evaluation method with one criterion saved (保存全部), then saved again without its name: refused, kept
+                CtrlRatingQuotaEdit method = Field<CtrlRatingQuotaEdit>(frm, "m_UC_RatingQuotaEdit");
+                Call(Field<Cls_RatingQuotaEdit>(method, "m_Cls_RatingQuotaEdit"), "lbtn_AddQuota_Click", null, EventArgs.Empty);
+                Field<TextBox>(method, "txt_Quota_Nm").Text = "价格";
+                Call(method, "btnCmd_Click", null, EventArgs.Empty);
+                foreach (string methodName in new[] { "综合评分法", "" })
+                {
+                    Field<TextBox>(method, "txt_Method_Nm").Text = methodName;
+                    Call(method, "btnCmd_Click", null, EventArgs.Empty);
+                }
+                keptMethod = new Xml_BidEva_Sche().SelectBidEva(method.MethodID);
                 Call(frm, "tsbtnSave_Click", null, EventArgs.Empty);
                 frm.Close();
             }, () => true, top =>
@@ -201,6 +220,8 @@ namespace Off_Line_Tools.Tests
             });
             Assert.Equal(new[] { "开标一览表_表格标签", "表格_评审指标表_表格标签_总价", "项目信息_项目名称" }, bookmarks.OrderBy(b => b, StringComparer.Ordinal));
             Assert.Equal(new[] { "开标一览表_表格标签", "项目信息_项目名称" }, left.OrderBy(b => b, StringComparer.Ordinal));
+            Assert.Equal("02", readOnly);
+            Assert.Equal("综合评分法", keptMethod?.Method_Nm);
             Assert.True(File.Exists(saved + ".zip"));
             MappingEntity model = new Xml_Mapping().SelectModel(saved);
             Assert.Equal(name, model.TemplateName);

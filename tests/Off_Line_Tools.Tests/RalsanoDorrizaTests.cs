@@ -494,6 +494,47 @@ namespace Off_Line_Tools.Tests
             }
             Assert.Contains("<PROJ_ID>P1</PROJ_ID>", File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "posted")).Single()), StringComparison.OrdinalIgnoreCase);
             Assert.Equal(new[] { "PU1", "P1", "办公设备采购", "C-001" }, tab);
+
+            // the purchaser's other upload screen: the project is ticked, then its name clicked, and still submitted
+            UserInfo.myUser.softName = SoftName.DORRIZA;
+            Local("update TableLog set STATE = 15");
+            Said.Clear();
+            using (Platform(dir))
+                Ui(host =>
+                {
+                    Off_Line_Tools.DORRIZA.Ctrl.CtrlControlUpload ctrl = new Off_Line_Tools.DORRIZA.Ctrl.CtrlControlUpload { Dock = DockStyle.Fill };
+                    host.Controls.Add(ctrl);
+                    foreach (string column in new[] { "ClCheck", "PJName" })
+                        Call(ctrl, "gvProjInfo_CellContentClick", null, new DataGridViewCellEventArgs(Field<DataGridViewColumn>(ctrl, column).Index, 0));
+                    Call(ctrl, "btnSubmitData_Click", null, EventArgs.Empty);
+                }, () => Said.Any(x => x.StartsWith("提示: ")));
+            Assert.Equal(new[] { "提示: 提交成功." }, Said.Where(x => x.StartsWith("提示: ")));
+        }
+
+        // The default dialog of 提交 (transfer type neither FTP nor SFTP): of the two package groups ticked only the first
+        // has its file, so only that one is submitted and removed from the local tender files.
+        [Fact]
+        public void OnlyThePackageGroupWithItsFileIsSubmittedAndRemoved()
+        {
+            UserInfo.myUser.UName = uid;
+            Local("insert into T_3_PackGroup_Info(UUID,PACKGROUP_ID,PROJ_ID,PACKGROUP_NM) values('PG1','G1','P1','第一包'),('PG2','G2','P1','第二包');" +
+                "insert into T_3_BidTender_File(UUID,FILE_ID,PROJ_ID,PACKAGEGROUP_ID,SUPPLY_ID) values('BF1','F1','P1','G1','O1'),('BF2','F2','P1','G2','O1');");
+            Directory.CreateDirectory(Output());
+            File.WriteAllText(Output("G1.doc"), "第一包投标文件");
+            File.WriteAllLines(Path.Combine(dir, "settings.txt"), new[] { "OrgId=O1" });
+            Said.Clear();
+            using (Platform(dir))
+                Ui(host =>
+                {
+                    Off_Line_Tools.DORRIZA.Frm.FrmSelectTenderFile frm = new Off_Line_Tools.DORRIZA.Frm.FrmSelectTenderFile(new List<string[]> { new[] { "PU1", "P1", "办公设备采购", "C-001" } });
+                    frm.Show(host);
+                    Call(frm, "btnSelectAll_Click", null, EventArgs.Empty);
+                    Call(frm, "btnSubmit_Click", null, EventArgs.Empty);
+                });
+            DataTable left = new DataTable();
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + db)) new SqliteDataAdapter("select PACKAGEGROUP_ID from T_3_BidTender_File", c).Fill(left);
+            Assert.Equal(new[] { "G2" }, left.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            Assert.Equal(new[] { "提示: 投标成功" }, Said);
         }
 
         [Fact]
@@ -727,7 +768,7 @@ namespace Off_Line_Tools.Tests
                 "insert into T_4_BidTender_Discount(UUID,Discount_Info_Id,Sign_Id,Proj_Id,Proj_Items_Id,BidTender_Discount,EncryptState,Supply_Id) values('D1','DI1','SG1','P1','G1',95,'2','S1'),('D2','DI2','SG2','P1','G2',90,'2','S2');" +
                 "insert into T_4_Online_Items(UUID,Proj_Id,Proj_Items_Id,Items_Nm,BidTender_Discount,Weight,Supply_Id) values('O1','P1','G2','复印纸',92,60,'S2'),('O2','P1','G2','墨盒',88,40,'S2');");
             string excel = Path.Combine(dir, "开标.xls");
-            string[] all = null, found = null;
+            string[] all = null, found = null, dsFound = null;
             int details = 0;
             Ui(host =>
             {
@@ -746,6 +787,13 @@ namespace Off_Line_Tools.Tests
                 Form detail = new ArrayList(Application.OpenForms).Cast<Form>().OfType<FrmSupDsDetail>().Single();
                 details = All<DataGridView>(detail).Single().Rows.Count;
                 detail.Close();
+                // in e-commerce mode (G2) a search, then another, still shows the decrypted supplier decrypted
+                foreach (string name in new[] { "乙", "乙公司" })
+                {
+                    Field<TextBox>(ctrl, "txtSupNm").Text = name;
+                    Call(ctrl, "btnSearch_Click", null, EventArgs.Empty);
+                }
+                dsFound = rows();
                 ZENROVIA.Model.T_4_Supply_Sign sign = new ZENROVIA.Model.T_4_Supply_Sign { PROJ_ID = "P1", PACKGROUP_ID = "G1", SUPPLY_ID = "S1", SIGN_DATE = "2026-12-14 09:00:00" };
                 new FrmSuppluInfoOnline(sign, new List<string> { "G1" }).ShowDialog(host);
             });
@@ -753,6 +801,7 @@ namespace Off_Line_Tools.Tests
             Assert.Equal(new[] { "甲公司:已解密" }, found);
             Assert.True(File.Exists(excel));
             Assert.Equal(2, details);
+            Assert.Equal(new[] { "乙公司:已解密" }, dsFound);
             Assert.True(new ZENROVIA.BLL.Online_BLL.BLL_Online().IsSupplySign(new ZENROVIA.Model.T_4_Supply_Sign { PROJ_ID = "P1", PACKGROUP_ID = "G1", SUPPLY_ID = "S1" }));
         }
     }
