@@ -1,11 +1,14 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using ZENROVIA.CommClass;
 using ZENROVIA.Financial.DBUtility;
 using ZENROVIA.IBLL;
 using ZENROVIA.Net;
+using ZENROVIA.Net.Client;
 using ZENROVIA.Net.Server;
 using Xunit;
 using static Off_Line_Tools.Tests.Screens;
@@ -55,6 +58,8 @@ namespace Off_Line_Tools.Tests
             IBLL_T_4_ExpertCompare_Result experts = Service<IBLL_T_4_ExpertCompare_Result>();
             Assert.Equal("0", experts.ExpertLoginAuthentication("zhang", "pw"));
             Assert.Equal("-1", experts.ExpertLoginAuthentication("zhang", "wrong"));
+            Assert.Equal("-1", experts.ExpertLoginAuthentication("zhang", ""));
+            Assert.Equal("-1", experts.ExpertLoginAuthentication("", ""));
             Assert.Equal("E1", Assert.Single(experts.GetExpertCompareResult("zhang", "pw", "P1", "G1")).Expert_Id);
         }
 
@@ -65,6 +70,39 @@ namespace Off_Line_Tools.Tests
             Task call = Task.Run(() => projects.GetModelList("no_such_column = 1"));
             Assert.True(Task.WaitAny(new[] { call }, 10000) == 0, "the client is still waiting for the server's answer");
             Assert.Contains("no_such_column", Assert.IsType<InvalidOperationException>(call.Exception.InnerException).Message);
+        }
+
+        [Fact]
+        public void AClientThatStopsInTheMiddleOfARequestIsClosedByTheServer()
+        {
+            using (Socket cut = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+            {
+                cut.Connect("127.0.0.1", Port);
+                cut.Send(new Head { DataCount = 1000 }.ToSendBytes());
+                cut.Send(new byte[10]);
+                cut.Shutdown(SocketShutdown.Send); // the rest of the body never comes
+                Assert.True(cut.Poll(5000000, SelectMode.SelectRead), "the server is still waiting for the rest of the body");
+                Assert.Equal(0, cut.Receive(new byte[1]));
+            }
+            Assert.Equal("0", Service<IBLL_T_4_ExpertCompare_Result>().ExpertLoginAuthentication("zhang", "pw"));
+        }
+
+        [Fact]
+        public void AServerThatClosesWithoutAnAnswerGivesTheClientNoMessage()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, FreePort());
+            server.Start();
+            Task.Run(() => server.AcceptSocket().Close());
+            ClientSocket client = new ClientSocket();
+            string error;
+            Assert.True(client.Connect("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port, out error));
+            client.SendData(new SocketMessage(), out error);
+            Task<SocketMessage> answer = Task.Run(() => client.RecvData());
+            bool ended = answer.Wait(5000);
+            client.SocketObj.Close();
+            server.Stop();
+            Assert.True(ended, "the client is still waiting on a closed connection");
+            Assert.Null(answer.Result);
         }
 
         [Fact]

@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Off_Line_Tools.BELBELOR.Cls;
 using Off_Line_Tools.PubControl;
@@ -69,6 +71,24 @@ namespace Off_Line_Tools.Tests
 
             Assert.Equal(new[] { "up once", "up all", "down all" }, done);
             Assert.Equal(data, File.ReadAllBytes(Path.Combine(folder, "down", name)));
+
+            // Paused before the first block (the pause button of FrmSelectTenderFile_Ftp), then resumed.
+            string paused = "paused" + name;
+            File.WriteAllBytes(Path.Combine(folder, paused), data);
+            FTPWebRequest2 again = new FTPWebRequest2(token);
+            again.FileNames.Add(new FileNames { LocalFileName = Path.Combine(folder, paused), RemoteFileName = paused });
+            Thread sender = null;
+            again.Ready += (s, e) => sender = Thread.CurrentThread;
+            again.IsStart = true;
+            again.IsPause = true;
+            Task upload = Task.Run(() => again.Upload());
+            // resumed only once the loop waits on the pause
+            while (!upload.IsCompleted && (sender == null || (sender.ThreadState & ThreadState.WaitSleepJoin) == 0)) Thread.Sleep(10);
+            again.IsStart = true;
+            Assert.True(upload.Wait(10000));
+            down.FileNames[0].RemoteFileName = paused;
+            down.Download(Path.Combine(folder, "down"));
+            Assert.Equal(data, File.ReadAllBytes(Path.Combine(folder, "down", paused)));
         }
 
         [Fact]
