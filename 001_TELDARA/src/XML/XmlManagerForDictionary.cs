@@ -497,7 +497,7 @@ namespace TELDARA.XML
         /// <summary>
         /// 将值转换为XPath字符串字面量
         /// </summary>
-        private static string ToXPathLiteral(string value)
+        internal static string ToXPathLiteral(string value)
         {
             // Picks the quote that cannot clash with the value. Example: it's becomes "it's"; a
             // value holding both quote kinds becomes concat('a',"'",'b"c').

@@ -270,7 +270,7 @@ namespace TELDARA.XML
             {
                 object obj = item.GetValue(entity, null);
                 if (obj != null)
-                    matchCondition += string.Format("{0}={1} and ", item.Name.ToUpper(), ToXPathLiteral(obj.ToString()));
+                    matchCondition += string.Format("{0}={1} and ", item.Name.ToUpper(), XmlManagerForDictionary.ToXPathLiteral(obj.ToString()));
             }
             removeNodePath += string.Format("{0}1=1]", matchCondition);
             XmlNodeList xnl = ((IXml)this).Root.SelectNodes(removeNodePath);
@@ -294,7 +294,7 @@ namespace TELDARA.XML
             {
                 object obj = item.GetValue(tableAttr, null);
                 if (obj != null)
-                    matchCondition += string.Format("@{0}={1} and ", item.Name.ToUpper(), ToXPathLiteral(obj.ToString()));
+                    matchCondition += string.Format("@{0}={1} and ", item.Name.ToUpper(), XmlManagerForDictionary.ToXPathLiteral(obj.ToString()));
             }
             removeNodePath += string.Format("{0}1=1]", matchCondition);
             XmlNodeList xnl = ((IXml)this).Root.SelectNodes(removeNodePath);
@@ -325,7 +325,7 @@ namespace TELDARA.XML
                 object piValue = pi.GetValue(oldEntity, null);
                 // Null properties on oldEntity match anything, so an all-null entity selects every
                 // element in the table.
-                if (piValue != null) matchCondition += string.Format("{0}={1} and ", pi.Name.ToUpper(), ToXPathLiteral(piValue.ToString()));
+                if (piValue != null) matchCondition += string.Format("{0}={1} and ", pi.Name.ToUpper(), XmlManagerForDictionary.ToXPathLiteral(piValue.ToString()));
             }
             updateNodePath += string.Format("{0}1=1]", matchCondition);
             XmlNodeList xnl = ((IXml)this).Root.SelectNodes(updateNodePath);
@@ -407,7 +407,7 @@ namespace TELDARA.XML
             {
                 PropertyInfo pi = item;
                 object oi = pi.GetValue(entity, null);
-                if (oi != null) matchCondition += string.Format("{0}={1} and ", pi.Name.ToUpper(), ToXPathLiteral(oi.ToString()));
+                if (oi != null) matchCondition += string.Format("{0}={1} and ", pi.Name.ToUpper(), XmlManagerForDictionary.ToXPathLiteral(oi.ToString()));
             }
             readNodePath += string.Format("{0}1=1]", matchCondition);
             XmlNodeList readXn = ((IXml)this).Root.SelectNodes(readNodePath);
@@ -454,7 +454,7 @@ namespace TELDARA.XML
             {
                 PropertyInfo pi = item;
                 object oi = pi.GetValue(tableAttr, null);
-                if (oi != null) matchCondition += string.Format("@{0}={1} and ", pi.Name.ToUpper(), ToXPathLiteral(oi.ToString()));
+                if (oi != null) matchCondition += string.Format("@{0}={1} and ", pi.Name.ToUpper(), XmlManagerForDictionary.ToXPathLiteral(oi.ToString()));
             }
             readNodePath += string.Format("{0}1=1]", matchCondition);
             XmlNodeList readXn = ((IXml)this).Root.SelectNodes(readNodePath);
@@ -482,12 +482,6 @@ namespace TELDARA.XML
             return des;
         }
         #region private methods
-        private static string ToXPathLiteral(string value)
-        {
-            if (!value.Contains("'")) return "'" + value + "'";
-            if (!value.Contains("\"")) return "\"" + value + "\"";
-            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
-        }
         private void SetXmlElement<T, K>(ref XmlElement xe, T tableAttr, K entity)
         {
             PropertyInfo[] tableAttrPro = tableAttr.GetType().GetProperties();
