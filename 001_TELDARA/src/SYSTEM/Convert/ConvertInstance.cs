@@ -10,6 +10,12 @@ namespace TELDARA.SYSTEM.Convert
     {
         private static TELDARA.SYSTEM.Convert.Convert convert = new TELDARA.SYSTEM.Convert.ConvertClass();
 
+        // The shared converter, made again when Dispose has cleared it.
+        private static TELDARA.SYSTEM.Convert.Convert Shared
+        {
+            get { return convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass()); }
+        }
+
         /// <summary>
         /// 將目標物轉成型別物件
         /// </summary>
@@ -18,32 +24,32 @@ namespace TELDARA.SYSTEM.Convert
         /// <returns></returns>
         public static object ChangeType(object value, Type changedType)
         {
-            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ChangeType(value, changedType);
+            return Shared.ChangeType(value, changedType);
         }
 
         public static int ToInt32(object value, int? defaultValue = null)
         {
-            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ToInt32(value, defaultValue);
+            return Shared.ToInt32(value, defaultValue);
         }
 
         public static short ToInt16(object value, short? defaultValue)
         {
-            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ToInt16(value, defaultValue);
+            return Shared.ToInt16(value, defaultValue);
         }
 
         public static long ToInt64(object value, long? defaultValue)
         {
-            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ToInt64(value, defaultValue);
+            return Shared.ToInt64(value, defaultValue);
         }
 
         public static double ToDouble(object value, double? defaultValue)
         {
-            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ToDouble(value, defaultValue);
+            return Shared.ToDouble(value, defaultValue);
         }
 
         public static decimal ToDecimal(object value, decimal? defaultValue = null)
         {
-            return (convert ?? (convert = new TELDARA.SYSTEM.Convert.ConvertClass())).ToDecimal(value, defaultValue);
+            return Shared.ToDecimal(value, defaultValue);
         }
 
         /// <summary>
