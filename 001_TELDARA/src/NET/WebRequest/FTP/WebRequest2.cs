@@ -68,7 +68,6 @@ namespace TELDARA.NET.WebRequest.FTP
             try
             {
                 listUnfinishedInfen = new List<UnfinishedInfo>();
-                operateMethod = GetMethodName("UF");
                 foreach (FileNames item in FileNames)
                 {
                     if (string.IsNullOrEmpty(item.LocalFileName))
