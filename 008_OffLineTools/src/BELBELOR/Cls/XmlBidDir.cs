@@ -72,6 +72,28 @@ namespace Off_Line_Tools.BELBELOR.Cls
         {
             base.Update(tableName, oldValue, newValue);
         }
+
+        /// <summary>
+        /// 更新子节点路径: every record below the node takes its node's tree path as Dir_Url,
+        /// after the node itself was renamed.
+        /// </summary>
+        public void UpdateChildUrls(System.Windows.Forms.TreeNode pNode)
+        {
+            foreach (System.Windows.Forms.TreeNode node in pNode.Nodes)
+            {
+                BidDir model = node.Tag as BidDir;
+                if (model != null)
+                {
+                    model.Dir_Url = node.FullPath;
+                    IDictionaryManager<string, string> param1 = new SortedListManager<string, string>();
+                    param1["UUID"] = model.UUID;
+                    IDictionaryManager<string, string> param2 = new SortedListManager<string, string>();
+                    param2["Dir_Url"] = node.FullPath;
+                    UpdateBidDir(param1, param2);
+                }
+                UpdateChildUrls(node);
+            }
+        }
         
         public IList<BidDir> SelectBidDirList()
         {

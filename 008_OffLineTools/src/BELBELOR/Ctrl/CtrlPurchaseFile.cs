@@ -970,24 +970,6 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
             }
         }
 
-        private void UpdateChildUrls(TreeNode pNode)
-        {
-            foreach (TreeNode node in pNode.Nodes)
-            {
-                Cls.BidDir model = node.Tag as Cls.BidDir;
-                if (model != null)
-                {
-                    model.Dir_Url = node.FullPath;
-                    IDictionaryManager<string, string> param1 = new SortedListManager<string, string>();
-                    param1["UUID"] = model.UUID;
-                    IDictionaryManager<string, string> param2 = new SortedListManager<string, string>();
-                    param2["Dir_Url"] = node.FullPath;
-                    m_XmlBidDir.UpdateBidDir(param1, param2);
-                }
-                UpdateChildUrls(node);
-            }
-        }
-
         private void AddBidDir(TreeNode currentNode, bool isFolder)
         {
             if (currentNode.Parent != null)
@@ -1163,7 +1145,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                             // Dir_Url and remark. Stored paths of its children are updated
                             // after it.
                             UpdateNode();
-                            UpdateChildUrls(e.Node);
+                            m_XmlBidDir.UpdateChildUrls(e.Node);
                         }
                     }
                     else

@@ -782,31 +782,6 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
         }
 
         /// <summary>
-        /// 更新子节点路径
-        /// </summary>
-        /// <param name="pNode"></param>
-        private void UpdateChildNodes(TreeNode pNode)
-        {
-            foreach (TreeNode cNode in pNode.Nodes)
-            {
-                BidDir model = cNode.Tag as BidDir;
-                if (model != null)
-                {
-                    model.Dir_Url = cNode.FullPath;
-
-                    IDictionaryManager<string, string> conditions = new SortedListManager<string, string>();
-                    conditions["UUID"] = model.UUID;
-
-                    IDictionaryManager<string, string> values = new SortedListManager<string, string>();
-                    values["Dir_Url"] = cNode.FullPath;
-
-                    m_XmlBidDir.UpdateBidDir(conditions, values);
-                }
-                UpdateChildNodes(cNode);
-            }
-        }
-
-        /// <summary>
         /// 增加目录树
         /// </summary>
         /// <param name="currentNode"></param>
@@ -974,7 +949,7 @@ namespace Off_Line_Tools.BELBELOR.Ctrl
                             // unchanged when oldPath equals currentPath, so no move is done.
                             DirectoryInstance.Move(outputPath + oldPath, outputPath + currentPath);
                             UpdateNode();
-                            UpdateChildNodes(e.Node);
+                            m_XmlBidDir.UpdateChildUrls(e.Node);
                         }
                     }
                     else
