@@ -16,7 +16,7 @@ namespace ZENROVIA.DAL
         /// <param name="dt">专家打分的明细，项目的投标供应商家数*评分项目的个数</param>
         public bool GatherData(DataTable dt, string projId, string packId)
         {
-            string sqlCmd = string.Format("delete from T_4_Result_Total where Proj_ID='{0}' and PackGroup_No='{1}' ", projId.Replace("'", "''"), packId.Replace("'", "''"));
+            string sqlCmd = string.Format("delete from T_4_Result_Total where Proj_ID='{0}' and PackGroup_No='{1}' ", EscapeSql(projId), EscapeSql(packId));
             DataAccess.ExecuteNonQuery(sqlCmd);
 
             var lstDto = (from item in dt.Rows.Cast<DataRow>()
@@ -37,8 +37,8 @@ namespace ZENROVIA.DAL
                 sb.Append("insert into T_4_Result_Total(UUID,Result_Total_Id,Proj_Id,PackGroup_No,Rating_Sum,Rating_Supply,Res_Value,Result_State)");
                 sb.AppendFormat(
                     " values('{0}','{1}','{2}','{3}','{4}','{5}','{6}',{7})"
-                    , model.UUID, model.Assess_Id, model.Proj_Id.Replace("'", "''"), model.PackGroup_Id.Replace("'", "''"), model.Assess_Sum,
-                    model.Assessment_Supply.Replace("'", "''"), model.Res_Value, "02");
+                    , model.UUID, model.Assess_Id, EscapeSql(model.Proj_Id), EscapeSql(model.PackGroup_Id), model.Assess_Sum,
+                    EscapeSql(model.Assessment_Supply), model.Res_Value, "02");
                 try
                 {
                     DataAccess.ExecuteNonQuery(sb.ToString());
@@ -55,7 +55,7 @@ namespace ZENROVIA.DAL
 
         public List<T_4_Result_Total> GetData(string pid, string packid)
         {
-            string sqlCmd = string.Format("select * from T_4_Result_Total where Proj_Id='{0}' and PackGroup_No='{1}'", pid.Replace("'", "''"), packid.Replace("'", "''"));
+            string sqlCmd = string.Format("select * from T_4_Result_Total where Proj_Id='{0}' and PackGroup_No='{1}'", EscapeSql(pid), EscapeSql(packid));
             DataSet dsItem = DataAccess.ExecuteDataset(sqlCmd);
             List<T_4_Result_Total> list = new List<T_4_Result_Total>();
             foreach (DataRow dr in dsItem.Tables[0].Rows)
@@ -74,7 +74,7 @@ namespace ZENROVIA.DAL
         /// <returns>1条记录为评标结果，两条记录为评标记录+合同价或是推荐中标</returns>
         public DataSet GetDataSet(string pid, string packid)
         {
-            string sqlCmd = string.Format("select * from T_4_Result_Total where Proj_Id='{0}' and PackGroup_No='{1}'", pid.Replace("'", "''"), packid.Replace("'", "''"));
+            string sqlCmd = string.Format("select * from T_4_Result_Total where Proj_Id='{0}' and PackGroup_No='{1}'", EscapeSql(pid), EscapeSql(packid));
             DataSet ds = DataAccess.ExecuteDataset(sqlCmd);
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count>0)
             {
@@ -96,7 +96,7 @@ namespace ZENROVIA.DAL
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append("SELECT a.Rating_Supply AS Assessment_Supply, b.Supply_Cn, a.Rating_Sum AS Assess_Sum,a.Res_Value FROM T_4_Result_Total a LEFT JOIN T_1_Supply b ON ");
                 strSql.Append("a.Rating_Supply = b.Org_Id ");
-                strSql.AppendFormat("WHERE a.Proj_Id = '{0}' AND a.PackGroup_No = '{1}'", projId.Replace("'", "''"), packId.Replace("'", "''"));
+                strSql.AppendFormat("WHERE a.Proj_Id = '{0}' AND a.PackGroup_No = '{1}'", EscapeSql(projId), EscapeSql(packId));
                 strSql.Append(" ORDER BY a.Rating_Sum DESC");
                 if (DataAccess.IsClosed) DataAccess.Open();
                 return DataAccess.ExecuteDataset(strSql.ToString());
@@ -121,7 +121,7 @@ namespace ZENROVIA.DAL
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append(" SELECT t.Rating_Sum FROM T_4_Result_Total t ");
-                sb.AppendFormat("WHERE t.Proj_Id = '{0}' AND t.PackGroup_No = '{1}' AND t.Rating_Supply='{2}' ", projId.Replace("'", "''"), packId.Replace("'", "''"), supplyId.Replace("'", "''"));
+                sb.AppendFormat("WHERE t.Proj_Id = '{0}' AND t.PackGroup_No = '{1}' AND t.Rating_Supply='{2}' ", EscapeSql(projId), EscapeSql(packId), EscapeSql(supplyId));
                 if (DataAccess.IsClosed) DataAccess.Open();
                 DataSet ds = DataAccess.ExecuteDataset(sb.ToString());
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
@@ -153,7 +153,7 @@ namespace ZENROVIA.DAL
     FROM T_4_Expert_Score t
     WHERE t.Quota_Kind <> '01'
    GROUP BY t.Assessment_Supply) as t4 ON t1.Supply_Id = t4.supplyID ");
-            sb.AppendFormat(" WHERE t1.Proj_Id='{0}' AND t1.PackGroup_Id='{1}' ", projId.Replace("'", "''"), packId.Replace("'", "''"));
+            sb.AppendFormat(" WHERE t1.Proj_Id='{0}' AND t1.PackGroup_Id='{1}' ", EscapeSql(projId), EscapeSql(packId));
             sb.Append(" ORDER BY t3.Rating_Sum DESC ");
 
             DataSet ds = DataAccess.ExecuteDataset(sb.ToString());
@@ -161,5 +161,9 @@ namespace ZENROVIA.DAL
             return null;
         }
         
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
     }
 }
