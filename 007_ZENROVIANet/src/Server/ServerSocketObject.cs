@@ -95,7 +95,7 @@ namespace ZENROVIA.Net.Server
         {
             try
             {
-                if (HostName == null || HostName.Trim() == string.Empty)
+                if (string.IsNullOrWhiteSpace(HostName))
                 {
                     HostName = System.Net.Dns.GetHostName();
                 }
