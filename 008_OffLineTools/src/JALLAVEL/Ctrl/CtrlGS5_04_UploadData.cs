@@ -231,9 +231,10 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
             if (us == null) us = new UserTokenSerializationDES();
             WebRequestUserToken wrut = us.Deserialize("SFTP");
             if (sftp == null)
+            {
                 sftp = new PubControl.OperateBySFtp(wrut.Ip, wrut.UserID, wrut.Password, wrut.Port);
-            sftp.OnceComplete -= new EventHandler<TArgs<string>>(sftp_OnceComplete);
-            sftp.OnceComplete += new EventHandler<TArgs<string>>(sftp_OnceComplete);
+                sftp.OnceComplete += new EventHandler<TArgs<string>>(sftp_OnceComplete);
+            }
         }
         /// <summary>
         /// Runs once per finished SFTP file. pb.Value is advanced by one and shown as a percentage
