@@ -449,10 +449,6 @@ namespace ZENROVIA.BLL
             try
             {
                 bool bResult = false;
-                // The deletes run before the data check, so the tables are cleared even when the
-                // method then throws for missing data.
-                dal.DeleteProject();
-                dal.SetTabelSQLOleDbTransaction(DelectSQL(isBase));
                 if (_dsimportdata == null || _dsimportdata.Tables.Count == 0)
                 {
                     throw new Exception("没有可以操作的项目数据。");
@@ -496,6 +492,9 @@ namespace ZENROVIA.BLL
 
             if (_dsimportdata == null || _dsimportdata.Tables.Count == 0)
                 throw new Exception("没有可以操作的项目数据。");
+            // The local rows are cleared only here, when the import goes ahead, not by the check.
+            dal.DeleteProject();
+            dal.SetTabelSQLOleDbTransaction(DelectSQL(isDataBase));
 
             bResult = ImportData(DsImportData, "", isDataBase);
 

@@ -102,6 +102,10 @@ namespace Off_Line_Tools.Tests
             string row = "<T_1_SUPPLY><UUID>{0}</UUID><ORG_ID>" + id + "</ORG_ID><SUPPLY_CN>{1}</SUPPLY_CN><NOT_A_COLUMN>x</NOT_A_COLUMN></T_1_SUPPLY>";
             ImportDataBLL bll = new ImportDataBLL();
             bll.SetImportData("<TABLELIST><T_1_SUPPLYLIST>" + string.Format(row, id + "1", "甲公司") + string.Format(row, id + "2", "乙公司") + "</T_1_SUPPLYLIST></TABLELIST>");
+            // the check GetBaseTable makes before the import clears no local project
+            new DAL_T_4_Attach_Files().DataAccess.ExecuteNonQuery("insert into T_3_Proj_Info(UUID,Proj_Id) values('" + id + "','" + id + "')");
+            Assert.False(bll.IsExistProject(false));
+            Assert.Equal(1, new DAL_T_4_Attach_Files().DataAccess.ExecuteScalar("select count(*) from T_3_Proj_Info where UUID='" + id + "'"));
             Assert.True(bll.ImportData(false));
             QueryParameterCollection parms = new QueryParameterCollection();
             parms.Add("@Org_Id", id);
