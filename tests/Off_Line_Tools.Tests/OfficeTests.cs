@@ -168,6 +168,22 @@ namespace Off_Line_Tools.Tests
             r.Quit();
             wc.Quit();
             Directory.Delete(tmp, true);
+
+            // A document without a heading fails the walk, which still tells the caller that it is over.
+            var plain = new WordClass();
+            plain.LoadDocument(Doc("plain.doc", "P\t10\t\t正文\n"), OfficeType.Other);
+            bool ended = false;
+            plain[OfficeType.Other].DocumentParagraphs.RunWorkerCompleted += (o, e) => ended = true;
+            using (var tree = new System.Windows.Forms.TreeView())
+            {
+                tree.Nodes.Add("模板").Tag = new ParagraphModel { ID = "root" };
+                tree.CreateControl();
+                plain[OfficeType.Other].DocumentParagraphs.BindParagraphs(tree);
+                for (DateTime until = DateTime.Now.AddSeconds(10); !ended && DateTime.Now < until; System.Threading.Thread.Sleep(10))
+                    System.Windows.Forms.Application.DoEvents();
+            }
+            Assert.True(ended);
+            plain.Quit();
         }
 
         [Fact]

@@ -237,8 +237,11 @@ namespace TELDARA.OFFICE.MyWord
 
                 OnRunWorkerCompleted();
             }
-            catch
+            catch (Exception ex)
             {
+                // A failure ends the walk, and the caller still hears that it is over.
+                TELDARA.LOG.TextLog.Instance.WriteDebugLog(ex.Message);
+                OnRunWorkerCompleted();
             }
         }
 
