@@ -537,6 +537,8 @@ namespace Off_Line_Tools.Tests
             ComControlClass.pProjectID = id;
             System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
             TreeNode imported = null;
+            string sheet = Path.Combine(dir, "指标.xls"), method = null;
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "RatingQuota.xls"), sheet);
             Ui(host =>
             {
                 CtrlAcceptReq3 ctrl = new CtrlAcceptReq3(id);
@@ -547,14 +549,50 @@ namespace Off_Line_Tools.Tests
                 TreeView tv = Field<TreeView>(quota, "tv_PackGroupRatingQuota");
                 QuotaMenu(Field<Cls_PackGroupRatingQuota>(quota, "m_Cls_PackGroupRatingQuota"), tv.Nodes[0], "导入评审指标");
                 imported = Find(tv.Nodes[0].Nodes, "企业资质");
+                // a sheet with its scheme row and no criteria under it leaves the package group on its scheme
+                method = PackGroupMethod();
+                File.WriteAllBytes(sheet, SchemeOnlyWorkbook());
+                QuotaMenu(Field<Cls_PackGroupRatingQuota>(quota, "m_Cls_PackGroupRatingQuota"), tv.Nodes[0], "导入评审指标");
                 frm.Close(); // its question whether to close the unfinished document is answered here, not when the screen ends
-            }, () => true, FileDialogs(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "RatingQuota.xls"), null, messages));
+            }, () => true, FileDialogs(sheet, null, messages));
             Assert.Contains(messages, m => m.Contains("指标导入成功"));
             Assert.NotNull(imported);
+            Assert.Contains(messages, m => m.Contains("未能读取到文本文档中评审指标信息"));
+            Assert.NotEmpty(method);
+            Assert.Equal(method, PackGroupMethod());
             using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
             {
                 c.Open();
                 Assert.Equal("TPL" + id, new SqliteCommand("select distinct TEMPLATE_ID from T_4_Rating_Quota where PACKGROUP_ID='G" + id + "' and QUOTA_NM='企业资质'", c).ExecuteScalar());
+            }
+        }
+
+        string PackGroupMethod()
+        {
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
+            {
+                c.Open();
+                return new SqliteCommand("select METHOD_ID from T_3_PackGroup_Info where PACKGROUP_ID='G" + id + "'", c).ExecuteScalar() as string;
+            }
+        }
+
+        // An .xlsx workbook whose one sheet has the header row, the row the import skips, and the scheme row (code, -, name).
+        static byte[] SchemeOnlyWorkbook()
+        {
+            const string rels = "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/{0}\" Target=\"{1}\"/></Relationships>";
+            string row = "<row r=\"{0}\"><c r=\"A{0}\" t=\"inlineStr\"><is><t>{1}</t></is></c><c r=\"B{0}\" t=\"inlineStr\"><is><t>{2}</t></is></c><c r=\"C{0}\" t=\"inlineStr\"><is><t>{3}</t></is></c></row>";
+            using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile())
+            using (MemoryStream bytes = new MemoryStream())
+            {
+                zip.AddEntry("[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/>" +
+                    "<Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
+                zip.AddEntry("_rels/.rels", string.Format(rels, "officeDocument", "xl/workbook.xml"));
+                zip.AddEntry("xl/_rels/workbook.xml.rels", string.Format(rels, "worksheet", "worksheets/sheet1.xml"));
+                zip.AddEntry("xl/workbook.xml", "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"指标\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
+                zip.AddEntry("xl/worksheets/sheet1.xml", "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>" +
+                    string.Format(row, 1, "编号", "上级编号", "名称") + string.Format(row, 2, "-", "-", "-") + string.Format(row, 3, "M1", "", "另一方案") + "</sheetData></worksheet>");
+                zip.Save(bytes);
+                return bytes.ToArray();
             }
         }
 

@@ -69,17 +69,17 @@ namespace Off_Line_Tools.BELBELOR.Cls
                         MessageBox.Show("未能读取到文本文档中评审指标集信息。");
                         return;
                     }
-                    //更新包组的评审方法
-                    if (!UpdatePackageMethodId(newBidEvaSche.Method_Id))
+                    //生成评审指标集
+                    List<T_4_Rating_Quota> ratingQuotaList = GenerateRatingQuota(dsRatingQuotaData);
+
+                    //更新包组的评审方法: only when the sheet holds criteria, so the package group keeps its scheme otherwise
+                    if (ratingQuotaList.Count > 0 && !UpdatePackageMethodId(newBidEvaSche.Method_Id))
                     {
                         MessageBox.Show("更新包组评审方法信息失败。");
                         return;
                     }
                     
                     System.Threading.Thread.Sleep(300);
-
-                    //生成评审指标集
-                    List<T_4_Rating_Quota> ratingQuotaList = GenerateRatingQuota(dsRatingQuotaData);
 
                     if (ratingQuotaList != null && ratingQuotaList.Count > 0)
                     {
