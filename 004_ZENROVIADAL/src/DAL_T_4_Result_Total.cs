@@ -149,10 +149,10 @@ namespace ZENROVIA.DAL
             StringBuilder sb = new StringBuilder();
             sb.Append(" SELECT t2.Supply_Nm AS 投标单位, T_4_BidTender_Discount.BidTender_Discount AS 加权优惠率, IIf([t1.If_Small_Unit] = '1','是','否') AS 是否中小微企业, t1.After_Cal_Quoted_Price AS 折扣后优惠率, t1.Cal_Price_Score AS 价格得分, t4.totalScore as 专家打分, t3.Rating_Sum AS 总得分 ");
             sb.Append(" FROM (T_4_BidTender_Discount INNER JOIN((T_4_Price_Score_Info AS t1 INNER JOIN T_4_BidTender_Sign AS t2 ON(t1.Supply_Id = t2.Supply_Id) AND ");
-            sb.Append(@" (t1.PackGroup_Id = t2.Proj_Items_Id) AND(t1.Proj_Id = t2.Proj_Id)) INNER JOIN T_4_Result_Total AS t3 ON (t1.Supply_Id = t3.Rating_Supply) AND (t1.PackGroup_Id = t3.PackGroup_No) AND(t1.Proj_Id = t3.Proj_Id)) ON (T_4_BidTender_Discount.Sign_Id = t2.Sign_Id) AND (T_4_BidTender_Discount.Sign_Id = t2.Sign_Id) AND(T_4_BidTender_Discount.Proj_Id = t2.Proj_Id) AND (T_4_BidTender_Discount.Proj_Items_Id = t2.Proj_Items_Id)) INNER JOIN (SELECT t.Assessment_Supply as supplyId, sum(t.Assess_Score) as totalScore
+            sb.Append(@" (t1.PackGroup_Id = t2.Proj_Items_Id) AND(t1.Proj_Id = t2.Proj_Id)) INNER JOIN T_4_Result_Total AS t3 ON (t1.Supply_Id = t3.Rating_Supply) AND (t1.PackGroup_Id = t3.PackGroup_No) AND(t1.Proj_Id = t3.Proj_Id)) ON (T_4_BidTender_Discount.Sign_Id = t2.Sign_Id) AND (T_4_BidTender_Discount.Sign_Id = t2.Sign_Id) AND(T_4_BidTender_Discount.Proj_Id = t2.Proj_Id) AND (T_4_BidTender_Discount.Proj_Items_Id = t2.Proj_Items_Id)) INNER JOIN (SELECT t.Assessment_Supply as supplyId, t.Proj_Id, t.PackGroup_Id, sum(t.Assess_Score) as totalScore
     FROM T_4_Expert_Score t
     WHERE t.Quota_Kind <> '01'
-   GROUP BY t.Assessment_Supply) as t4 ON t1.Supply_Id = t4.supplyID ");
+   GROUP BY t.Assessment_Supply, t.Proj_Id, t.PackGroup_Id) as t4 ON (t1.Supply_Id = t4.supplyID) AND (t1.Proj_Id = t4.Proj_Id) AND (t1.PackGroup_Id = t4.PackGroup_Id) ");
             sb.AppendFormat(" WHERE t1.Proj_Id='{0}' AND t1.PackGroup_Id='{1}' ", EscapeSql(projId), EscapeSql(packId));
             sb.Append(" ORDER BY t3.Rating_Sum DESC ");
 

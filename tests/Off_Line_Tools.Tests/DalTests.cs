@@ -135,6 +135,21 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
+        public void ScoreSummaryExportAddsTheExpertScoresOfItsOwnPackageOnly()
+        {
+            // the supplier is scored in package a and in package b
+            new ZENROVIA.DAL.DAL_T_3_Proj_Info().DataAccess.ExecuteNonQuery(string.Format(
+                "insert into T_4_BidTender_Sign(UUID,SIGN_ID,PROJ_ID,SUPPLY_ID,SUPPLY_NM,PROJ_ITEMS_ID) values('{0}','{0}','{0}','S1','甲公司','a');" +
+                "insert into T_4_BidTender_Discount(UUID,SIGN_ID,PROJ_ID,PROJ_ITEMS_ID,BIDTENDER_DISCOUNT) values('{0}','{0}','{0}','a','95');" +
+                "insert into T_4_Price_Score_Info(Uuid,Proj_Id,PackGroup_Id,Supply_Id,Cal_Price_Score) values('{0}','{0}','a','S1',30);" +
+                "insert into T_4_Result_Total(UUID,Proj_Id,PackGroup_No,Rating_Supply,Rating_Sum) values('{0}','{0}','a','S1',40);" +
+                "insert into T_4_Expert_Score(UUID,Proj_Id,PackGroup_Id,Assessment_Supply,Assess_Score,Quota_Kind) values('{0}a','{0}','a','S1',10,'02'),('{0}b','{0}','b','S1',7,'02');" +
+                "insert into T_4_ExpertCompare_Result(UUID,EXPERT_ID,PROJ_ID,PACKGROUP_ID) values('{0}','E1','{0}','a');" +
+                "insert into T_4_Expert_Sign(UUID,Expert_Id,Proj_Id,PackGroup_Id) values('{0}','E1','{0}','a');", id));
+            Assert.Equal(10.0, Convert.ToDouble(new BLL_T_4_Result_Total().GetDataForExport(id, "a").Tables[0].Rows[0]["专家打分"]));
+        }
+
+        [Fact]
         public void TableLogStateOfAnUnloggedRowIsRecorded()
         {
             Assert.Null(BLL_TableLog.GetTableLog("开标清标评e", id));
