@@ -170,13 +170,13 @@ namespace Off_Line_Tools.Tests
         public void DecryptionStateByPackageGroupWithItemDetails()
         {
             Local(Project + Bidders +
-                "insert into T_4_Proj_Items(UUID,PROJ_ITEMS_ID,PROJ_ID,PACKGROUP_NO,PACKGROUP_NM,IS_DS,PACKNO) values('PK2','G2','P1','02','第二包','1',2);" +
+                "insert into T_4_Proj_Items(UUID,PROJ_ITEMS_ID,PROJ_ID,PACKGROUP_NO,PACKGROUP_NM,IS_DS,PACKNO) values('PK2','G2','P1','02','第二包','1',2),('PK3','G3','P1','03','第三包','0',3);" +
                 "insert into T_4_BidTender_Sign(UUID,SIGN_ID,PROJ_ID,SUPPLY_ID,SUPPLY_NM,PROJ_ITEMS_ID) values('U3','SG3','P1','S1','甲公司','G2');" +
                 "insert into T_4_BidTender_Discount(UUID,DISCOUNT_INFO_ID,SIGN_ID,PROJ_ID,PROJ_ITEMS_ID,BIDTENDER_DISCOUNT,EncryptState) values('D1','DI1','SG1','P1','G1','95','2'),('D2','DI2','SG2','P1','G1','',null),('D3','DI3','SG3','P1','G2','',null);" +
                 "insert into T_4_Online_Items(UUID,PROJ_ID,PROJ_ITEMS_ID,ITEMS_NM,BIDTENDER_DISCOUNT,SUPPLY_ID) values('O1','P1','G2','打印机','95','S1'),('O2','P1','G2','复印机','90','S1');");
             string excel = Path.Combine(dir, "解密状态.xls");
             string[] states = null;
-            int items = 0;
+            int items = 0, withoutBids = -1;
             Ui(host =>
             {
                 CtrlUnencryptState ctrl = new CtrlUnencryptState();
@@ -190,9 +190,12 @@ namespace Off_Line_Tools.Tests
                 detail.Close();
                 Field<SaveFileDialog>(ctrl, "saveFileDialog1").FileName = excel;
                 Call(ctrl, "btnexport_Click", null, EventArgs.Empty);
+                Field<ComboBox>(ctrl, "cobxPackages").SelectedIndex = 2; // a package without bids
+                withoutBids = grid.Rows.Count;
             }, () => true);
             Assert.Equal(new[] { "甲公司:未解密" }, states);
             Assert.Equal(2, items);
+            Assert.Equal(0, withoutBids);
             Assert.True(File.Exists(excel));
             Assert.Equal(new[] { "导出成功！" }, Said);
         }

@@ -139,12 +139,9 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
                         dataGridViewSupplys.Columns[4].Visible = false;
                         dataGridViewSupplys.Columns[6].Visible = true;
                     }
-
-                    // When the query returns no rows the grid keeps its previous DataSource, so a
-                    // filter with no bids still shows the earlier list.
-                    dataGridViewSupplys.DataSource = dtTable;                 
-
                 }
+                // Bound with no rows too, so a package without bids shows (and exports) an empty list.
+                dataGridViewSupplys.DataSource = dtTable;
             }
             catch (Exception ex)
             {
