@@ -717,18 +717,33 @@ namespace Off_Line_Tools.Tests
             string key = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "jitkey.ini");
             string keyBefore = File.Exists(key) ? File.ReadAllText(key) : null;
             Directory.CreateDirectory(Path.GetDirectoryName(key));
-            File.WriteAllLines(key, new[] { "2=CERT-0001", "9=甲公司" });
+            File.Delete(key);
+            Said.Clear();
             ZENROVIA.Model.T_4_BidTender_Discount encrypted = null;
             try
             {
+                CtrlSelectTenderFile_sFtp first = null;
+                Action encrypt = () =>
+                {
+                    DataGridView grid = Field<DataGridView>(first, "gvPackgroup");
+                    grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["c_PackgroupID"].Value.ToString() == "G1").Cells[0].Value = true;
+                    Call(first, "button1_Click", null, EventArgs.Empty);
+                };
                 Ui(host =>
                 {
-                    CtrlSelectTenderFile_sFtp ctrl = new CtrlSelectTenderFile_sFtp("encrypt", new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
-                    host.Controls.Add(ctrl);
-                    DataGridView grid = Field<DataGridView>(ctrl, "gvPackgroup");
-                    grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["c_PackgroupID"].Value.ToString() == "G1").Cells[0].Value = true;
-                    Call(ctrl, "button1_Click", null, EventArgs.Empty);
-                }, () => Said.Any(x => x.Contains("加密成功")));
+                    first = new CtrlSelectTenderFile_sFtp("encrypt", new List<string[]> { new[] { "PI1", "P1", "办公设备采购", "C-001" } }) { Dock = DockStyle.Fill };
+                    host.Controls.Add(first);
+                    encrypt();
+                }, () =>
+                {
+                    // without the key it fails; with the key inserted, 加密 again on the screen succeeds
+                    if (!File.Exists(key) && Said.Any(x => x.Contains("加密失败")))
+                    {
+                        File.WriteAllLines(key, new[] { "2=CERT-0001", "9=甲公司" });
+                        first.BeginInvoke(encrypt);
+                    }
+                    return Said.Contains("投标文件加密: 加密成功!");
+                });
                 encrypted = new ZENROVIA.BLL.BLL_T_4_BidTender_Discount().GetModel("P1", "G1");
                 Ui(host =>
                 {

@@ -1001,6 +1001,8 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                 {
                     myOpaqueLayer1.Enabled = true;
                     myOpaqueLayer1.Visible = true;
+                    isEncryptSuccess = true;
+                    tEncryptErrorMessage = string.Empty;
                     BackgroundWorker worker = new BackgroundWorker();
                     worker.DoWork += new DoWorkEventHandler(DoEnvelope);
                     worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(Worker_RunWorkerCompleted);
