@@ -50,6 +50,8 @@ namespace Off_Line_Tools.Tests
         public void FtpUploadAndDownloadGiveTheSameBytes()
         {
             WebRequestUserToken token = Token("FTP", 21, "ftptest");
+            // a login file holding another type is refused before that type is made
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => new UserTokenSerializationDES().Deserialize(new SerializationClass<List<string>>().Serialize(new List<string>())));
             string name = "bid" + Guid.NewGuid().ToString("N") + ".doc";
             File.WriteAllBytes(Path.Combine(folder, name), data);
             var done = new List<string>();

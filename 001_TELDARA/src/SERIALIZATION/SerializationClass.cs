@@ -24,12 +24,25 @@ namespace TELDARA.SERIALIZATION
         {
             if (bytes.Length < 1) return default(T);
             IFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new OnlyTBinder();
             MemoryStream stream = new MemoryStream();
             stream.Write(bytes, 0, bytes.Length);
             stream.Position = 0;
             Object serObj = formatter.Deserialize(stream);
             if (stream != null) stream.Close();
             return (T)serObj;
+        }
+
+        /// <summary>
+        /// Lets the formatter make T alone, so bytes naming any other type are refused before it is made.
+        /// </summary>
+        private class OnlyTBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName == typeof(T).FullName) return typeof(T);
+                throw new SerializationException("Unexpected type " + typeName);
+            }
         }
     }
 }
