@@ -37,6 +37,14 @@ namespace Off_Line_Tools.Tests
         }
 
         [Fact]
+        public void OleDbConnectionMadeFromADatabaseFileOpensIt()
+        {
+            Directory.CreateDirectory(dir);
+            File.WriteAllBytes(Path.Combine(dir, "local.mdb"), new byte[0]);
+            Assert.Equal(System.Data.ConnectionState.Open, new TELDARA.DATA.OleDb.CommonOleDBConnection(Path.Combine(dir, "local.mdb")).Connection.State);
+        }
+
+        [Fact]
         public void StringFilterDropsSpecialCharactersOfAllThreeSets()
         {
             Assert.Equal("abcd", StringFilterInstance.FilterString("a b!c（d）\r\n"));

@@ -14,7 +14,7 @@ namespace TELDARA.DATA.OleDb
 
         public override string ConnectionString
         {
-            get { return DbFilePath; }
+            get { return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DbFilePath; }
         }
     }
 }
