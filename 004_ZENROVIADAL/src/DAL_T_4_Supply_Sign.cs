@@ -1,5 +1,6 @@
 using ZENROVIA.Comm;
 using ZENROVIA.CommClass;
+using ZENROVIA.Financial.DBUtility;
 using ZENROVIA.Model;
 using System;
 using System.Collections.Generic;
@@ -120,13 +121,15 @@ namespace ZENROVIA.DAL
             {
                 sb1.Append(sb1.Length == 0 ? " Where a.Proj_Id='" + SqlText(ProjectID) +"'" : " and a.Proj_Id='" + SqlText(ProjectID) +"'");
             }
+            QueryParameterCollection parms = new QueryParameterCollection();
             if (string.IsNullOrEmpty(packgroupId) == false)
             {
-                sb1.Append(sb1.Length == 0 ? " Where a.PackGroup_Id in " + packgroupId ?? "" : " and a.PackGroup_Id in " + packgroupId ?? "");
+                sb1.Append(sb1.Length == 0 ? " Where a.PackGroup_Id = @PackGroup_Id" : " and a.PackGroup_Id = @PackGroup_Id");
+                parms.Add("@PackGroup_Id", packgroupId);
             }
             sb.Append(sb1);
             sb.Append(" order by p.PackGroup_Nm,a.Sign_Date desc");
-            return DataAccess.ExecuteDataset(sb.ToString());
+            return DataAccess.ExecuteDataset(sb.ToString(), parms);
         }
 
         /// <summary>
