@@ -640,11 +640,14 @@ namespace Off_Line_Tools.JALLAVEL.Ctrl
             DataGridViewRow row = null;
             for (int i = 0; i < _dataSet.Tables[0].Rows.Count; i++)
             {
-                Invoke(new System.Threading.ThreadStart(() => { index = dgvwReview.Rows.Add(); row = dgvwReview.Rows[index]; })); 
-                row.Cells["Column1"].Value = index + 1;
-                row.Cells["Column2"].Value = _dataSet.Tables[0].Rows[i]["Supply_Nm"];
-                row.Cells["Column2"].Tag = _dataSet.Tables[0].Rows[i]["Supply_Nm"];
-                row.Cells["Column3"].Value = _dataSet.Tables[0].Rows[i]["Supply_Id"];
+                Invoke(new System.Threading.ThreadStart(() =>
+                {
+                    index = dgvwReview.Rows.Add(); row = dgvwReview.Rows[index];
+                    row.Cells["Column1"].Value = index + 1;
+                    row.Cells["Column2"].Value = _dataSet.Tables[0].Rows[i]["Supply_Nm"];
+                    row.Cells["Column2"].Tag = _dataSet.Tables[0].Rows[i]["Supply_Nm"];
+                    row.Cells["Column3"].Value = _dataSet.Tables[0].Rows[i]["Supply_Id"];
+                }));
             }
             SummaryBind();
         }
