@@ -36,12 +36,16 @@ namespace Off_Line_Tools.PubControl
             get { return m_session.isConnected(); }
         }
 
+        /// <summary>
+        /// The server and login stored for SFTP (config/userTokenSftp), as the other callers read them.
+        /// </summary>
         public OperateBySFtp()
         {
-            user = "weblogic";
-            ip = "203.0.113.39";
-            port = 22;
-            pwd = "<sftp-password>";
+            TELDARA.NET.WebRequest.WebRequestUserToken token = new TELDARA.SERIALIZATION.UserTokenSerializationDES().Deserialize("SFTP");
+            user = token.UserID;
+            ip = token.Ip;
+            port = token.Port;
+            pwd = token.Password;
         }
         public OperateBySFtp(string _host, string _user, string _pwd, int _port)
         {
