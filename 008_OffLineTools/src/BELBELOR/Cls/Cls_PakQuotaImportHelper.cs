@@ -72,7 +72,8 @@ namespace Off_Line_Tools.BELBELOR.Cls
                     //生成评审指标集
                     List<T_4_Rating_Quota> ratingQuotaList = GenerateRatingQuota(dsRatingQuotaData);
 
-                    //更新包组的评审方法: only when the sheet holds criteria, so the package group keeps its scheme otherwise
+                    //更新包组的评审方法
+                    // Only when the sheet holds criteria, so that otherwise the package group keeps its scheme.
                     if (ratingQuotaList.Count > 0 && !UpdatePackageMethodId(newBidEvaSche.Method_Id))
                     {
                         MessageBox.Show("更新包组评审方法信息失败。");
