@@ -810,7 +810,10 @@ namespace Off_Line_Tools.Tests
                 }
                 dsFound = rows();
                 ZENROVIA.Model.T_4_Supply_Sign sign = new ZENROVIA.Model.T_4_Supply_Sign { PROJ_ID = "P1", PACKGROUP_ID = "G1", SUPPLY_ID = "S1", SIGN_DATE = "2026-12-14 09:00:00" };
-                new FrmSuppluInfoOnline(sign, new List<string> { "G1" }).ShowDialog(host);
+                FrmSuppluInfoOnline checkIn = new FrmSuppluInfoOnline(sign, new List<string> { "G1" });
+                Field<TextBox>(checkIn, "txtNm").Text = "王五"; // the contact is changed at check-in
+                Field<TextBox>(checkIn, "txtTel").Text = "139";
+                checkIn.ShowDialog(host);
             });
             Assert.Equal(new[] { "乙公司:已解密", "甲公司:已解密" }, all.OrderBy(x => x, StringComparer.Ordinal));
             Assert.Equal(new[] { "甲公司:已解密" }, found);
@@ -818,6 +821,8 @@ namespace Off_Line_Tools.Tests
             Assert.Equal(2, details);
             Assert.Equal(new[] { "乙公司:已解密" }, dsFound);
             Assert.True(new ZENROVIA.BLL.Online_BLL.BLL_Online().IsSupplySign(new ZENROVIA.Model.T_4_Supply_Sign { PROJ_ID = "P1", PACKGROUP_ID = "G1", SUPPLY_ID = "S1" }));
+            ZENROVIA.Model.New_Model.T_4_BidTender_Sign signUp = new ZENROVIA.BLL.Online_BLL.BLL_Online().GetModelByProjId("P1", "G1", "S1");
+            Assert.Equal(("王五", "139"), (signUp.Contact_Nm, signUp.Contact_Tel));
         }
     }
 }

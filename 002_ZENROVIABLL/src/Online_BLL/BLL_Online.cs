@@ -143,6 +143,14 @@ namespace ZENROVIA.BLL.Online_BLL
         }
 
         /// <summary>
+        /// 签到时的联系人、联系电话
+        /// </summary>
+        public bool UpdateContact(string proj_Id, string supply_Id, string contact_Nm, string contact_Tel)
+        {
+            return dal_online.UpdateContact(proj_Id, supply_Id, contact_Nm, contact_Tel);
+        }
+
+        /// <summary>
         /// 确定签到
         /// </summary>
         /// <param name="model"></param>

@@ -247,6 +247,36 @@ Est_Date,Proj_State,Attach_Id,Audit_User_Id,Proj_Get_State,Sign_begin_date,Sign_
         }
         #endregion
 
+        #region 签到时的联系人
+        /// <summary>
+        /// The contact name and phone the supplier gives at check-in, on its sign-ups of the project.
+        /// </summary>
+        public bool UpdateContact(string proj_Id, string supply_Id, string contact_Nm, string contact_Tel)
+        {
+            int i = 0;
+            try
+            {
+                if (Open(conStrxygh))
+                {
+                    MySqlCommand msqlCmd = new MySqlCommand("UPDATE T_4_BidTender_Sign SET Contact_Nm = @Contact_Nm, Contact_Tel = @Contact_Tel WHERE Proj_Id = @Proj_Id AND Supply_Id = @Supply_Id", conn);
+                    msqlCmd.Parameters.AddWithValue("@Contact_Nm", contact_Nm);
+                    msqlCmd.Parameters.AddWithValue("@Contact_Tel", contact_Tel);
+                    msqlCmd.Parameters.AddWithValue("@Proj_Id", proj_Id);
+                    msqlCmd.Parameters.AddWithValue("@Supply_Id", supply_Id);
+                    i = msqlCmd.ExecuteNonQuery();
+                    CloseConn();
+                }
+            }
+            catch (Exception ex)
+            {
+                TextLog.Instance.WriteDebugLog(string.Format("执行 DAL_Online.UpdateContact() 方法失败 ，原因为：{0}", ex.Message));
+                if (conn != null) CloseConn();
+                return false;
+            }
+            return i > 0;
+        }
+        #endregion
+
         #region 查询供应商签到信息
         public DataSet GetSupplyInfo(ZENROVIA.Model.T_4_Supply_Sign model)
         {

@@ -24,7 +24,7 @@ namespace Off_Line_Tools.RALSANO.Frm
         private T_4_Supply_Sign T_4_Supply_Sign_model = null;
 
         /// <summary>
-        /// Set true only by a successful insert in butOK_Click; the locals named flag below shadow
+        /// Set true only by a successful check-in in butOK_Click; the locals named flag below shadow
         /// it.
         /// </summary>
         private bool flag = false;
@@ -157,7 +157,9 @@ namespace Off_Line_Tools.RALSANO.Frm
                 bool flag = bll_online.IsSupplySign(T_4_Supply_Sign_model);
                 if (!flag)
                 {
-                    this.flag = bll_online.InsertSupplySign(T_4_Supply_Sign_model, openPackageList);
+                    // The contact edited here is saved with the check-in.
+                    this.flag = bll_online.UpdateContact(T_4_Supply_Sign_model.PROJ_ID, T_4_Supply_Sign_model.SUPPLY_ID, model.Contact_Nm, model.Contact_Tel)
+                        && bll_online.InsertSupplySign(T_4_Supply_Sign_model, openPackageList);
                     if (this.flag)
                         MessageBox.Show("签到成功！", "供应商签到", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
