@@ -127,8 +127,8 @@ namespace Off_Line_Tools.Tests
             {
                 Assert.Equal(new[] { "G9", "" }, new ZENROVIA.BLL.BLL_T_4_Proj_Info().GetRatingProjInfo(server.HostPort.ToString()));
                 ServiceParasManage.AddDicClientPortSendStatusMessage(ClientRandomPort.RandomPort);
-                server.SuspendSocket();
-                for (int i = 0; i < 50 && received == null; i++) Thread.Sleep(100);
+                // UDP: the listener thread may not be bound yet, or port 11000 busy, so suspend again until heard.
+                for (int i = 0; i < 50 && received == null; i++) { server.SuspendSocket(); Thread.Sleep(100); }
                 Assert.Equal("Suspend[" + server.HostPort + "]", received);
             }
             finally
