@@ -281,10 +281,21 @@ namespace Off_Line_Tools.Tests
 
         string ProjectState()
         {
+            return Scalar("select PROJ_STATE from T_4_Proj_Info where PROJ_ID='" + id + "'");
+        }
+
+        string PackGroupMethod()
+        {
+            return Scalar("select METHOD_ID from T_3_PackGroup_Info where PACKGROUP_ID='G" + id + "'");
+        }
+
+        // The first value the query gives from the local database, as text.
+        string Scalar(string sql)
+        {
             using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
             {
                 c.Open();
-                return new SqliteCommand("select PROJ_STATE from T_4_Proj_Info where PROJ_ID='" + id + "'", c).ExecuteScalar().ToString();
+                return new SqliteCommand(sql, c).ExecuteScalar()?.ToString();
             }
         }
 
@@ -560,20 +571,7 @@ namespace Off_Line_Tools.Tests
             Assert.Contains(messages, m => m.Contains("未能读取到文本文档中评审指标信息"));
             Assert.NotEmpty(method);
             Assert.Equal(method, PackGroupMethod());
-            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
-            {
-                c.Open();
-                Assert.Equal("TPL" + id, new SqliteCommand("select distinct TEMPLATE_ID from T_4_Rating_Quota where PACKGROUP_ID='G" + id + "' and QUOTA_NM='企业资质'", c).ExecuteScalar());
-            }
-        }
-
-        string PackGroupMethod()
-        {
-            using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
-            {
-                c.Open();
-                return new SqliteCommand("select METHOD_ID from T_3_PackGroup_Info where PACKGROUP_ID='G" + id + "'", c).ExecuteScalar() as string;
-            }
+            Assert.Equal("TPL" + id, Scalar("select distinct TEMPLATE_ID from T_4_Rating_Quota where PACKGROUP_ID='G" + id + "' and QUOTA_NM='企业资质'"));
         }
 
         // An .xlsx workbook whose one sheet has the header row, the row the import skips, and the scheme row (code, -, name).
