@@ -468,8 +468,11 @@ namespace Off_Line_Tools.Tests
         [Fact]
         public void ProjectsAreSubmittedToThePlatformOrAsTenderFilesBySftp()
         {
-            Local("insert into T_3_Proj_Info(UUID,PROJ_ID,PROJ_CODE,PROJECT_NM,PURCHASE_KIND_CODE,REQ_ATTACH) values('PU1','P1','C-001','办公设备采购','cgfs001','');" +
+            Local("insert into T_3_Proj_Info(UUID,PROJ_ID,PROJ_CODE,PROJECT_NM,PURCHASE_KIND_CODE,REQ_ATTACH) values('PU1','P1','C-001','办公设备采购','cgfs001','REQ.doc');" +
                 "insert into TableLog(UUID,TABLE_NAME,TABLE_UUID,STATE) values('L1','T_3_Proj_Info','PU1',15);");
+            string requirements = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "G01");
+            Directory.CreateDirectory(requirements);
+            File.WriteAllText(Path.Combine(requirements, "REQ.doc"), "采购需求");
             string[] tab = null;
             using (Platform(dir))
             {
@@ -509,6 +512,10 @@ namespace Off_Line_Tools.Tests
                     Call(ctrl, "btnSubmitData_Click", null, EventArgs.Empty);
                 }, () => Said.Any(x => x.StartsWith("提示: ")));
             Assert.Equal(new[] { "提示: 提交成功." }, Said.Where(x => x.StartsWith("提示: ")));
+            // uploaded twice, the requirement file is still found under the name the table gives it, in the
+            // folder as the screens join it (the test host's base folder has no closing separator)
+            string stored = new ZENROVIA.BLL.BLL_T_3_Proj_Info().GetProjByProjectID("P1").Req_Attach;
+            Assert.Equal("采购需求", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory + "G01", stored)));
         }
 
         // The default dialog of 提交 (transfer type neither FTP nor SFTP): of the two package groups ticked only the first

@@ -463,10 +463,10 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                                 {
                                     System.IO.Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + tempDocumentName);
                                 }
-                                // A copy is written under the returned identifier before the
+                                // A copy is written under the name stored below before the
                                 // original is deleted. The local file thus survives under its new
                                 // name.
-                                using (FileStream saveFile = File.Create(AppDomain.CurrentDomain.BaseDirectory + tempDocumentName + "\\" + placeID))
+                                using (FileStream saveFile = File.Create(AppDomain.CurrentDomain.BaseDirectory + tempDocumentName + "\\" + newFileName))
                                 {
                                     saveFile.Write(buffer, 0, buffer.Length);
                                     saveFile.Flush();

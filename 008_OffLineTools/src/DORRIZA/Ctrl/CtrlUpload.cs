@@ -559,7 +559,7 @@ namespace Off_Line_Tools.DORRIZA.Ctrl
                                 {
                                     Directory.CreateDirectory(System.AppDomain.CurrentDomain.BaseDirectory + curDocName);
                                 }
-                                using (FileStream fs = File.Create(System.AppDomain.CurrentDomain.BaseDirectory + curDocName + "\\" + Result))
+                                using (FileStream fs = File.Create(System.AppDomain.CurrentDomain.BaseDirectory + curDocName + "\\" + pre_no))
                                 {
                                     fs.Write(buffer, 0, buffer.Length);
                                     fs.Flush();
