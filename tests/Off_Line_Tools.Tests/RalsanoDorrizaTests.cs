@@ -289,7 +289,8 @@ namespace Off_Line_Tools.Tests
                     UserControl editor = pack == "第一包" ? (UserControl)ctrl.Ctrl_BidOpen_New : ctrl.Ctrl_BidOpen_Ds;
                     DataGridView grid = All<DataGridView>(editor).Single();
                     foreach (DataGridViewRow r in grid.Rows) r.Cells["c_DisCount"].Value = pack == "第一包" ? "12.5" : "8";
-                    All<Button>(editor).Single().PerformClick();
+                    // the first package's table is left unsaved: opening the next one saves it
+                    if (pack == "第二包") All<Button>(editor).Single().PerformClick();
                 }
                 Open(ctrl, Node(tv, "办公设备采购\\第一包\\投标文件（编辑）\\投标文件格式\\投标函"));
                 frm.Close();
@@ -298,7 +299,9 @@ namespace Off_Line_Tools.Tests
             Assert.Contains("C\t优惠率", first);
             Assert.Contains("C\t12.50", first);
             Assert.Contains("C\t1000-5000", first);
-            Assert.Contains("C\t8.00", File.ReadAllText(Output("办公设备采购", "第二包", "投标文件", "投标文件格式", "开标一览表.doc")));
+            string second = File.ReadAllText(Output("办公设备采购", "第二包", "投标文件", "投标文件格式", "开标一览表.doc"));
+            Assert.Contains("C\t8.00", second);
+            Assert.DoesNotContain("C\t12.50", second);
             Assert.Equal("12.5", new ZENROVIA.BLL.BLL_T_4_BidTender_Discount().GetModel("P1", "G1").BidTender_Discount);
             Assert.Equal(new[] { "8", "8" }, new ZENROVIA.BLL.BLL_T_4_Online_Items().GetModel("P1", new List<string> { "G2" }).Select(m => m.Bidtender_discount));
         }

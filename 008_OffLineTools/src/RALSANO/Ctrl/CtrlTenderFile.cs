@@ -1512,6 +1512,27 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                     {
                         e.Node.BackColor = System.Drawing.Color.Blue;//选中节点的背景色
                         e.Node.ForeColor = System.Drawing.Color.White;//选中节点的前景色
+                        if (this.ctrl_BidOpen_New!=null)
+                        {
+                           
+                                // Leaving the bid-opening file, or opening another one, first saves
+                                // its table into its own document and package group and disposes the
+                                // control, so a later open builds a fresh one.
+                                this.ctrl_BidOpen_New.Save();
+                                ctrl_BidOpen_New.SuccessSave -= new EventHandler(ctrl_BidOpen_New_SuccessSave);
+                                ctrl_BidOpen_New.Dispose();
+                                ctrl_BidOpen_New = null;
+
+                           
+                        }
+                        else if (this.ctrl_BidOpen_Ds != null)
+                        {
+
+                            this.ctrl_BidOpen_Ds.Save();
+                            ctrl_BidOpen_Ds.SuccessSave -= new EventHandler(ctrl_BidOpen_Ds_SuccessSave);
+                            ctrl_BidOpen_Ds.Dispose();
+                            ctrl_BidOpen_Ds = null;
+                        }
                         this.p_Middle.Controls.Clear();
                         // The previous document is saved and closed before the new one loads into
                         // the same panel.
@@ -1586,26 +1607,6 @@ namespace Off_Line_Tools.RALSANO.Ctrl
                                 this.p_Middle.Controls.Add(this.ctrl_BidOpen_Ds);
                                 this.ctrl_BidOpen_Ds.LoadBasicInfo();
                             }
-                        }
-                        else if (this.ctrl_BidOpen_New!=null)
-                        {
-                           
-                                // Leaving the bid-opening file saves its table and disposes the
-                                // control, so a later open builds a fresh one.
-                                this.ctrl_BidOpen_New.Save();
-                                ctrl_BidOpen_New.SuccessSave -= new EventHandler(ctrl_BidOpen_New_SuccessSave);
-                                ctrl_BidOpen_New.Dispose();
-                                ctrl_BidOpen_New = null;
-
-                           
-                        }
-                        else if (this.ctrl_BidOpen_Ds != null)
-                        {
-
-                            this.ctrl_BidOpen_Ds.Save();
-                            ctrl_BidOpen_Ds.SuccessSave -= new EventHandler(ctrl_BidOpen_Ds_SuccessSave);
-                            ctrl_BidOpen_Ds.Dispose();
-                            ctrl_BidOpen_Ds = null;
                         }
                         this.p_Middle.Visible = true;
                         wc_Chind.Resize(new System.Drawing.Rectangle(0, 0, this.p_Middle.Bounds.Width, this.p_Middle.Bounds.Height), TELDARA.ENUM.OfficeEnums.OfficeType.Parent);
