@@ -646,6 +646,7 @@ namespace Off_Line_Tools.Tests
         {
             ReadyToSubmit();
             File.WriteAllText(Output("办公设备采购", "框架协议文件", "框架协议书.doc"), "框架协议");
+            File.Delete(Output("G2-0001.doc")); // the package group not chosen has no tender file yet
             Said.Clear();
             SftpLogin();
             string pdf = Path.Combine(dir, "C-001_" + uid + "_投标回执.pdf");

@@ -1098,7 +1098,8 @@ namespace Off_Line_Tools.RALSANO.Ctrl
             {
                 foreach (DataGridViewRow r in gvPackgroup.Rows)
                 {
-                    if (Convert.ToDouble(r.Cells["c_Tenderfilesize"].Value.ToString().Replace("M", "")) > Convert.ToDouble(SysConfig.GetSystemParamByName("TenderFileSizeMax")))
+                    // A row without a tender file has no size and counts as 0.
+                    if (Convert.ToDouble((r.Cells["c_Tenderfilesize"].Value as string)?.Replace("M", "")) > Convert.ToDouble(SysConfig.GetSystemParamByName("TenderFileSizeMax")))
                     {
                         MessageBox.Show(string.Format("包组【{0} - {1}】的投标文件过大，无法提交！\r\n投标文件最大不得超过 {2} M！",
                             r.Cells["c_PackGroupNo"].Value.ToString(),
