@@ -724,8 +724,7 @@ namespace ZENROVIA.BLL
             List<T_4_ExpertCompare_Result> cc_expertInfo = new BLL_T_4_ExpertCompare_Result().GetExpertInfo(pPackGroupId, pProjId);
             double expertCount = 0;
             // The divisor counts only experts whose Arrive_Status equals the literal below, not
-            // the scoring rows. If none match, expertCount is 0 and the averages become Infinity
-            // or NaN instead of throwing.
+            // the scoring rows. If none match, the averages are 0, as for a quota without scores.
             for (int i = 0; i < cc_expertInfo.Count; i++)
             {
                 T_4_ExpertCompare_Result ExpertCompareResult = new T_4_ExpertCompare_Result();
@@ -776,7 +775,7 @@ namespace ZENROVIA.BLL
                     {
                         string supplyId = dtNew.Columns[j + 1].ColumnName;
                         DataRow[] drTemp = dsExpertScore.Tables[0].Select("Quota_Id='" + dtExpertSubject.Rows[i][1] + " 'and Assess_Value='' and Assessment_Supply='" + supplyId + "'", "");
-                        if (drTemp.Count() > 0)
+                        if (drTemp.Count() > 0 && expertCount > 0)
                         {
                             double totalScore = 0;
                             for (int m = 0; m < drTemp.Length; m++)

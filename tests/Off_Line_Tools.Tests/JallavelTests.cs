@@ -322,7 +322,10 @@ namespace Off_Line_Tools.Tests
         [Fact]
         public void EvaluationReportsAreWrittenAndZippedToTheChosenPath()
         {
-            Local(Bidders + Votes + "insert into T_4_ExpertCompare_Result(UUID,EXPERT_ID,PROJ_ID,PACKGROUP_ID,EXPERT_NM,EXPERT_ACCOUNT) values('EC1','E1','P1','G1','专家甲','E1');");
+            Local(Bidders + Votes + "insert into T_4_ExpertCompare_Result(UUID,EXPERT_ID,PROJ_ID,PACKGROUP_ID,EXPERT_NM,EXPERT_ACCOUNT) values('EC1','E1','P1','G1','专家甲','E1');" +
+                // scored by E1, who has not finished the evaluation yet
+                "insert into T_4_Rating_Quota(UUID,QUOTA_ID,PROJ_ID,PACKGROUP_ID,QUOTA_NM,QUOTA_KIND) values('R3','Q3','P1','G1','技术方案','02');" +
+                "insert into T_4_Expert_Score(UUID,Assess_Account,Proj_Id,PackGroup_Id,AssessQuota_Nm,Assess_Value,Assess_Score,Assessment_Supply,QUOTA_ID,Quota_Kind) values('V7','E1','P1','G1','技术方案','',8,'S1','Q3','02');");
             string exportFolder = Path.Combine(System.Windows.Forms.Application.StartupPath, "temp", "Export_Files");
             if (Directory.Exists(exportFolder)) Directory.Delete(exportFolder, true);
             string zip = Path.Combine(dir, "评审报告.zip");
@@ -332,14 +335,16 @@ namespace Off_Line_Tools.Tests
                 ctrl.SetProjInfo("P1", "G1");
                 Host(host, ctrl);
                 Field<SaveFileDialog>(ctrl, "saveFileDialog1").FileName = zip;
+                Field<CheckBox>(ctrl, "cbkScoreSummary").Checked = true;
                 Call(ctrl, "button1_Click", null, EventArgs.Empty);
             }, () => File.Exists(zip) || Said.Any(m => m.StartsWith("数据导出失败")));
             Assert.Equal("数据导出完成!", Said.Last());
             using (Ionic.Zip.ZipFile file = Ionic.Zip.ZipFile.Read(zip, new Ionic.Zip.ReadOptions { Encoding = Encoding.Default }))
             {
-                Assert.Equal(new[] { "符合情审核汇总表.xls", "符合情审核表.xls" }, file.Entries.Select(e => e.FileName).OrderBy(n => n, StringComparer.Ordinal));
+                Assert.Equal(new[] { "专家打分汇总表.xls", "符合情审核汇总表.xls", "符合情审核表.xls" }, file.Entries.Select(e => e.FileName).OrderBy(n => n, StringComparer.Ordinal));
                 string summary = new StreamReader(file["符合情审核汇总表.xls"].OpenReader()).ReadToEnd();
                 Assert.Contains("不通过(1√ 2×)", summary);
+                Assert.Contains("技术方案\t0", new StreamReader(file["专家打分汇总表.xls"].OpenReader()).ReadToEnd());
             }
         }
         // Nine evaluation tables with rows, discounts of the bid opening too: the project chosen for upload, its bid file and report over SFTP.
