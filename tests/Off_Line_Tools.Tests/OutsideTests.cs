@@ -105,6 +105,11 @@ namespace Off_Line_Tools.Tests
             up.Error += (s, e) => done.Add((string)e.Arg1[0]);
             up.IsStart = true;
             up.Upload();
+            // the other FTP class, refused in its transfer callback, throws the refusal from Upload and completes nothing
+            FTPWebRequest other = new FTPWebRequest(new FtpLoginInfo("127.0.0.1", 21, "ftptest", "wrong"));
+            other.FileNames.Add(new FileNames { LocalFileName = Path.Combine(folder, "a.doc"), RemoteFileName = "b" + Guid.NewGuid().ToString("N") });
+            other.AllComplete += (s, e) => done.Add("all");
+            Assert.Throws<System.Net.WebException>(() => other.Upload());
             Assert.Equal(new[] { "ftp server 连接超时，请检查设置" }, done);
         }
 

@@ -105,6 +105,7 @@ namespace TELDARA.NET.WebRequest.FTP
                 ftpState.Request.Method = type;
                 ftpState.Request.UseBinary = true;
                 ftpState.Request.Credentials = new NetworkCredential(ftpLoginInfo.UserName, ftpLoginInfo.Password);
+                ftpState.Ex = null;
 
                 return true;
             }
@@ -140,6 +141,7 @@ namespace TELDARA.NET.WebRequest.FTP
                 {
                     ftpState.Request.BeginGetRequestStream(new AsyncCallback(BeginGetRequestStreamCallback), null);
                     ftpState.Wait.WaitOne();
+                    if (ftpState.Ex != null) throw ftpState.Ex;
                     OnOnceComplete(new TArgs<object[]>(null));
                 }
             }
@@ -155,26 +157,33 @@ namespace TELDARA.NET.WebRequest.FTP
         /// <param name="ar">异步信号</param>
         private void BeginGetRequestStreamCallback(IAsyncResult ar)
         {
-            ftpState.WriteStream = ftpState.Request.EndGetRequestStream(ar);
-
-            do
+            try
             {
-                BufferStatus.ReadBytes = ftpState.ReadStream.Read(BufferStatus.Buffer, 0, BufferStatus.BufferLength);
-                if (BufferStatus.ReadBytes < 1)
-                {
-                    ftpState.Dispose();
-                    ftpState.Wait.Set();
-                    System.Threading.Thread.Sleep(10);
-                    ftpState.Wait.Reset();
-                    break;
-                }
-                else
-                {
-                    ftpState.WriteStream.Write(BufferStatus.Buffer, 0, BufferStatus.ReadBytes);
-                    OnRunning(new TArgs<object[]>(null));
-                }
+                ftpState.WriteStream = ftpState.Request.EndGetRequestStream(ar);
 
-            } while (BufferStatus.ReadBytes > 0);
+                do
+                {
+                    BufferStatus.ReadBytes = ftpState.ReadStream.Read(BufferStatus.Buffer, 0, BufferStatus.BufferLength);
+                    if (BufferStatus.ReadBytes < 1)
+                    {
+                        ftpState.Dispose();
+                        ftpState.Wait.Set();
+                        System.Threading.Thread.Sleep(10);
+                        ftpState.Wait.Reset();
+                        break;
+                    }
+                    else
+                    {
+                        ftpState.WriteStream.Write(BufferStatus.Buffer, 0, BufferStatus.ReadBytes);
+                        OnRunning(new TArgs<object[]>(null));
+                    }
+
+                } while (BufferStatus.ReadBytes > 0);
+            }
+            catch (Exception ex)
+            {
+                Fail(ex);
+            }
         }
         #endregion
 
@@ -203,6 +212,7 @@ namespace TELDARA.NET.WebRequest.FTP
                     ftpState.WriteStream = new FileStream(saveName, FileMode.Create);
                     ftpState.ReadStream.BeginRead(BufferStatus.Buffer, 0, BufferStatus.BufferLength, new AsyncCallback(BeginReadCallback), null);
                     ftpState.Wait.WaitOne();
+                    if (ftpState.Ex != null) throw ftpState.Ex;
                     OnOnceComplete(new TArgs<object[]>(null));
                 }
             }
@@ -219,21 +229,41 @@ namespace TELDARA.NET.WebRequest.FTP
         private void BeginReadCallback(IAsyncResult ar)
         {
             #region 读取流
-            BufferStatus.ReadBytes = ftpState.ReadStream.EndRead(ar);
-            if (BufferStatus.ReadBytes > 0)
+            try
             {
-                ftpState.WriteStream.Write(BufferStatus.Buffer, 0, BufferStatus.ReadBytes);
-                OnRunning(new TArgs<object[]>(null));
-                ftpState.ReadStream.BeginRead(BufferStatus.Buffer, 0, BufferStatus.BufferLength, new AsyncCallback(BeginReadCallback), null);
+                BufferStatus.ReadBytes = ftpState.ReadStream.EndRead(ar);
+                if (BufferStatus.ReadBytes > 0)
+                {
+                    ftpState.WriteStream.Write(BufferStatus.Buffer, 0, BufferStatus.ReadBytes);
+                    OnRunning(new TArgs<object[]>(null));
+                    ftpState.ReadStream.BeginRead(BufferStatus.Buffer, 0, BufferStatus.BufferLength, new AsyncCallback(BeginReadCallback), null);
+                }
+                else
+                {
+                    ftpState.Dispose();
+                    ftpState.Wait.Set();
+                    System.Threading.Thread.Sleep(10);
+                    ftpState.Wait.Reset();
+                }
             }
-            else
+            catch (Exception ex)
             {
-                ftpState.Dispose();
-                ftpState.Wait.Set();
-                System.Threading.Thread.Sleep(10);
-                ftpState.Wait.Reset();
+                Fail(ex);
             }
             #endregion
+        }
+
+        /// <summary>
+        /// A transfer that fails on the callback's thread hands its exception to the waiting
+        /// Upload or Download, which throws it.
+        /// </summary>
+        private void Fail(Exception ex)
+        {
+            ftpState.Ex = ex;
+            ftpState.Dispose();
+            ftpState.Wait.Set();
+            System.Threading.Thread.Sleep(10);
+            ftpState.Wait.Reset();
         }
         #endregion
 
