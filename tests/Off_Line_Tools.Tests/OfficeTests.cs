@@ -132,6 +132,23 @@ namespace Off_Line_Tools.Tests
             r.Quit();
         }
 
+        // Each call deletes the tables of the range it is given, not those of an earlier call's range.
+        [Fact]
+        public void TablesAreDeletedWithinTheRangeAskedFor()
+        {
+            var wc = new WordClass();
+            wc.LoadDocument(Doc("tables.doc", "P\t10\t\t甲\nT\t\t1\t1\nC\t一\nP\t10\t\t乙\nT\t\t1\t1\nC\t二\nP\t10\t\t丙\n"), OfficeType.Document);
+            var doc = wc[OfficeType.Word];
+            foreach (string cell in new[] { "二", "一" })
+            {
+                int at = doc.ContentText.IndexOf(cell);
+                doc.DocumentRange.IniRange(at, at + 1);
+                doc.DocumentTables.Delete(doc.DocumentRange);
+            }
+            Assert.Equal("甲\r乙\r丙\r", doc.ContentText);
+            wc.Quit();
+        }
+
         [Fact]
         public void ImportSplitsTheDocumentIntoFilesByOutlineLevel()
         {

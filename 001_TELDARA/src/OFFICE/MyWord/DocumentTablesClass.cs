@@ -25,8 +25,8 @@ namespace TELDARA.OFFICE.MyWord
         /// </summary>
         private Document doc;
         /// <summary>
-        /// When set, this range is reused by Delete(IDocumentRange) and CreateTable instead of the
-        /// range passed in.
+        /// When set by the constructor, this range is used by Delete(IDocumentRange) and CreateTable
+        /// instead of the range passed in.
         /// </summary>
         private Range range;
 
@@ -134,19 +134,20 @@ namespace TELDARA.OFFICE.MyWord
         /// <param name="range"></param>
         public void Delete(Interface.IDocumentRange range)
         {
-            if (this.range == null)
+            Range tablesRange = this.range;
+            if (tablesRange == null)
             {
                 object start = range.StartIndex;
                 object end = range.EndIndex;
-                this.range = doc.Range(ref start, ref end);
+                tablesRange = doc.Range(ref start, ref end);
             }
-            if (this.range != null && this.range.Tables.Count > 0)
+            if (tablesRange != null && tablesRange.Tables.Count > 0)
             {
                 // Deleting from last to first keeps the indexes of the remaining tables valid
                 // while items are removed.
-                for (int j = this.range.Tables.Count; j >= 1; j--)
+                for (int j = tablesRange.Tables.Count; j >= 1; j--)
                 {
-                    this.range.Tables.Item(j).Delete();
+                    tablesRange.Tables.Item(j).Delete();
                 }
             }
         }
@@ -181,17 +182,18 @@ namespace TELDARA.OFFICE.MyWord
             this.numRows = numRows + 1;
             this.numColumns = numColumns;
 
-            if (this.range == null)
+            Range tableRange = this.range;
+            if (tableRange == null)
             {
                 object start = range.StartIndex;
                 object end = range.EndIndex;
-                this.range = doc.Range(ref start, ref end);
+                tableRange = doc.Range(ref start, ref end);
             }
             // The range is collapsed to its end point, so the table is inserted at the end of the
             // given range.
-            this.range.SetRange(range.EndIndex, range.EndIndex);
+            tableRange.SetRange(range.EndIndex, range.EndIndex);
             if (doc != null)
-                table = doc.Tables.Add(this.range, this.numRows, this.numColumns, ref MissingType.missing, ref MissingType.missing);
+                table = doc.Tables.Add(tableRange, this.numRows, this.numColumns, ref MissingType.missing, ref MissingType.missing);
             if (!String.IsNullOrEmpty(tableID))
                 table.ID = tableID;
 
