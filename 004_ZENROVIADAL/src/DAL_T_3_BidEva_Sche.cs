@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using ZENROVIA.Model;
 using ZENROVIA.CommClass;
+using ZENROVIA.Financial.DBUtility;
 
 namespace ZENROVIA.DAL
 {
@@ -29,10 +30,13 @@ namespace ZENROVIA.DAL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select * from T_3_BidEva_Sche");
             strSql.Append(string.Format(" where Template_Id='{0}'", SqlValue(templateId)));
+            strSql.Append(" and Proj_Id=@Proj_Id");
+            QueryParameterCollection parms = new QueryParameterCollection();
+            parms.Add("@Proj_Id", projId);
 
             T_3_BidEva_Sche model = null;
             if (DataAccess.IsClosed) DataAccess.Open();
-            using (System.Data.IDataReader myReader = DataAccess.ExecuteReader(strSql.ToString()))
+            using (System.Data.IDataReader myReader = DataAccess.ExecuteReader(strSql.ToString(), parms))
             if (myReader.Read())
             {
                 model = new T_3_BidEva_Sche();

@@ -83,6 +83,10 @@ namespace Off_Line_Tools.Tests
             bll.InsertTable(new T_4_Rating_Quota { UUID = id + "g", Quota_Id = id + "g", Template_Id = id, PackGroup_Id = "a", Quota_Nm = "包内" });
             Assert.Equal(new[] { "包内" }, bll.SelectRatingQuotaByID(id, "a", "methodID").Select(q => q.Quota_Nm));
             Assert.Equal(new[] { "通用" }, bll.SelectRatingQuotaByID(id, string.Empty, "methodID").Select(q => q.Quota_Nm));
+            // the template's evaluation scheme is the one of the project asked for
+            foreach (string proj in new[] { "A", "B" })
+                BLL_T_3_BidEva_Sche.instance.InsertTable(new T_3_BidEva_Sche { UUID = id + proj, Method_Id = proj, Template_Id = id, Proj_Id = id + proj });
+            Assert.Equal("B", BLL_T_3_BidEva_Sche.instance.SelectBidEvaByID(id + "B", id).Method_Id);
         }
 
         [Fact]
