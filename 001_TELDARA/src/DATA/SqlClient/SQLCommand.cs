@@ -93,6 +93,8 @@ namespace TELDARA.DATA.SqlClient
         void IDisposable.Dispose()
         {
             connectionString = null;
+            //父类资源回收
+            this.Dispose();
         }
     }
 }
